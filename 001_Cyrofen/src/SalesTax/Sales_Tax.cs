@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Sql;
 using Cyrofen.Backend.Database;
 using Cyrofen.Backend.General;
 using Cyrofen.Backend.Objects;

@@ -158,7 +158,7 @@ namespace Cyrofen.Backend.Objects
                 oError.GetScreenShot();
 
                 Cyrofen.Helpers.Help.MessageSystem.ErrorManager error = new Helpers.Help.MessageSystem.ErrorManager();
-                error.DisplayError(oError);
+                error.DisplayError(oError, "There seems to be an error with your accounts.", false, true);
                 return -1;
             }
 
@@ -200,7 +200,7 @@ namespace Cyrofen.Backend.Objects
                 oError.GetScreenShot();
 
                 Cyrofen.Helpers.Help.MessageSystem.ErrorManager error = new Helpers.Help.MessageSystem.ErrorManager();
-                error.DisplayError(oError);
+                error.DisplayError(oError, "There seems to be an error with your accounts.", false, true);
 
                 return null;
             }
@@ -246,7 +246,7 @@ namespace Cyrofen.Backend.Objects
                 oError.GetScreenShot();
 
                 Cyrofen.Helpers.Help.MessageSystem.ErrorManager error = new Helpers.Help.MessageSystem.ErrorManager();
-                error.DisplayError(oError);
+                error.DisplayError(oError, "There seems to be an error with your accounts.", false, true);
             }
 
             return 1;
@@ -429,7 +429,7 @@ namespace Cyrofen.Backend.Objects
                 oError.GetScreenShot();
 
                 Cyrofen.Helpers.Help.MessageSystem.ErrorManager error = new Helpers.Help.MessageSystem.ErrorManager();
-                error.DisplayError(oError);
+                error.DisplayError(oError, "There seems to be an error with your accounts.", false, true);
 
                 return null;
             }
@@ -470,7 +470,7 @@ namespace Cyrofen.Backend.Objects
                 oError.GetScreenShot();
 
                 Cyrofen.Helpers.Help.MessageSystem.ErrorManager error = new Helpers.Help.MessageSystem.ErrorManager();
-                error.DisplayError(oError);
+                error.DisplayError(oError, "There seems to be an error with your accounts.", false, true);
 
                 return null;
             }
@@ -512,7 +512,7 @@ namespace Cyrofen.Backend.Objects
                 oError.GetScreenShot();
 
                 Cyrofen.Helpers.Help.MessageSystem.ErrorManager error = new Helpers.Help.MessageSystem.ErrorManager();
-                error.DisplayError(oError);
+                error.DisplayError(oError, "There seems to be an error with your accounts.", false, true);
 
                 return null;
             }
@@ -580,7 +580,7 @@ namespace Cyrofen.Backend.Objects
                 oError.GetScreenShot();
 
                 Cyrofen.Helpers.Help.MessageSystem.ErrorManager error = new Helpers.Help.MessageSystem.ErrorManager();
-                error.DisplayError(oError);
+                error.DisplayError(oError, "There seems to be an error with your accounts.", false, true);
 
                 return null;
             }
@@ -624,7 +624,7 @@ namespace Cyrofen.Backend.Objects
                 oError.GetScreenShot();
 
                 Cyrofen.Helpers.Help.MessageSystem.ErrorManager error = new Helpers.Help.MessageSystem.ErrorManager();
-                error.DisplayError(oError);
+                error.DisplayError(oError, "There seems to be an error with your accounts.", false, true);
 
                 return null;
             }

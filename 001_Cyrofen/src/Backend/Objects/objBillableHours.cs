@@ -158,7 +158,7 @@ namespace Cyrofen.Backend.Objects
             // caller instead of the error dialog. The values written are those of the returned
             // object.
             oBillableHours = (objBillableHours)oValidation.CleanDataForSQL(oBillableHours);
-            Database database = new Database();
+            Database.Database database = new Database.Database();
 
             try
             {
@@ -247,7 +247,7 @@ namespace Cyrofen.Backend.Objects
         /// </summary>
         public DataTable getAllBillableHoursbyEmployeeJobHoursIdDetailed(Guid Employee_Job_Hours_Id)
         {
-            Database database = new Database();
+            Database.Database database = new Database.Database();
             String SQL = "";
             SQL += "SELECT TBH.Billable_Hours_Id_Number, " +
                                  "TBH.Employee_Job_Hours_Id_Number, " +
@@ -282,7 +282,7 @@ namespace Cyrofen.Backend.Objects
         /// </summary>
         public DataTable getAllBillableHoursbyJob(Guid Job_Id_Number)
         {
-            Database database = new Database();
+            Database.Database database = new Database.Database();
             String SQL = "";
             SQL += "SELECT * FROM tbl_Billable_Hours WHERE Job_Id_Number=@Job_Id_Number AND Status=@Status AND Billable=@Billable";
             SqlCeCommand objCommand = new SqlCeCommand();
@@ -299,7 +299,7 @@ namespace Cyrofen.Backend.Objects
         /// </summary>
         public void DeleteBillableHours(Guid EmployeeJobHoursId)
         {
-            Database database = new Database();
+            Database.Database database = new Database.Database();
             String SQL = "";
             SQL += "DELETE FROM tbl_Billable_Hours WHERE Employee_Job_Hours_Id_Number=@Employee_Job_Hours_Id_Number";
             SqlCeCommand objCommand = new SqlCeCommand();
@@ -313,7 +313,7 @@ namespace Cyrofen.Backend.Objects
         /// </summary>
         public DataTable getAllBillableHoursbyJobWithEmployeeInfo(Guid Job_Id_Number)
         {
-            Database database = new Database();
+            Database.Database database = new Database.Database();
             String SQL = "";
             // With the + operator, a NULL first or last name makes Full_Name NULL.
             SQL += "SELECT TE.Legal_First_Name + ' ' + TE.Legal_Last_Name AS Full_Name, " +
@@ -340,7 +340,7 @@ namespace Cyrofen.Backend.Objects
         {
             // Five inner joins, so an item appears only when its time entry, employee, job and
             // customer rows all exist. CreationDate is again the time entry's date.
-            Database database = new Database();
+            Database.Database database = new Database.Database();
             String SQL = "";
             SQL += "SELECT TC.Customer_Id_Number, TE.Legal_First_Name + ' ' + TE.Legal_Last_Name AS Full_Name, TEJH.CreationDate, TBH.Billable_Hours_Id_Number, TBH.Item_Name, " +
                    "TBH.Quantity, TBH.Billable, TBH.Status " +
@@ -366,7 +366,7 @@ namespace Cyrofen.Backend.Objects
         {
             try
             {
-                Database database = new Database();
+                Database.Database database = new Database.Database();
                 String SQL = "";
                 SQL += "UPDATE tbl_Billable_Hours SET Status=@Status, ModifiedDate=@ModifiedDate, User_Id_Number=@User_Id_Number WHERE Billable_Hours_Id_Number=@Billable_Hours_Id_Number";
                 SqlCeCommand objCommand = new SqlCeCommand();
@@ -399,7 +399,7 @@ namespace Cyrofen.Backend.Objects
         {
             try
             {
-                Database database = new Database();
+                Database.Database database = new Database.Database();
                 String SQL = "";
                 // Every row whose BilledInvoice matches is changed in one statement, with the same
                 // Status, time and user.

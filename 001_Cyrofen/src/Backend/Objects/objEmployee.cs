@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using Cyrofen.Backend.Database;
 using Db = Cyrofen.Backend.Database;
-using Cyrofen.Backend.Printing;
-using Printable = Cyrofen.Backend.Printing;
 using Cyrofen.Backend.General;
 using System.Windows.Forms;
 

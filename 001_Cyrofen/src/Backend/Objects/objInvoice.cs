@@ -112,7 +112,7 @@ namespace Cyrofen.Backend.Objects
         }
 
 		/// <summary>
-		/// The void and paid updates write invoiceStatus values here, while the queries compare
+		/// The void and paid updates write InvoiceStatus values here, while the queries compare
 		/// against the literals 1 and 9.
 		/// </summary>
 		private int _status;
@@ -331,7 +331,7 @@ namespace Cyrofen.Backend.Objects
                 string query = "";
                 query += "UPDATE tbl_Invoice SET Status=@Status, ModifiedDate=@ModifiedDate, User_Id_Number=@User_Id_Number WHERE Invoice_Id_Number=@Invoice_Id_Number;";
                 System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand();
-                cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@Status", System.Data.SqlDbType.Int)).Value = (int)invoiceStatus.Void;
+                cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@Status", System.Data.SqlDbType.Int)).Value = (int)InvoiceStatus.Voided;
                 cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@ModifiedDate", System.Data.SqlDbType.DateTime)).Value = DateTime.Now;
                 // Current_User.User_Id_Number must be set before calling; the paid and
                 // partial-paid updates rely on it too.
@@ -363,7 +363,7 @@ namespace Cyrofen.Backend.Objects
                 string query = "";
                 query += "UPDATE tbl_Invoice SET Status=@Status, ModifiedDate=@ModifiedDate, User_Id_Number=@User_Id_Number WHERE Invoice_Id_Number=@Invoice_Id_Number;";
                 System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand();
-                cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@Status", System.Data.SqlDbType.Int)).Value = (int)invoiceStatus.Paid;
+                cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@Status", System.Data.SqlDbType.Int)).Value = (int)InvoiceStatus.Paid;
                 cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@ModifiedDate", System.Data.SqlDbType.DateTime)).Value = DateTime.Now;
                 cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@User_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = Current_User.User_Id_Number;
                 cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@Invoice_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = invoiceID;
@@ -387,7 +387,7 @@ namespace Cyrofen.Backend.Objects
                 string query = "";
                 query += "UPDATE tbl_Invoice SET Status=@Status, ModifiedDate=@ModifiedDate, User_Id_Number=@User_Id_Number WHERE Invoice_Id_Number=@Invoice_Id_Number;";
                 System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand();
-                cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@Status", System.Data.SqlDbType.Int)).Value = (int)invoiceStatus.PartialPaid;
+                cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@Status", System.Data.SqlDbType.Int)).Value = (int)InvoiceStatus.PartialPaid;
                 cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@ModifiedDate", System.Data.SqlDbType.DateTime)).Value = DateTime.Now;
                 cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@User_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = Current_User.User_Id_Number;
                 cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@Invoice_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = invoiceID;

@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlServerCe;
 using System.Data;
 using Cyrofen.Backend.Database;
-using Cyrofen.Backend.Security;
 
 namespace Cyrofen.Backend.Objects
 {

@@ -8,7 +8,6 @@ namespace Cyrofen.Backend.Objects
 
     using Cyrofen.Backend.Database;
     using Cyrofen.Backend.General;
-    using Cyrofen.Backend.Invoice;
     using System.Data;
 
     /// <summary>

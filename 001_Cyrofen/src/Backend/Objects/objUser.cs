@@ -1,6 +1,5 @@
 using System;
 
-using Cyrofen.Backend.Config;
 
 namespace Cyrofen.Backend.Objects
  {

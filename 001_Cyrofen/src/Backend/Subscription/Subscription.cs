@@ -76,10 +76,10 @@ namespace Cyrofen.Backend.Subscription
             }
             catch (Exception)
             {
+                // Without a readable key the subscription is not current.
+                Cyrofen.Backend.Objects.gblSystem.SubscriptionStatus = "PastDue";
             }
 
-
-            Cyrofen.Backend.Objects.gblSystem.SubscriptionStatus = "Current";
             return Cyrofen.Backend.Objects.gblSystem.SubscriptionStatus;
         }
 

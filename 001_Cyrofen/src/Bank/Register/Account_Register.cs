@@ -8,7 +8,6 @@ using System.Collections.Generic;
 
 using Cyrofen.Backend.Database;
 using Cyrofen.Backend.Objects;
-using Cyrofen.Backend.Security;
 using Cyrofen.Backend.General;
 using PelsaZa.Reports.Bank;
 using Telerik.Reporting;

@@ -5,8 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Cyrofen.Backend.Database;
-using Cyrofen.Backend.Database.dsInvoiceTableAdapters;
-using Cyrofen.Backend.Database.dsJobsTableAdapters;
 using Cyrofen.Backend.General;
 using Cyrofen.Backend.Objects;
 using Cyrofen.Helpers;

@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlServerCe;
-using PelsaZa.Classes;
 using PelsaZa.SQL.DataConnection;
 
 namespace PelsaZa.SQL.Sales

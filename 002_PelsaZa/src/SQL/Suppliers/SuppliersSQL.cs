@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlServerCe;
 using System.Data;
-using PelsaZa.Classes;
 using PelsaZa.SQL.DataConnection;
 using System.Windows.Forms;
 

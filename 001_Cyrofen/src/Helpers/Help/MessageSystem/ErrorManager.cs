@@ -3,10 +3,7 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using Cyrofen.Backend.Objects;
-using Cyrofen.Backend.Functions;
 using Cyrofen.Backend.General;
-using Cyrofen.Backend.Components;
-using Cyrofen.Backend.Data;
 
 namespace Cyrofen.Helpers.Help.MessageSystem
 {

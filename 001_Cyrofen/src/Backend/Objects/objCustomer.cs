@@ -1,0 +1,192 @@
+using System;
+using System.Data;
+using System.Data.SqlServerCe;
+using Cyrofen.Helpers.Help.MessageSystem;
+
+namespace Cyrofen.Backend.Objects
+{
+    /// <summary>
+    /// One row of tbl_Customer, and the customer queries of the current company
+    /// (objCompany.Company_Id_Number).
+    /// </summary>
+    class objCustomer
+    {
+        #region Properties
+
+        private Guid _Customer_Id_Number;
+        private string _Company_Name;
+        private string _Address;
+        private string _City;
+        private string _State;
+        private string _Zip;
+
+        public Guid Customer_Id_Number
+        {
+            get { return _Customer_Id_Number; }
+            set { _Customer_Id_Number = value; }
+        }
+
+        public string Company_Name
+        {
+            get { return _Company_Name; }
+            set { _Company_Name = value; }
+        }
+
+        public string Address
+        {
+            get { return _Address; }
+            set { _Address = value; }
+        }
+
+        public string City
+        {
+            get { return _City; }
+            set { _City = value; }
+        }
+
+        public string State
+        {
+            get { return _State; }
+            set { _State = value; }
+        }
+
+        public string Zip
+        {
+            get { return _Zip; }
+            set { _Zip = value; }
+        }
+
+        #endregion
+
+        #region Load Customer
+
+        /// <summary>
+        /// Returns the customer with that id. An unknown id gives a customer with empty fields.
+        /// </summary>
+        public objCustomer Load_Customer(Guid Customer_Id_Number)
+        {
+            objCustomer customer = new objCustomer();
+            try
+            {
+                Database.Database db = new Database.Database();
+                string strSQL = "SELECT * FROM tbl_Customer WHERE Customer_Id_Number=@Customer_Id_Number;";
+                SqlCeCommand cmd = new SqlCeCommand();
+                cmd.Parameters.Add(new SqlCeParameter("@Customer_Id_Number", SqlDbType.UniqueIdentifier)).Value = Customer_Id_Number;
+                DataTable dt = db.SQL_SELECT(strSQL, cmd);
+
+                if (dt.Rows.Count > 0)
+                {
+                    customer.Customer_Id_Number = new Guid(dt.Rows[0]["Customer_Id_Number"].ToString());
+                    customer.Company_Name = dt.Rows[0]["Company_Name"].ToString();
+                    customer.Address = dt.Rows[0]["Address"].ToString();
+                    customer.City = dt.Rows[0]["City"].ToString();
+                    customer.State = dt.Rows[0]["State"].ToString();
+                    customer.Zip = dt.Rows[0]["Zip"].ToString();
+                }
+            }
+            catch (Exception ex)
+            {
+                objError oError = new objError();
+                oError.Function = "Load_Customer() - objCustomer.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
+
+                ErrorManager error = new ErrorManager();
+                error.DisplayError(oError, "Unable to load the customer.", false, true);
+            }
+            return customer;
+        }
+
+        #endregion
+
+        #region Customer Lists
+
+        /// <summary>
+        /// The company's customers with their address and phones, for the customer list.
+        /// </summary>
+        public DataTable Load_All_Customers()
+        {
+            Database.Database db = new Database.Database();
+            string strSQL = "SELECT Customer_Id_Number, Company_Name, Address, City, State, Zip, Office_Phone, Office_Fax FROM tbl_Customer WHERE Company_Id_Number=@Company_Id_Number;";
+            SqlCeCommand cmd = new SqlCeCommand();
+            cmd.Parameters.Add(new SqlCeParameter("@Company_Id_Number", SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
+            return db.SQL_SELECT(strSQL, cmd);
+        }
+
+        /// <summary>
+        /// The company's customers by id and name, for lists to pick from.
+        /// </summary>
+        public DataTable Load_All_Customers_List()
+        {
+            Database.Database db = new Database.Database();
+            string strSQL = "SELECT Customer_Id_Number, Company_Name FROM tbl_Customer WHERE Company_Id_Number=@Company_Id_Number;";
+            SqlCeCommand cmd = new SqlCeCommand();
+            cmd.Parameters.Add(new SqlCeParameter("@Company_Id_Number", SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
+            return db.SQL_SELECT(strSQL, cmd);
+        }
+
+        /// <summary>
+        /// Puts a "create new" entry at index 0, whose Customer_Id_Number is Guid.Empty, before
+        /// the company's customers.
+        /// </summary>
+        public DataTable CustomerComboBox()
+        {
+            DataTable results = Load_All_Customers_List();
+            DataRow newRow = results.NewRow();
+            newRow["Customer_Id_Number"] = Guid.Empty;
+            newRow["Company_Name"] = "-  Create a New Customer  -";
+            results.Rows.InsertAt(newRow, 0);
+            return results;
+        }
+
+        #endregion
+
+        #region Balance and Terms
+
+        General.General_Functions GF = new General.General_Functions();
+
+        /// <summary>
+        /// Returns the sum of Total + Tax over the customer's invoices with status 1, as
+        /// objJob.GetJobBalance does for one job. Returns 0 when there are none.
+        /// </summary>
+        public decimal GetCustomerBalance(Guid Customer_Id_Number)
+        {
+            Database.Database db = new Database.Database();
+            decimal customerBalance = 0;
+            string strSQL = "SELECT SUM(TI.Total + TI.Tax) AS InvoiceTotals FROM tbl_Job AS TJ INNER JOIN tbl_Invoice AS TI ON TJ.Job_Id_Number = TI.Job_Id_Number WHERE TJ.Customer_Id_Number=@Customer_Id_Number AND TI.Status=@Status";
+            SqlCeCommand cmd = new SqlCeCommand();
+            cmd.Parameters.Add(new SqlCeParameter("@Customer_Id_Number", SqlDbType.UniqueIdentifier)).Value = Customer_Id_Number;
+            cmd.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = (int)InvoiceStatus.Unpaid;
+            DataTable results = db.SQL_SELECT(strSQL, cmd);
+
+            if (results.Rows.Count > 0 && results.Rows[0]["InvoiceTotals"] != DBNull.Value)
+            {
+                customerBalance = GF.Cdecimal(results.Rows[0]["InvoiceTotals"]);
+            }
+
+            return customerBalance;
+        }
+
+        /// <summary>
+        /// The customer's Billing_Terms code (see BillingTerm); 0, due on receipt, when unknown.
+        /// </summary>
+        public int GetCustomerBillingTerms(Guid Customer_Id_Number)
+        {
+            Database.Database db = new Database.Database();
+            string strSQL = "SELECT Billing_Terms FROM tbl_Customer WHERE Customer_Id_Number=@Customer_Id_Number;";
+            SqlCeCommand cmd = new SqlCeCommand();
+            cmd.Parameters.Add(new SqlCeParameter("@Customer_Id_Number", SqlDbType.UniqueIdentifier)).Value = Customer_Id_Number;
+            DataTable results = db.SQL_SELECT(strSQL, cmd);
+
+            if (results.Rows.Count > 0 && results.Rows[0]["Billing_Terms"] != DBNull.Value)
+            {
+                return Convert.ToInt32(results.Rows[0]["Billing_Terms"]);
+            }
+            return (int)BillingTerm.DueOnReceipt;
+        }
+
+        #endregion
+    }
+}
