@@ -1,5 +1,6 @@
 // A stand-in for SQL Server Compact's SqlCeParameter and its collection, written for this project over
 // Mono.Data.Sqlite.
+using System.Collections;
 using System.Collections.Generic;
 
 namespace System.Data.SqlServerCe
@@ -40,7 +41,7 @@ namespace System.Data.SqlServerCe
         }
     }
 
-    public class SqlCeParameterCollection
+    public class SqlCeParameterCollection : IEnumerable
     {
         internal readonly List<SqlCeParameter> Items = new List<SqlCeParameter>();
 
@@ -53,6 +54,12 @@ namespace System.Data.SqlServerCe
         public SqlCeParameter Add(string parameterName, SqlDbType dbType)
         {
             return Add(new SqlCeParameter(parameterName, dbType));
+        }
+
+        // objUser fills its commands with collection initializers.
+        public IEnumerator GetEnumerator()
+        {
+            return Items.GetEnumerator();
         }
     }
 }
