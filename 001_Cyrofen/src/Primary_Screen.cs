@@ -5,6 +5,9 @@ namespace Cyrofen
     using System.Windows.Forms;
     using Cyrofen.Backend.Objects;
     using Cyrofen.Backend.Threading;
+    using Cyrofen.Customers;
+    using Cyrofen.Jobs;
+    using Cyrofen.SalesTax;
 
     /// <summary>
     /// The main window: the MDI parent of every screen, with the menu that opens them. ErrorManager
@@ -62,6 +65,9 @@ namespace Cyrofen
         private void Load_Menu()
         {
             this.Add_Menu("File", "Exit", null);
+            this.Add_Menu("Customers", "Manage Customers", () => new Manage_Customer());
+            this.Add_Menu("Customers", "Create a Job", () => new Jobs_Customer());
+            this.Add_Menu("Sales Tax", "Sales Tax Agencies", () => new Sales_Tax());
         }
 
         /// <summary>

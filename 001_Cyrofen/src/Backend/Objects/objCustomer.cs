@@ -19,6 +19,11 @@ namespace Cyrofen.Backend.Objects
         private string _City;
         private string _State;
         private string _Zip;
+        private string _Office_Phone;
+        private string _Contact_Phone;
+        private string _Office_Fax;
+        private string _Email;
+        private int _Billing_Terms;
 
         public Guid Customer_Id_Number
         {
@@ -56,6 +61,39 @@ namespace Cyrofen.Backend.Objects
             set { _Zip = value; }
         }
 
+        public string Office_Phone
+        {
+            get { return _Office_Phone; }
+            set { _Office_Phone = value; }
+        }
+
+        public string Contact_Phone
+        {
+            get { return _Contact_Phone; }
+            set { _Contact_Phone = value; }
+        }
+
+        public string Office_Fax
+        {
+            get { return _Office_Fax; }
+            set { _Office_Fax = value; }
+        }
+
+        public string Email
+        {
+            get { return _Email; }
+            set { _Email = value; }
+        }
+
+        /// <summary>
+        /// A BillingTerms code.
+        /// </summary>
+        public int Billing_Terms
+        {
+            get { return _Billing_Terms; }
+            set { _Billing_Terms = value; }
+        }
+
         #endregion
 
         #region Load Customer
@@ -82,6 +120,12 @@ namespace Cyrofen.Backend.Objects
                     customer.City = dt.Rows[0]["City"].ToString();
                     customer.State = dt.Rows[0]["State"].ToString();
                     customer.Zip = dt.Rows[0]["Zip"].ToString();
+                    customer.Office_Phone = dt.Rows[0]["Office_Phone"].ToString();
+                    customer.Contact_Phone = dt.Rows[0]["Contact_Phone"].ToString();
+                    customer.Office_Fax = dt.Rows[0]["Office_Fax"].ToString();
+                    customer.Email = dt.Rows[0]["Email"].ToString();
+                    if (dt.Rows[0]["Billing_Terms"] != DBNull.Value)
+                        customer.Billing_Terms = Convert.ToInt32(dt.Rows[0]["Billing_Terms"]);
                 }
             }
             catch (Exception ex)
@@ -97,6 +141,84 @@ namespace Cyrofen.Backend.Objects
                 error.DisplayError(oError, "Unable to load the customer.", false, true);
             }
             return customer;
+        }
+
+        #endregion
+
+        #region Save Customer
+
+        /// <summary>
+        /// Adds the customer to the current company as active. Returns 1, or -1 once the error
+        /// has been shown.
+        /// </summary>
+        public int Insert_Customer(objCustomer Customer)
+        {
+            try
+            {
+                Database.Database db = new Database.Database();
+                string strSQL = "INSERT INTO tbl_Customer (Customer_Id_Number, Company_Id_Number, Company_Name, Address, City, State, Zip, Office_Phone, Contact_Phone, Office_Fax, Email, Billing_Terms, Company_Status) " +
+                                "Values (@Customer_Id_Number, @Company_Id_Number, @Company_Name, @Address, @City, @State, @Zip, @Office_Phone, @Contact_Phone, @Office_Fax, @Email, @Billing_Terms, @Company_Status);";
+                SqlCeCommand cmd = Customer_Parameters(Customer);
+                cmd.Parameters.Add(new SqlCeParameter("@Company_Id_Number", SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
+                cmd.Parameters.Add(new SqlCeParameter("@Company_Status", SqlDbType.Int)).Value = (int)CompanyStatus.Active;
+                db.SQL_INSERT(strSQL, cmd);
+                return 1;
+            }
+            catch (Exception ex)
+            {
+                Show_Error("Insert_Customer() - objCustomer.cs", ex, "Unable to save the customer.");
+                return -1;
+            }
+        }
+
+        /// <summary>
+        /// Writes the customer's fields over its row. Returns 1, or -1 once the error has been shown.
+        /// </summary>
+        public int Update_Customer(objCustomer Customer)
+        {
+            try
+            {
+                Database.Database db = new Database.Database();
+                string strSQL = "UPDATE tbl_Customer SET Company_Name=@Company_Name, Address=@Address, City=@City, State=@State, Zip=@Zip, Office_Phone=@Office_Phone, " +
+                                "Contact_Phone=@Contact_Phone, Office_Fax=@Office_Fax, Email=@Email, Billing_Terms=@Billing_Terms WHERE Customer_Id_Number=@Customer_Id_Number;";
+                db.SQL_UPDATE(strSQL, Customer_Parameters(Customer));
+                return 1;
+            }
+            catch (Exception ex)
+            {
+                Show_Error("Update_Customer() - objCustomer.cs", ex, "Unable to save the customer.");
+                return -1;
+            }
+        }
+
+        private SqlCeCommand Customer_Parameters(objCustomer Customer)
+        {
+            SqlCeCommand cmd = new SqlCeCommand();
+            cmd.Parameters.Add(new SqlCeParameter("@Customer_Id_Number", SqlDbType.UniqueIdentifier)).Value = Customer.Customer_Id_Number;
+            cmd.Parameters.Add(new SqlCeParameter("@Company_Name", SqlDbType.NVarChar, 100)).Value = Customer.Company_Name;
+            cmd.Parameters.Add(new SqlCeParameter("@Address", SqlDbType.NVarChar, 200)).Value = Customer.Address;
+            cmd.Parameters.Add(new SqlCeParameter("@City", SqlDbType.NVarChar, 100)).Value = Customer.City;
+            cmd.Parameters.Add(new SqlCeParameter("@State", SqlDbType.NVarChar, 100)).Value = Customer.State;
+            cmd.Parameters.Add(new SqlCeParameter("@Zip", SqlDbType.NVarChar, 100)).Value = Customer.Zip;
+            cmd.Parameters.Add(new SqlCeParameter("@Office_Phone", SqlDbType.NVarChar, 25)).Value = Customer.Office_Phone;
+            cmd.Parameters.Add(new SqlCeParameter("@Contact_Phone", SqlDbType.NVarChar, 25)).Value = Customer.Contact_Phone;
+            cmd.Parameters.Add(new SqlCeParameter("@Office_Fax", SqlDbType.NVarChar, 25)).Value = Customer.Office_Fax;
+            cmd.Parameters.Add(new SqlCeParameter("@Email", SqlDbType.NVarChar, 150)).Value = Customer.Email;
+            cmd.Parameters.Add(new SqlCeParameter("@Billing_Terms", SqlDbType.Int)).Value = Customer.Billing_Terms;
+            return cmd;
+        }
+
+        private void Show_Error(string Function, Exception ex, string Message)
+        {
+            objError oError = new objError();
+            oError.Function = Function;
+            oError.ExceptionMessage = ex.Message;
+            oError.ExceptionSource = ex.Source;
+            oError.ExceptionStackTrace = ex.StackTrace;
+            oError.GetScreenShot();
+
+            ErrorManager error = new ErrorManager();
+            error.DisplayError(oError, Message, false, true);
         }
 
         #endregion
