@@ -38,7 +38,7 @@ namespace Telerik.ReportViewer.WinForms
                 string mime, ext;
                 Encoding enc;
                 byte[] bytes = ReportProcessor.Render("TXT", Report, null, out mime, out ext, out enc);
-                txtReport.Text = enc.GetString(bytes).Replace("\n", Environment.NewLine);
+                txtReport.Text = enc.GetString(bytes).Replace("\f", "").Replace("\n", Environment.NewLine);
             }
             catch (Exception ex)
             {

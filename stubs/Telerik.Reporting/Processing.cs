@@ -10,6 +10,7 @@ namespace Telerik.Reporting.Processing
     public class ProcessingElement
     {
         public string Name { get; internal set; }
+        internal ReportItem Item;
     }
 
     public class ElementCollection : List<ProcessingElement>
@@ -31,9 +32,8 @@ namespace Telerik.Reporting.Processing
     /// <summary>One processed text box: Value is what was evaluated (or set); Text is it formatted.</summary>
     public class TextBox : ProcessingElement
     {
-        internal Reporting.TextBox Definition;
         public object Value { get; set; }
-        public string Text { get { return ReportEngine.FormatValue(Definition.Format, Value); } }
+        public string Text { get { return ReportEngine.FormatValue(((Reporting.TextBox)Item).Format, Value); } }
     }
 
     /// <summary>The detail section processed for one data row.</summary>
