@@ -292,14 +292,15 @@ namespace Cyrofen.Customers
         }
 
         /// <summary>
-        /// Requires LoadColumnWidth to have run, since each column's stored percentage is looked up
-        /// by its index. A zero width is skipped so minimising the grid does not collapse every
-        /// column. For example, 17.4% of a total width of 1017 gives a column 176 pixels wide.
+        /// Does nothing until LoadColumnWidth has run (the form's scaling resizes the grid before
+        /// Load), since each column's stored percentage is looked up by its index. A zero width is
+        /// skipped so minimising the grid does not collapse every column. For example, 17.4% of a
+        /// total width of 1017 gives a column 176 pixels wide.
         /// </summary>
         private void ResizeGrid(DataGridView dataGrid)
         {
             int TotalWidth = SystemInformation.VerticalScrollBarWidth + dataGrid.Width + 2;
-            if (dataGrid.Width != 0)
+            if (dataGrid.Width != 0 && this.dgvColumnWidth.Count != 0)
             {
                 for (int i = 0; i < dataGrid.ColumnCount; i++)
                 {

@@ -195,8 +195,9 @@ namespace Cyrofen.SalesTax
             int totalWidth = SystemInformation.VerticalScrollBarWidth + dataGrid.Width + 2;
 
             // A zero width, as when minimized, would collapse every column, so the stored
-            // proportions are kept instead.
-            if (dataGrid.Width != 0)
+            // proportions are kept instead. Nothing is stored yet when the form's scaling resizes
+            // the grid before Load.
+            if (dataGrid.Width != 0 && dgvColumnWidth.Count != 0)
             {
                 for (int i = 0; i < dataGrid.ColumnCount; i++)
                 {
