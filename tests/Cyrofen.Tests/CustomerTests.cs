@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Cyrofen.Backend;
 using Cyrofen.Backend.Objects;
 using Cyrofen.Customers;
+using Cyrofen.Helpers.CyrofenSystem;
 using Cyrofen.Jobs;
 using Cyrofen.SalesTax;
 using Xunit;
@@ -196,6 +197,37 @@ namespace Cyrofen.Tests
                 row = ((DataGridView)Get(list, "DGVAgencies")).Rows.Cast<DataGridViewRow>().Single();
                 Assert.Equal(new[] { "Texas Comptroller", "800-555-0199", "Sales Tax Payable", "Inactive" },
                              new[] { 1, 2, 5, 6 }.Select(i => row.Cells[i].Value.ToString()));
+                CloseAll();
+            }
+        }
+
+        /// <summary>
+        /// The other caller (Manage_Supplier_Credits) passes true for a form made as
+        /// new X("Create", Guid.Empty); it opens inside the main window, and the prompt goes once
+        /// the list has rows.
+        /// </summary>
+        [Fact]
+        public void EmptyListPromptOpensACreateModeFormInTheMainWindow()
+        {
+            using (new TestDatabase())
+            {
+                Start();
+                Primary_Screen main = new Primary_Screen();
+                main.Show();
+                Sales_Tax list = new Sales_Tax();
+                list.MdiParent = main;
+                list.Show();
+                DataGridView grid = (DataGridView)Get(list, "DGVAgencies");
+                new Info_Subsystem().Launch_Empty_Datagrid_Info("Please Create an Agency", grid, list, typeof(Agency), true);
+                Label info = grid.Controls.OfType<Label>().Single();
+
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(info, new object[] { EventArgs.Empty });
+                Agency form = Opened<Agency>();
+                Assert.Equal("Create Tax Agency", form.Text);
+                Assert.Same(main, form.MdiParent);
+
+                new Info_Subsystem().Remove_Empty_Datagrid_Info(list);
+                Assert.Empty(grid.Controls.OfType<Label>());
                 CloseAll();
             }
         }
