@@ -26,9 +26,6 @@ namespace Telerik.ReportViewer.WinForms
 
         public IReportDocument Report { get; set; }
 
-        /// <summary>The text now shown.</summary>
-        public string ReportText { get { return txtReport.Text; } }
-
         /// <summary>Processes and renders the report now held; a failure is shown in place of the report.</summary>
         public void RefreshReport()
         {
