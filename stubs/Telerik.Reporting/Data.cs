@@ -6,7 +6,7 @@ namespace Telerik.Reporting.Data
 
     public enum SortDirection { Asc, Desc }
 
-    /// <summary>Keeps the rows whose Expression equals Value; either may be "=expression" or plain.</summary>
+    /// <summary>Keeps the rows whose Expression (a field name or "=expression") equals Value (an "=expression" or plain text).</summary>
     public class Filter
     {
         public Filter(string expression, FilterOperator op, string value) { Expression = expression; Operator = op; Value = value; }

@@ -65,12 +65,10 @@ namespace Telerik.Reporting.Processing
         static List<DataRow> Load(object source)
         {
             var table = source as DataTable;
-            if (source is DataSet) table = ((DataSet)source).Tables.Count > 0 ? ((DataSet)source).Tables[0] : null;
-            else if (source is DataView) table = ((DataView)source).ToTable();
-            else if (table == null && source != null)
+            if (table == null && source != null)
             {
                 var fill = source.GetType().GetMethod("Fill", new[] { typeof(DataTable) });
-                if (fill == null) throw new NotSupportedException("A report's DataSource must be a DataTable, a DataSet or a data adapter; got " + source.GetType().Name + ".");
+                if (fill == null) throw new NotSupportedException("A report's DataSource must be a DataTable or a data adapter; got " + source.GetType().Name + ".");
                 table = new DataTable();
                 fill.Invoke(source, new object[] { table });
             }

@@ -118,7 +118,7 @@ namespace Telerik.Reporting
     public class Report : ReportItemBase, IReportDocument, ISupportInitialize
     {
         public Report() { Items = new ItemCollection(this); }
-        /// <summary>A DataTable, a DataSet (its first table) or a data adapter with Fill(DataTable).</summary>
+        /// <summary>A DataTable, or a data adapter with Fill(DataTable) such as SqlCeDataAdapter.</summary>
         public object DataSource { get; set; }
         public List<Data.Filter> Filters { get; } = new List<Data.Filter>();
         public List<Group> Groups { get; } = new List<Group>();
