@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Cyrofen.Backend;
 using Cyrofen.Backend.Objects;
@@ -19,25 +18,11 @@ namespace Cyrofen.Tests
     /// </summary>
     public class CustomerTests
     {
-        static object Get(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
+        static void Type(object form, string field, string text) { FormDriver.Get<TextBox>(form, field).Text = text; }
 
-        static void Call(object o, string name)
-        {
-            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(o, new object[] { null, EventArgs.Empty });
-        }
+        static void Pick(object form, string field, object value) { FormDriver.Get<ComboBox>(form, field).SelectedValue = value; }
 
-        static void Type(object form, string field, string text) { ((TextBox)Get(form, field)).Text = text; }
-
-        static void Pick(object form, string field, object value) { ((ComboBox)Get(form, field)).SelectedValue = value; }
+        static void Click(object form, string button) { FormDriver.Get<Button>(form, button).PerformClick(); }
 
         static T Opened<T>() where T : Form { return Application.OpenForms.OfType<T>().Last(); }
 
@@ -67,11 +52,11 @@ namespace Cyrofen.Tests
                 Start();
                 Manage_Customer list = new Manage_Customer();
                 list.Show();
-                DataGridView grid = (DataGridView)Get(list, "dgvCustomers");
+                DataGridView grid = FormDriver.Get<DataGridView>(list, "dgvCustomers");
                 Label info = grid.Controls.OfType<Label>().Single();
                 Assert.Equal("Please Create a Customer", info.Text);
 
-                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(info, new object[] { EventArgs.Empty });
+                FormDriver.Invoke(info, "OnClick", EventArgs.Empty);
                 Create_Customer form = Opened<Create_Customer>();
                 Type(form, "txtCompanyName", "Acme Roofing");
                 Type(form, "txtAddress", "12 Main St");
@@ -80,7 +65,7 @@ namespace Cyrofen.Tests
                 Type(form, "txtZip", "78701");
                 Type(form, "txtOfficePhone", "512-555-0100");
                 Pick(form, "cbxBillingTerms", (int)BillingTerms.Net30);
-                ((Button)Get(form, "btnSave")).PerformClick();
+                Click(form, "btnSave");
                 Assert.True(form.IsDisposed);
 
                 // An unpaid invoice of 100 + 8 tax on a job of the customer.
@@ -111,17 +96,17 @@ namespace Cyrofen.Tests
                 Guid id = Customer("Bolt Electric");
                 Manage_Customer list = new Manage_Customer();
                 list.Show();
-                DataGridView grid = (DataGridView)Get(list, "dgvCustomers");
+                DataGridView grid = FormDriver.Get<DataGridView>(list, "dgvCustomers");
                 grid.CurrentCell = grid.Rows[0].Cells["Company_Name"];
-                Call(list, "dgvCustomers_DoubleClick");
+                FormDriver.Raise(list, "dgvCustomers_DoubleClick");
 
                 Edit_Customer form = Opened<Edit_Customer>();
-                Assert.Equal("Bolt Electric", ((TextBox)Get(form, "txtCompanyName")).Text);
-                Assert.Equal("NV", ((ComboBox)Get(form, "cbxState")).SelectedValue);
+                Assert.Equal("Bolt Electric", FormDriver.Get<TextBox>(form, "txtCompanyName").Text);
+                Assert.Equal("NV", FormDriver.Get<ComboBox>(form, "cbxState").SelectedValue);
                 Type(form, "txtCompanyName", "Bolt Electric Co");
                 Type(form, "txtEmail", "office@bolt.example");
                 Pick(form, "cbxBillingTerms", (int)BillingTerms.Net60);
-                ((Button)Get(form, "btnSave")).PerformClick();
+                Click(form, "btnSave");
 
                 objCustomer saved = new objCustomer().Load_Customer(id);
                 Assert.Equal("Bolt Electric Co", saved.Company_Name);
@@ -146,7 +131,7 @@ namespace Cyrofen.Tests
                 Pick(form, "cbxCustomer", id);
                 Type(form, "txtJobName", "Kitchen remodel");
                 Type(form, "txtSupervisorName", "Dana");
-                ((Button)Get(form, "btnSave")).PerformClick();
+                Click(form, "btnSave");
                 Assert.True(form.IsDisposed);
 
                 DataTable jobs = new objJob().JobsComboBox(id);
@@ -168,33 +153,33 @@ namespace Cyrofen.Tests
 
                 Sales_Tax list = new Sales_Tax();
                 list.Show();
-                Call(list, "btnCreateTaxAgency_Click");
+                FormDriver.Raise(list, "btnCreateTaxAgency_Click");
                 Agency form = Opened<Agency>();
                 Type(form, "txtAgencyName", "State Comptroller");
                 Pick(form, "cbxState", 44);
                 Type(form, "txtOfficePhone", "800-555-0199");
-                ((Button)Get(form, "btnSave")).PerformClick();
+                Click(form, "btnSave");
                 Assert.True(form.IsDisposed);
 
                 list = new Sales_Tax();
                 list.Show();
-                DataGridView grid = (DataGridView)Get(list, "DGVAgencies");
+                DataGridView grid = FormDriver.Get<DataGridView>(list, "DGVAgencies");
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single();
                 Assert.Equal(new[] { "State Comptroller", "800-555-0199", "Sales Tax Payable", "Active" },
                              new[] { 1, 2, 5, 6 }.Select(i => row.Cells[i].Value.ToString()));
 
                 grid.CurrentCell = row.Cells[1];
-                Call(list, "DGVAgencies_DoubleClick");
+                FormDriver.Raise(list, "DGVAgencies_DoubleClick");
                 form = Opened<Agency>();
-                Assert.Equal("State Comptroller", ((TextBox)Get(form, "txtAgencyName")).Text);
-                Assert.Equal("Texas", ((ComboBox)Get(form, "cbxState")).Text);
+                Assert.Equal("State Comptroller", FormDriver.Get<TextBox>(form, "txtAgencyName").Text);
+                Assert.Equal("Texas", FormDriver.Get<ComboBox>(form, "cbxState").Text);
                 Type(form, "txtAgencyName", "Texas Comptroller");
                 Pick(form, "cbxStatus", (int)CompanyStatus.Inactive);
-                ((Button)Get(form, "btnSave")).PerformClick();
+                Click(form, "btnSave");
 
                 list = new Sales_Tax();
                 list.Show();
-                row = ((DataGridView)Get(list, "DGVAgencies")).Rows.Cast<DataGridViewRow>().Single();
+                row = FormDriver.Get<DataGridView>(list, "DGVAgencies").Rows.Cast<DataGridViewRow>().Single();
                 Assert.Equal(new[] { "Texas Comptroller", "800-555-0199", "Sales Tax Payable", "Inactive" },
                              new[] { 1, 2, 5, 6 }.Select(i => row.Cells[i].Value.ToString()));
                 CloseAll();
@@ -217,11 +202,11 @@ namespace Cyrofen.Tests
                 Sales_Tax list = new Sales_Tax();
                 list.MdiParent = main;
                 list.Show();
-                DataGridView grid = (DataGridView)Get(list, "DGVAgencies");
+                DataGridView grid = FormDriver.Get<DataGridView>(list, "DGVAgencies");
                 new Info_Subsystem().Launch_Empty_Datagrid_Info("Please Create an Agency", grid, list, typeof(Agency), true);
                 Label info = grid.Controls.OfType<Label>().Single();
 
-                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(info, new object[] { EventArgs.Empty });
+                FormDriver.Invoke(info, "OnClick", EventArgs.Empty);
                 Agency form = Opened<Agency>();
                 Assert.Equal("Create Tax Agency", form.Text);
                 Assert.Same(main, form.MdiParent);
