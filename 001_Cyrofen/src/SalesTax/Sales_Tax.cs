@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Sql;
 using Cyrofen.Backend.Database;
 using Cyrofen.Backend.General;
 using Cyrofen.Backend.Objects;
@@ -196,8 +195,9 @@ namespace Cyrofen.SalesTax
             int totalWidth = SystemInformation.VerticalScrollBarWidth + dataGrid.Width + 2;
 
             // A zero width, as when minimized, would collapse every column, so the stored
-            // proportions are kept instead.
-            if (dataGrid.Width != 0)
+            // proportions are kept instead. Nothing is stored yet when the form's scaling resizes
+            // the grid before Load.
+            if (dataGrid.Width != 0 && dgvColumnWidth.Count != 0)
             {
                 for (int i = 0; i < dataGrid.ColumnCount; i++)
                 {
