@@ -1,0 +1,95 @@
+using Telerik.Reporting;
+using Telerik.Reporting.Drawing;
+using static PelsaZa.Reports.Report_Layout;
+
+namespace PelsaZa.Reports.Customers
+{
+    partial class Invoice
+    {
+        private PageHeaderSection pageHeader;
+        private DetailSection detail;
+        private Group group1;
+        private GroupHeaderSection groupHeaderSection1;
+        private GroupFooterSection groupFooterSection1;
+        /// <summary>The title and the total's label, which Credit_Invoice words as a credit.</summary>
+        protected TextBox txtTitle;
+        protected TextBox txtTotalLabel;
+
+        private void InitializeComponent()
+        {
+            ReportParameter reportParameter1 = new ReportParameter();
+            this.pageHeader = new PageHeaderSection();
+            this.detail = new DetailSection();
+            this.group1 = new Group();
+            this.groupHeaderSection1 = new GroupHeaderSection();
+            this.groupFooterSection1 = new GroupFooterSection();
+            ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
+            //
+            // pageHeader: the company on the left, the invoice on the right, the customer below
+            //
+            this.txtTitle = Box("txtTitle", 4.5D, 0D, 2.5D, "Invoice", null, HorizontalAlign.Right);
+            this.txtTitle.Style.Font.Size = Unit.Point(15D);
+            this.pageHeader.Height = Unit.Inch(2.1D);
+            this.pageHeader.Name = "pageHeader";
+            this.pageHeader.Items.AddRange(new ReportItemBase[] {
+                Bold(Box("txtCompanyName", 0D, 0D, 3.5D, "=CompanyName"), 18D),
+                this.txtTitle,
+                Box("txtStreetAddress", 0D, 0.3D, 3.5D, "=Street_Address"),
+                Box("txtCityStateZip", 0D, 0.5D, 3.5D, "=City + \", \" + State + \"    \" + Zip"),
+                Box("txtPhone", 0D, 0.7D, 3.5D, "=\"Phone: \" + Office_Phone + \"  Fax: \" + Office_Fax"),
+                Bold(Box("txtNumberLabel", 4.5D, 0.3D, 1.2D, "Invoice #:")),
+                Box("txtNumber", 5.7D, 0.3D, 1.3D, "=Invoice_Number", null, HorizontalAlign.Right),
+                Bold(Box("txtDateLabel", 4.5D, 0.5D, 1.2D, "Date:")),
+                Box("txtDate", 5.7D, 0.5D, 1.3D, "=CDate(Creation_Date)", "{0:d}", HorizontalAlign.Right),
+                Bold(Box("txtPONumberLabel", 4.5D, 0.7D, 1.2D, "PO #:")),
+                Box("txtPONumber", 5.7D, 0.7D, 1.3D, "=PONumber", null, HorizontalAlign.Right),
+                Bold(Box("txtBillToLabel", 0D, 1.1D, 3.5D, "Bill To:")),
+                Box("txtCustomerName", 0D, 1.3D, 3.5D, "=Company_Name"),
+                Box("txtCustomerAddress", 0D, 1.5D, 3.5D, "=Address"),
+                Box("txtCustomerCityStateZip", 0D, 1.7D, 3.5D, "=CUSCity + \", \" + CUSState + \"  \" + CUSZip"),
+                Box("txtCustomerPhone", 0D, 1.9D, 3.5D, "=\"Phone: \" + CUSOfficePhone"),
+                Bold(Box("txtJobLabel", 4.0D, 1.1D, 3.0D, "Job:")),
+                Box("txtJobName", 4.0D, 1.3D, 3.0D, "=JobName"),
+                Box("txtDescription", 4.0D, 1.5D, 3.0D, "=Description")});
+            //
+            // group1: the invoice's lines under their headings, its totals and notes under them
+            //
+            this.txtTotalLabel = Line_Items(this.groupHeaderSection1, this.detail, this.groupFooterSection1);
+            this.groupFooterSection1.Height = Unit.Inch(1.2D);
+            this.groupFooterSection1.Items.AddRange(new ReportItemBase[] {
+                Box("txtNote", 0D, 0.8D, 7.0D, "=Note"),
+                Box("txtDetailsNote", 0D, 1.0D, 7.0D, "=Details_Note")});
+            this.groupHeaderSection1.Name = "groupHeaderSection1";
+            this.groupFooterSection1.Name = "groupFooterSection1";
+            this.detail.Name = "detail";
+            this.group1.GroupHeader = this.groupHeaderSection1;
+            this.group1.GroupFooter = this.groupFooterSection1;
+            this.group1.Groupings.AddRange(new Telerik.Reporting.Data.Grouping[] {
+                new Telerik.Reporting.Data.Grouping("=Invoice_Id_Number")});
+            this.group1.Name = "group1";
+            //
+            // Invoice
+            //
+            this.Filters.AddRange(new Telerik.Reporting.Data.Filter[] {
+                new Telerik.Reporting.Data.Filter("Invoice_Id_Number", Telerik.Reporting.Data.FilterOperator.Equal, "=Parameters.Invoice_Id")});
+            this.Groups.AddRange(new Group[] {
+                this.group1});
+            this.Items.AddRange(new ReportItemBase[] {
+                this.groupHeaderSection1,
+                this.groupFooterSection1,
+                this.pageHeader,
+                this.detail});
+            this.PageSettings.Landscape = false;
+            this.PageSettings.Margins.Bottom = Unit.Inch(1D);
+            this.PageSettings.Margins.Left = Unit.Inch(0.5D);
+            this.PageSettings.Margins.Right = Unit.Inch(0.5D);
+            this.PageSettings.Margins.Top = Unit.Inch(1D);
+            this.PageSettings.PaperKind = System.Drawing.Printing.PaperKind.Letter;
+            reportParameter1.Name = "Invoice_Id";
+            this.ReportParameters.Add(reportParameter1);
+            this.Style.BackgroundColor = System.Drawing.Color.White;
+            this.Width = Unit.Inch(7D);
+            ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
+        }
+    }
+}
