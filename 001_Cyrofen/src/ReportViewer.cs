@@ -14,6 +14,12 @@ namespace Cyrofen
         private String Report_Param = "";
         private Report SelectedReport;
 
+        /// <summary>
+        /// The Report_Option values: which loader the load runs.
+        /// </summary>
+        public const Int32 Invoice_Payment = 1, Customer_Estimate = 2, Company_Estimate = 3, Customer_Invoice = 4,
+            Customer_Credit_Invoice = 5, Customer_Invoice_Payment = 6, Supplier_Credit_Invoice = 7;
+
 
         public ReportViewer(Report UserReport)
         {
@@ -22,12 +28,33 @@ namespace Cyrofen
         }
 
         /// <summary>
-        /// Runs once before the form is first shown, so the report passed to the constructor only
-        /// reaches the viewer here. RefreshReport makes the viewer process and render the report it
-        /// now holds.
+        /// Shows the report chosen by inReport_Option (one of the constants above) for the record
+        /// inReport_Param: an invoice or estimate id, or a payment number.
+        /// </summary>
+        public ReportViewer(Int32 inReport_Option, String inReport_Param)
+        {
+            InitializeComponent();
+            Report_Option = inReport_Option;
+            Report_Param = inReport_Param;
+        }
+
+        /// <summary>
+        /// Runs once before the form is first shown, so the report only reaches the viewer here:
+        /// the loader for Report_Option, or else the report passed to the constructor.
+        /// RefreshReport makes the viewer process and render the report it now holds.
         /// </summary>
         private void ReportViewer_Load(object sender, EventArgs e)
         {
+            switch (Report_Option)
+            {
+                case Invoice_Payment: Load_Invoice_Payment(); return;
+                case Customer_Estimate: Load_Customer_Estimate(); return;
+                case Company_Estimate: Load_Company_Estimate(); return;
+                case Customer_Invoice: Load_Customer_Invoice(); return;
+                case Customer_Credit_Invoice: Load_Customer_Credit_Invoice(); return;
+                case Customer_Invoice_Payment: Load_Customer_Invoice_Payment(); return;
+                case Supplier_Credit_Invoice: Load_Supplier_Credit_Invoice(); return;
+            }
             rptViewer.Report = SelectedReport;
             rptViewer.RefreshReport();
         }
@@ -42,7 +69,7 @@ namespace Cyrofen
 
             // The key must match a parameter name defined in this report class, spelling and
             // underscores included.
-            INVPaymentRPT.Report.ReportParameters["PaymentId"].Value = Report_Param;
+            INVPaymentRPT.Report.ReportParameters["Payment_Id"].Value = Report_Param;
 
             // Replaces whatever report the viewer held, including the one given to the
             // constructor.
