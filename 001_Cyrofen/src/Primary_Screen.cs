@@ -62,6 +62,17 @@ namespace Cyrofen
         private void Load_Menu()
         {
             this.Add_Menu("File", "Exit", null);
+            this.Add_Menu("Reports", "Paid Invoices by Customer", () => this.Open_Report(new PelsaZa.Reports.Paid_Invoices_By_Customer()));
+            this.Add_Menu("Reports", "List Checks", () => this.Open_Report(new PelsaZa.Reports.Bank.List_Checks()));
+        }
+
+        /// <summary>
+        /// The report window showing the report for the signed-in company.
+        /// </summary>
+        private Form Open_Report(Telerik.Reporting.Report Company_Report)
+        {
+            Company_Report.ReportParameters["CompanyID"].Value = objCompany.Company_Id_Number.ToString();
+            return new ReportViewer(Company_Report);
         }
 
         /// <summary>
