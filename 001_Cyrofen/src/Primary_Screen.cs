@@ -3,8 +3,10 @@ namespace Cyrofen
     using System;
     using System.Drawing;
     using System.Windows.Forms;
+    using Cyrofen.Backend.General;
     using Cyrofen.Backend.Objects;
     using Cyrofen.Backend.Threading;
+    using Cyrofen.Helpers.Help.MessageSystem;
 
     /// <summary>
     /// The main window: the MDI parent of every screen, with the menu that opens them. ErrorManager
@@ -61,12 +63,39 @@ namespace Cyrofen
 
         private void Load_Menu()
         {
+            this.Add_Menu("File", "Back Up", this.Back_Up);
             this.Add_Menu("File", "Exit", null);
         }
 
         /// <summary>
+        /// Uploads the company database to the backup host; opens no form.
+        /// </summary>
+        private Form Back_Up()
+        {
+            try
+            {
+                new BackupCyrofen().StartBackup();
+                MessageBox.Show("The company database is backed up.", "Back Up", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                objError ObjError = new objError();
+                ObjError.Function = "Back_Up - Primary_Screen.cs";
+                ObjError.ExceptionMessage = ex.Message;
+                ObjError.ExceptionSource = ex.Source;
+                ObjError.ExceptionStackTrace = ex.StackTrace;
+                ObjError.GetScreenShot();
+
+                ErrorManager em = new ErrorManager();
+                em.DisplayError(ObjError, "There was an error backing up the company database.", false, true);
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Adds an entry under the named menu. The entry shows the form that Open_Form makes as a
-        /// child of this window; an entry with no form closes the program.
+        /// child of this window; an entry with no form closes the program, and one whose Open_Form
+        /// gives no form only runs it.
         /// </summary>
         private void Add_Menu(string Menu, string Entry, Func<Form> Open_Form)
         {
@@ -89,6 +118,8 @@ namespace Cyrofen
                     return;
                 }
                 Form frm = Open_Form();
+                if (frm == null)
+                    return;
                 frm.MdiParent = this;
                 frm.Show();
             });

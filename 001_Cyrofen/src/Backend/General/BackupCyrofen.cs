@@ -50,7 +50,7 @@ namespace Cyrofen.Backend.General
             reqFTP.EnableSsl = true;
 
             // open file to upload... 
-            byte[] fileContents = File.ReadAllBytes("c:\\msvcr70.dll");
+            byte[] fileContents = File.ReadAllBytes(gblSystem.ApplicationDatabasePath);
             // ContentLength is set before the request stream is opened.
             reqFTP.ContentLength = fileContents.Length;
 
