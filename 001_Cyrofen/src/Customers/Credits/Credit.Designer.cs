@@ -1117,7 +1117,7 @@ namespace Cyrofen.Customers.Credits
             new DevExpress.XtraEditors.Controls.LookUpColumnInfo("JobName", 45, "Job")});
             this.lueCustomerInvoice.Size = new System.Drawing.Size(258, 20);
             this.lueCustomerInvoice.TabIndex = 101;
-            this.lueCustomerInvoice.EditValueChanged += new System.EventHandler(this.lueCustomerInvoice_EditValueChanged);
+            this.lueCustomerInvoice.EditValueChanged += new System.EventHandler(this.lueCustomerInvoice_EditValueChanged_1);
             // 
             // btnVoidInvoice
             // 

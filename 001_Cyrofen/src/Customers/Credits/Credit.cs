@@ -109,19 +109,7 @@ namespace Cyrofen.Customers.Credits
                     BindSalesTax();
                     cbxSalesTax.Enabled = false;
                     BindItems();
-                    var inv = new objInvoice();
-                    var useCk = new objCustomerCreditUse();
-                    // The remaining credit is the invoice amount minus the uses, e.g. 200.00 -
-                    // 75.00 gives "Amount left: $125.00". The labels only appear once something
-                    // has been used.
-                    var useTotal = useCk.GetCreditUsesSUMByInvoiceID(inInvoice_Id);
-                    var invTotal = inv.getInvoiceAmount(inInvoice_Id);
-                    if (useTotal > 0)
-                    {
-                        lblCreditUsed2.Text = "Amount left: " + (invTotal - useTotal).ToString("C");
-                        lblCreditUsed.Visible = true;
-                        lblCreditUsed2.Visible = true;
-                    }
+                    btnVoidInvoice.Visible = true;
                     if (inInvoice_Id != Guid.Empty)
                     {
                         // Assigning EditValue raises EditValueChanged, which runs
@@ -606,6 +594,17 @@ namespace Cyrofen.Customers.Credits
             lueInvoice.Properties.DataSource = dt;
         }
 
+        /// <summary>
+        /// The customer's invoices, for copying lines on the Customer Invoices tab.
+        /// </summary>
+        private void BindCustomerInvoices()
+        {
+            dgvSelectInvoiceItems.Rows.Clear();
+            lueCustomerInvoice.Properties.DisplayMember = "Invoice_Number";
+            lueCustomerInvoice.Properties.ValueMember = "Invoice_Id_Number";
+            lueCustomerInvoice.Properties.DataSource = invoice.getAllInvoicesByCustomer(new Guid(Convert.ToString(cbxCustomer.SelectedValue)));
+        }
+
         private void BindCustomers()
         {
             try
@@ -685,6 +684,7 @@ namespace Cyrofen.Customers.Credits
                     else
                     {
                         BindJobs();
+                        BindCustomerInvoices();
                     }
                 }
                 RefreshControls();
@@ -728,7 +728,46 @@ namespace Cyrofen.Customers.Credits
             // EditValue must hold a Guid string here. Guid.Empty is ignored.
             if (new Guid(lueInvoice.EditValue.ToString()) != Guid.Empty)
             {
+                // The chosen credit is the one Void and Deliver Invoice act on.
+                inInvoice_Id = new Guid(lueInvoice.EditValue.ToString());
                 Bind_Invoice_Data(new Guid(lueInvoice.EditValue.ToString()));
+            }
+        }
+
+        /// <summary>
+        /// Lists the lines of the invoice chosen on the Customer Invoices tab, unticked, in the
+        /// columns btnSelectInvoices_Click copies. A line without tax gets DBNull as its tax, so it
+        /// is copied untaxed.
+        /// </summary>
+        private void lueCustomerInvoice_EditValueChanged_1(object sender, EventArgs e)
+        {
+            try
+            {
+                dgvSelectInvoiceItems.Rows.Clear();
+                if (Convert.ToString(lueCustomerInvoice.EditValue) == "")
+                {
+                    return;
+                }
+                DataTable dt = invoice.getInvoiceItems(new Guid(lueCustomerInvoice.EditValue.ToString()));
+                for (var i = 0; i < dt.Rows.Count; i++)
+                {
+                    var tax = GF.Cdecimal(dt.Rows[i]["Tax"]) != 0 ? dt.Rows[i]["Tax"] : DBNull.Value;
+                    dgvSelectInvoiceItems.Rows.Add(false, dt.Rows[i]["Reference_Number"], dt.Rows[i]["Item_Name"], dt.Rows[i]["Quantity"],
+                        dt.Rows[i]["Cost"], dt.Rows[i]["Price"], GF.Cdecimal(dt.Rows[i]["Quantity"]) * GF.Cdecimal(dt.Rows[i]["Price"]),
+                        dt.Rows[i]["GP_Percentage"], tax);
+                }
+                lblInvoiceNumber.Text = "Invoice " + lueCustomerInvoice.Text;
+            }
+            catch (Exception ex)
+            {
+                var oError = new objError();
+                oError.Function = "lueCustomerInvoice_EditValueChanged_1 - Credit.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
+                var oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error loading the invoice's items.", false, true);
             }
         }
 
@@ -771,6 +810,16 @@ namespace Cyrofen.Customers.Credits
                 // The form fields are filled before the rows because the rows' totals are
                 // recalculated at the end of the load.
                 Load_Datagrid(Invoice_Number);
+
+                var useCk = new objCustomerCreditUse();
+                // The remaining credit is the invoice amount minus the uses, e.g. 200.00 -
+                // 75.00 gives "Amount left: $125.00". The labels only appear once something
+                // has been used.
+                var useTotal = useCk.GetCreditUsesSUMByInvoiceID(Invoice_Number);
+                var invTotal = invoice.getInvoiceAmount(Invoice_Number);
+                lblCreditUsed2.Text = "Amount left: " + (invTotal - useTotal).ToString("C");
+                lblCreditUsed.Visible = useTotal > 0;
+                lblCreditUsed2.Visible = useTotal > 0;
 
                 // A loaded credit cannot be saved again from this screen.
                 btnCreateCredit.Enabled = false;
@@ -1214,13 +1263,15 @@ namespace Cyrofen.Customers.Credits
                 var oInvoiceUse = new objCustomerCreditUse();
                 // Voiding is refused once any use is recorded against the credit. A zero or
                 // negative sum allows it.
-                var total = oInvoiceUse.GetCreditUsesSUMByCustomerCreditID(inInvoice_Id);
+                // The uses and the void are keyed by the credit's own id, found from its invoice.
+                var Customer_Credit_Id = oInvoice.GetCustomerCreditIdByInvoiceId(inInvoice_Id);
+                var total = oInvoiceUse.GetCreditUsesSUMByCustomerCreditID(Customer_Credit_Id);
                 if (total > 0)
                 {
                     MessageBox.Show("This credit has been used. You cannot void this credit.");
                     return;
                 }
-                oInvoice.VoidCustomerCredit(inInvoice_Id);
+                oInvoice.VoidCustomerCredit(Customer_Credit_Id);
                 MessageBox.Show("Credit voided successfully!");
             }
         }
