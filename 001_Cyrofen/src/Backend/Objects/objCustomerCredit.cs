@@ -165,9 +165,9 @@ namespace Cyrofen.Backend.Objects
         }
 
         /// <summary>
-        /// Sets the credit to void, then passes its full Amount, customer and invoice to
-        /// SpendCredit. GetAvailableCustomerCredits sums every credit row whatever its status, so
-        /// the void status alone does not lower the balance that method reports.
+        /// Sets the credit to void, then records its full Amount as a use of this credit.
+        /// GetAvailableCustomerCredits sums every credit row whatever its status, so the void
+        /// status alone does not lower the balance that method reports.
         /// </summary>
         public int VoidCustomerCredit(Guid Customer_Credit_Id_Number)
         {
@@ -198,8 +198,8 @@ namespace Cyrofen.Backend.Objects
                 Guid customerIdNumber = Guid.Empty;
                 Guid InvoiceIdNumber = Guid.Empty;
 
-                // If no row matches, the amount stays 0 and both ids stay Guid.Empty, and
-                // SpendCredit is still called with those values.
+                // If no row matches, the amount stays 0 and both ids stay Guid.Empty, and a use of
+                // 0 is still recorded.
                 if (dtSelect.Rows.Count > 0 && dtSelect.Rows[0]["Amount"] != System.DBNull.Value)
                 {
                     decCreditTotal = GF.Cdecimal(dtSelect.Rows[0]["Amount"]);
@@ -211,8 +211,18 @@ namespace Cyrofen.Backend.Objects
                     InvoiceIdNumber = new Guid(Convert.ToString(dtSelect.Rows[0]["Invoice_Id_Number"]));
                 }
 
+                // The use is drawn from the voided credit itself, not from the customer's other
+                // credits.
                 objCustomerCreditUse creditUse = new objCustomerCreditUse();
-                creditUse.SpendCredit(customerIdNumber, InvoiceIdNumber, decCreditTotal);
+                creditUse.Customer_Credit_Use_Id_Number = Guid.NewGuid();
+                creditUse.Customer_Credit_Id_Number = Customer_Credit_Id_Number;
+                creditUse.Invoice_Id_Number = InvoiceIdNumber;
+                creditUse.Memo = "Void";
+                creditUse.Amount = decCreditTotal;
+                creditUse.CreationDate = DateTime.Now;
+                creditUse.ModifiedDate = DateTime.Now;
+                creditUse.User_Id_Number = Current_User.User_Id_Number;
+                creditUse.InsertCustomerCreditUse(creditUse);
                 return 1;
             }
             catch (Exception)
