@@ -40,17 +40,29 @@ untrust() {
   done
 }
 
+# Test runs of several work trees on one machine share the stand-ins: start and stop take turns under
+# a lock, each caller (the shell that runs this script) is listed in users, and stop undoes
+# everything only when no listed caller is still alive.
+mkdir -p "$dir"
+exec 9> "$dir.lock"
+flock 9
+touch "$dir/users"
+grep -vx "$PPID" "$dir/users" | while read -r p; do kill -0 "$p" 2>/dev/null && echo "$p"; done > "$dir/users.new" || true
+mv "$dir/users.new" "$dir/users"
+
 case "${1:-}" in
   start)
-    mkdir -p "$dir"
-    [ -f "$dir/server-chain.pem" ] || make_certificates > "$dir/openssl.log" 2>&1
-    # cert-sync adds a certificate that is new to a store, but given only certificates the store
-    # already has, it removes every other one: so the CA goes out before it goes in.
-    untrust
-    cert-sync "$dir/ca.crt" > /dev/null
-    if ! grep -qF "$mark" /etc/hosts; then
-      [ -f "$dir/hosts.orig" ] || cp /etc/hosts "$dir/hosts.orig"
-      echo "127.0.0.1 mail.company.example files.example docs.example www.google.com $mark" >> /etc/hosts
+    echo "$PPID" >> "$dir/users"
+    if ! running smtp || ! running ftp || ! grep -qF "$mark" /etc/hosts; then
+      [ -f "$dir/server-chain.pem" ] || make_certificates > "$dir/openssl.log" 2>&1
+      # cert-sync adds a certificate that is new to a store, but given only certificates the store
+      # already has, it removes every other one: so the CA goes out before it goes in.
+      untrust
+      cert-sync "$dir/ca.crt" > /dev/null
+      if ! grep -qF "$mark" /etc/hosts; then
+        [ -f "$dir/hosts.orig" ] || cp /etc/hosts "$dir/hosts.orig"
+        echo "127.0.0.1 mail.company.example files.example docs.example www.google.com $mark" >> /etc/hosts
+      fi
     fi
     if ! running smtp && ! running ftp; then
       rm -rf "$dir/maildir" "$dir/ftproot" "$dir"/refuse-*
@@ -58,7 +70,7 @@ case "${1:-}" in
     mkdir -p "$dir"/maildir/{new,cur,tmp} "$dir/ftproot/files/cyrofenbackups" "$dir/ftproot/docs"
     for s in smtp ftp; do
       if ! running $s; then
-        nohup /usr/bin/python3 -W ignore::DeprecationWarning "$here/hosts/${s}_server.py" "$dir" > "$dir/$s.log" 2>&1 &
+        nohup /usr/bin/python3 -W ignore::DeprecationWarning "$here/hosts/${s}_server.py" "$dir" > "$dir/$s.log" 2>&1 9>&- &
         echo $! > "$dir/$s.pid"
       fi
     done
@@ -74,6 +86,7 @@ case "${1:-}" in
     echo "hosts.sh: mail in $dir/maildir/new, FTP homes in $dir/ftproot"
     ;;
   stop)
+    [ -s "$dir/users" ] && exit 0
     for s in smtp ftp; do
       if running $s; then kill "$(cat "$dir/$s.pid")"; fi
       rm -f "$dir/$s.pid"
