@@ -8,9 +8,9 @@ namespace Cyrofen
     using Cyrofen.Backend.Threading;
     using Cyrofen.Customers;
     using Cyrofen.Customers.Credits;
-    using Cyrofen.Helpers.Help.MessageSystem;
     using Cyrofen.Jobs;
     using Cyrofen.SalesTax;
+    using Cyrofen.Helpers.Help.MessageSystem;
 
     /// <summary>
     /// The main window: the MDI parent of every screen, with the menu that opens them. ErrorManager
@@ -74,17 +74,6 @@ namespace Cyrofen
             this.Add_Menu("Credits", "Create Credit", () => new Credit("Create", Guid.Empty));
             this.Add_Menu("Credits", "View Credit", () => new Credit("View", Guid.Empty));
             this.Add_Menu("Sales Tax", "Sales Tax Agencies", () => new Sales_Tax());
-            this.Add_Menu("Reports", "Paid Invoices by Customer", () => this.Open_Report(new PelsaZa.Reports.Paid_Invoices_By_Customer()));
-            this.Add_Menu("Reports", "List Checks", () => this.Open_Report(new PelsaZa.Reports.Bank.List_Checks()));
-        }
-
-        /// <summary>
-        /// The report window showing the report for the signed-in company.
-        /// </summary>
-        private Form Open_Report(Telerik.Reporting.Report Company_Report)
-        {
-            Company_Report.ReportParameters["CompanyID"].Value = objCompany.Company_Id_Number.ToString();
-            return new ReportViewer(Company_Report);
         }
 
         /// <summary>
