@@ -7,6 +7,7 @@ namespace Cyrofen
     using Cyrofen.Backend.Objects;
     using Cyrofen.Backend.Threading;
     using Cyrofen.Customers;
+    using Cyrofen.Customers.Jobs.Estimates;
     using Cyrofen.Helpers.Help.MessageSystem;
     using Cyrofen.Jobs;
     using Cyrofen.SalesTax;
@@ -70,6 +71,8 @@ namespace Cyrofen
             this.Add_Menu("File", "Exit", null);
             this.Add_Menu("Customers", "Manage Customers", () => new Manage_Customer());
             this.Add_Menu("Customers", "Create a Job", () => new Jobs_Customer());
+            this.Add_Menu("Estimates", "Create Estimate", () => new Estimate("Create", Guid.Empty));
+            this.Add_Menu("Estimates", "Edit Estimate", () => new Estimate("Edit", Guid.Empty));
             this.Add_Menu("Sales Tax", "Sales Tax Agencies", () => new Sales_Tax());
             this.Add_Menu("Reports", "Paid Invoices by Customer", () => this.Open_Report(new PelsaZa.Reports.Paid_Invoices_By_Customer()));
             this.Add_Menu("Reports", "List Checks", () => this.Open_Report(new PelsaZa.Reports.Bank.List_Checks()));
