@@ -67,6 +67,7 @@ namespace Cyrofen.Customers.Jobs.Estimates
                 if (Estimate_Mode == "Edit")
                 {
                     pnlSelectEstimate.Visible = true;
+                    btnDeleteEstimate.Visible = true;
 
                     DataTable dt = estimate.getEstimates();
 
@@ -608,6 +609,7 @@ namespace Cyrofen.Customers.Jobs.Estimates
 
                     //Let's throw the Tax into the proper column
                     //Refreshes Tax Amount on Qty Changed.
+                    extPrice = GF.Cdecimal(System.Convert.ToString(customDataGridView1.Rows[RowIndex].Cells["ExtPrice"].Value));
                     if (taxed && extPrice > 0)
                     {
                         customDataGridView1.Rows[RowIndex].Cells["TaxAmount"].Value = Math.Round(extPrice * TaxRate, 2);
@@ -821,7 +823,7 @@ namespace Cyrofen.Customers.Jobs.Estimates
                     // whatever CalculateEstimateTotals last displayed. The total field is the
                     // subtotal before tax.
                     est.cost = GF.Cdecimal(txtTotalCost.Text);
-                    est.average_gp = GF.Cdecimal(txtAverageMarkup.Text);
+                    est.average_gp = GF.Cdecimal(txtAverageMarkup.Text.Replace("%", ""));
                     est.total = GF.Cdecimal(txtTotalWithoutTax.Text);
                     est.tax = GF.Cdecimal(txtTax.Text);
                     est.private_note = txtPrivate_Note.Text;
@@ -845,6 +847,7 @@ namespace Cyrofen.Customers.Jobs.Estimates
                     {
                         est.estimateID = Guid.NewGuid();
                         finalResult = est.InsertEstimate(est);
+                        inEstimate_Id = est.estimateID;
                     }
 
                     if (Estimate_Mode == "Edit")
@@ -874,7 +877,7 @@ namespace Cyrofen.Customers.Jobs.Estimates
                             if (System.Convert.ToString(customDataGridView1.Rows[i].Cells["Price"].Value) != "") { price = GF.Cdecimal(customDataGridView1.Rows[i].Cells["Price"].Value.ToString()); }
                             if (System.Convert.ToString(customDataGridView1.Rows[i].Cells["Cost"].Value) != "") { cost = GF.Cdecimal(customDataGridView1.Rows[i].Cells["Cost"].Value.ToString()); }
                             if (System.Convert.ToString(customDataGridView1.Rows[i].Cells["TaxAmount"].Value) != "") { tax = GF.Cdecimal(customDataGridView1.Rows[i].Cells["TaxAmount"].Value); }
-                            if (System.Convert.ToString(customDataGridView1.Rows[i].Cells["Markup"].Value) != "") { gp = GF.Cdecimal(customDataGridView1.Rows[i].Cells["Markup"].Value.ToString()); }
+                            if (System.Convert.ToString(customDataGridView1.Rows[i].Cells["Markup"].Value) != "") { gp = GF.Cdecimal(customDataGridView1.Rows[i].Cells["Markup"].Value.ToString().Replace("%", "")); }
                             if (System.Convert.ToString(customDataGridView1.Rows[i].Cells["Quantity"].Value) != "") { quantity = GF.Cdecimal(customDataGridView1.Rows[i].Cells["Quantity"].Value); }
 
                             estimateitem.estimateItemID = System.Guid.NewGuid();
