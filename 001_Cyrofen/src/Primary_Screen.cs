@@ -8,9 +8,9 @@ namespace Cyrofen
     using Cyrofen.Backend.Threading;
     using Cyrofen.Customers;
     using Cyrofen.Customers.Jobs.Estimates;
-    using Cyrofen.Helpers.Help.MessageSystem;
     using Cyrofen.Jobs;
     using Cyrofen.SalesTax;
+    using Cyrofen.Helpers.Help.MessageSystem;
 
     /// <summary>
     /// The main window: the MDI parent of every screen, with the menu that opens them. ErrorManager
