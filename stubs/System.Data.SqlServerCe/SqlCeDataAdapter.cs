@@ -13,10 +13,22 @@ namespace System.Data.SqlServerCe
             this.selectCommand = selectCommand;
         }
 
+        /// <summary>
+        /// Fills the table. A bracketed join makes SQLite name a column that its tables share
+        /// "Tax:1"; it is renamed "Tax", as SQL Server Compact names it, when that name is free.
+        /// </summary>
         public int Fill(DataTable dataTable)
         {
+            int rows;
             using (SqliteDataAdapter adapter = new SqliteDataAdapter(selectCommand.Prepare()))
-                return adapter.Fill(dataTable);
+                rows = adapter.Fill(dataTable);
+            foreach (DataColumn column in dataTable.Columns)
+            {
+                int colon = column.ColumnName.LastIndexOf(':');
+                if (colon > 0 && !dataTable.Columns.Contains(column.ColumnName.Substring(0, colon)))
+                    column.ColumnName = column.ColumnName.Substring(0, colon);
+            }
+            return rows;
         }
 
         public void Dispose()
