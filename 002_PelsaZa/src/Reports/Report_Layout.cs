@@ -51,7 +51,7 @@ namespace PelsaZa.Reports
         /// <summary>
         /// The item lines of an invoice, estimate or credit (Reference_Number, Item_Name,
         /// Quantity, unit Price and the line's Tax): headings, one row per line, and the
-        /// subtotal, tax and total of the record under them (notes go below, from 0.8 inch).
+        /// subtotal, tax and total of the record under them (notes go below, from 1 inch).
         /// Returns the total's label.
         /// </summary>
         public static TextBox Line_Items(GroupHeaderSection Header, DetailSection Detail, GroupFooterSection Footer)
@@ -70,16 +70,16 @@ namespace PelsaZa.Reports
                 Box("txtQuantity", 3.4D, 0D, 0.6D, "=Quantity", "{0:0.##}", HorizontalAlign.Right),
                 Box("txtPrice", 4.9D, 0D, 1.0D, "=Price", "{0:C2}", HorizontalAlign.Right),
                 Box("txtAmount", 5.9D, 0D, 1.1D, "=Quantity * Price", "{0:C2}", HorizontalAlign.Right)});
-            TextBox l_TotalLabel = Bold(Box("txtTotalLabel", 4.0D, 0.5D, 1.9D, "Total:", null, HorizontalAlign.Right));
+            TextBox l_TotalLabel = Bold(Box("txtTotalLabel", 4.0D, 0.6D, 1.9D, "Total:", null, HorizontalAlign.Right));
             Footer.Height = Unit.Inch(0.8D);
             Footer.Items.AddRange(new ReportItemBase[] {
                 Line("shpTotals", 4.0D, 0D, 3.0D),
-                Bold(Box("txtSubtotalLabel", 4.0D, 0.1D, 1.9D, "Subtotal:", null, HorizontalAlign.Right)),
-                Box("txtSubtotal", 5.9D, 0.1D, 1.1D, "=Sum(Quantity * Price)", "{0:C2}", HorizontalAlign.Right),
-                Bold(Box("txtTaxLabel", 4.0D, 0.3D, 1.9D, "Tax:", null, HorizontalAlign.Right)),
-                Box("txtTax", 5.9D, 0.3D, 1.1D, "=Sum(Tax)", "{0:C2}", HorizontalAlign.Right),
+                Bold(Box("txtSubtotalLabel", 4.0D, 0.2D, 1.9D, "Subtotal:", null, HorizontalAlign.Right)),
+                Box("txtSubtotal", 5.9D, 0.2D, 1.1D, "=Sum(Quantity * Price)", "{0:C2}", HorizontalAlign.Right),
+                Bold(Box("txtTaxLabel", 4.0D, 0.4D, 1.9D, "Tax:", null, HorizontalAlign.Right)),
+                Box("txtTax", 5.9D, 0.4D, 1.1D, "=Sum(Tax)", "{0:C2}", HorizontalAlign.Right),
                 l_TotalLabel,
-                Box("txtTotal", 5.9D, 0.5D, 1.1D, "=Sum(Quantity * Price + Tax)", "{0:C2}", HorizontalAlign.Right)});
+                Box("txtTotal", 5.9D, 0.6D, 1.1D, "=Sum(Quantity * Price + Tax)", "{0:C2}", HorizontalAlign.Right)});
             return l_TotalLabel;
         }
     }

@@ -32,28 +32,28 @@ namespace PelsaZa.Reports.Customers
             //
             this.txtTitle = Box("txtTitle", 4.5D, 0D, 2.5D, "Estimate", null, HorizontalAlign.Right);
             this.txtTitle.Style.Font.Size = Unit.Point(15D);
-            this.pageHeader.Height = Unit.Inch(2.1D);
+            this.pageHeader.Height = Unit.Inch(2.3D);
             this.pageHeader.Name = "pageHeader";
             this.pageHeader.Items.AddRange(new ReportItemBase[] {
                 Bold(Box("txtCompanyName", 0D, 0D, 3.5D, "=CompanyName"), 18D),
                 this.txtTitle,
-                Box("txtStreetAddress", 0D, 0.3D, 3.5D, "=Street_Address"),
-                Box("txtCityStateZip", 0D, 0.5D, 3.5D, "=City + \", \" + State + \"    \" + Zip"),
-                Box("txtPhone", 0D, 0.7D, 3.5D, "=\"Phone: \" + Office_Phone + \"  Fax: \" + Office_Fax"),
-                Bold(Box("txtNumberLabel", 4.5D, 0.3D, 1.2D, "Estimate #:")),
-                Box("txtNumber", 5.7D, 0.3D, 1.3D, "=Estimate_Number", null, HorizontalAlign.Right),
-                Bold(Box("txtDateLabel", 4.5D, 0.5D, 1.2D, "Date:")),
-                Box("txtDate", 5.7D, 0.5D, 1.3D, "=CDate(Creation_Date)", "{0:d}", HorizontalAlign.Right),
-                Bold(Box("txtExpirationLabel", 4.5D, 0.7D, 1.2D, "Valid Until:")),
-                Box("txtExpiration", 5.7D, 0.7D, 1.3D, "=CDate(Expiration_Date)", "{0:d}", HorizontalAlign.Right),
-                Bold(Box("txtCustomerLabel", 0D, 1.1D, 3.5D, "Prepared For:")),
-                Box("txtCustomerName", 0D, 1.3D, 3.5D, "=Company_Name"),
-                Box("txtCustomerAddress", 0D, 1.5D, 3.5D, "=Address"),
-                Box("txtCustomerCityStateZip", 0D, 1.7D, 3.5D, "=CUSCity + \", \" + CUSState + \"  \" + CUSZip"),
-                Box("txtCustomerPhone", 0D, 1.9D, 3.5D, "=\"Phone: \" + CUSOfficePhone"),
-                Bold(Box("txtJobLabel", 4.0D, 1.1D, 3.0D, "Job:")),
-                Box("txtJobName", 4.0D, 1.3D, 3.0D, "=JobName"),
-                Box("txtDescription", 4.0D, 1.5D, 3.0D, "=Description")});
+                Box("txtStreetAddress", 0D, 0.4D, 3.5D, "=Street_Address"),
+                Box("txtCityStateZip", 0D, 0.6D, 3.5D, "=City + \", \" + State + \"    \" + Zip"),
+                Box("txtPhone", 0D, 0.8D, 3.5D, "=\"Phone: \" + Office_Phone + \"  Fax: \" + Office_Fax"),
+                Bold(Box("txtNumberLabel", 4.5D, 0.4D, 1.2D, "Estimate #:")),
+                Box("txtNumber", 5.7D, 0.4D, 1.3D, "=Estimate_Number", null, HorizontalAlign.Right),
+                Bold(Box("txtDateLabel", 4.5D, 0.6D, 1.2D, "Date:")),
+                Box("txtDate", 5.7D, 0.6D, 1.3D, "=CDate(Creation_Date)", "{0:d}", HorizontalAlign.Right),
+                Bold(Box("txtExpirationLabel", 4.5D, 0.8D, 1.2D, "Valid Until:")),
+                Box("txtExpiration", 5.7D, 0.8D, 1.3D, "=CDate(Expiration_Date)", "{0:d}", HorizontalAlign.Right),
+                Bold(Box("txtCustomerLabel", 0D, 1.2D, 3.5D, "Prepared For:")),
+                Box("txtCustomerName", 0D, 1.4D, 3.5D, "=Company_Name"),
+                Box("txtCustomerAddress", 0D, 1.6D, 3.5D, "=Address"),
+                Box("txtCustomerCityStateZip", 0D, 1.8D, 3.5D, "=CUSCity + \", \" + CUSState + \"  \" + CUSZip"),
+                Box("txtCustomerPhone", 0D, 2.0D, 3.5D, "=\"Phone: \" + CUSOfficePhone"),
+                Bold(Box("txtJobLabel", 4.0D, 1.2D, 3.0D, "Job:")),
+                Box("txtJobName", 4.0D, 1.4D, 3.0D, "=JobName"),
+                Box("txtDescription", 4.0D, 1.6D, 3.0D, "=Description")});
             //
             // group1: the estimate's lines under their headings, its totals and notes under them
             //
@@ -61,22 +61,22 @@ namespace PelsaZa.Reports.Customers
             this.Company_Items = new ReportItem[] {
                 Heading("txtCostHeading", 4.0D, 0.9D, "Cost", HorizontalAlign.Right),
                 Box("txtCost", 4.0D, 0D, 0.9D, "=Cost", "{0:C2}", HorizontalAlign.Right),
-                Bold(Box("txtTotalCostLabel", 0D, 0.1D, 2.0D, "Total Cost:")),
-                Box("txtTotalCost", 2.0D, 0.1D, 1.5D, "=Sum(ExtCost)", "{0:C2}", HorizontalAlign.Right),
-                Bold(Box("txtAverageGPLabel", 0D, 0.3D, 2.0D, "Average GP:")),
-                Box("txtAverageGP", 2.0D, 0.3D, 1.5D, "=Average_GP", "{0:0.##}%", HorizontalAlign.Right)};
+                Bold(Box("txtTotalCostLabel", 0D, 0.2D, 2.0D, "Total Cost:")),
+                Box("txtTotalCost", 2.0D, 0.2D, 1.5D, "=Sum(ExtCost)", "{0:C2}", HorizontalAlign.Right),
+                Bold(Box("txtAverageGPLabel", 0D, 0.4D, 2.0D, "Average GP:")),
+                Box("txtAverageGP", 2.0D, 0.4D, 1.5D, "=Average_GP", "{0:0.##}%", HorizontalAlign.Right)};
             foreach (ReportItem l_Item in this.Company_Items)
                 l_Item.Style.Visible = false;
             this.groupHeaderSection1.Items.Add(this.Company_Items[0]);
             this.detail.Items.Add(this.Company_Items[1]);
-            this.groupFooterSection1.Height = Unit.Inch(1.2D);
+            this.groupFooterSection1.Height = Unit.Inch(1.4D);
             this.groupFooterSection1.Items.AddRange(new ReportItemBase[] {
                 this.Company_Items[2],
                 this.Company_Items[3],
                 this.Company_Items[4],
                 this.Company_Items[5],
-                Box("txtNote", 0D, 0.8D, 7.0D, "=Note"),
-                Box("txtDetailsNote", 0D, 1.0D, 7.0D, "=Details_Note")});
+                Box("txtNote", 0D, 1.0D, 7.0D, "=Note"),
+                Box("txtDetailsNote", 0D, 1.2D, 7.0D, "=Details_Note")});
             this.groupHeaderSection1.Name = "groupHeaderSection1";
             this.groupFooterSection1.Name = "groupFooterSection1";
             this.detail.Name = "detail";

@@ -29,36 +29,36 @@ namespace PelsaZa.Reports.Customers
             //
             this.txtTitle = Box("txtTitle", 4.5D, 0D, 2.5D, "Invoice", null, HorizontalAlign.Right);
             this.txtTitle.Style.Font.Size = Unit.Point(15D);
-            this.pageHeader.Height = Unit.Inch(2.1D);
+            this.pageHeader.Height = Unit.Inch(2.3D);
             this.pageHeader.Name = "pageHeader";
             this.pageHeader.Items.AddRange(new ReportItemBase[] {
                 Bold(Box("txtCompanyName", 0D, 0D, 3.5D, "=CompanyName"), 18D),
                 this.txtTitle,
-                Box("txtStreetAddress", 0D, 0.3D, 3.5D, "=Street_Address"),
-                Box("txtCityStateZip", 0D, 0.5D, 3.5D, "=City + \", \" + State + \"    \" + Zip"),
-                Box("txtPhone", 0D, 0.7D, 3.5D, "=\"Phone: \" + Office_Phone + \"  Fax: \" + Office_Fax"),
-                Bold(Box("txtNumberLabel", 4.5D, 0.3D, 1.2D, "Invoice #:")),
-                Box("txtNumber", 5.7D, 0.3D, 1.3D, "=Invoice_Number", null, HorizontalAlign.Right),
-                Bold(Box("txtDateLabel", 4.5D, 0.5D, 1.2D, "Date:")),
-                Box("txtDate", 5.7D, 0.5D, 1.3D, "=CDate(Creation_Date)", "{0:d}", HorizontalAlign.Right),
-                Bold(Box("txtPONumberLabel", 4.5D, 0.7D, 1.2D, "PO #:")),
-                Box("txtPONumber", 5.7D, 0.7D, 1.3D, "=PONumber", null, HorizontalAlign.Right),
-                Bold(Box("txtBillToLabel", 0D, 1.1D, 3.5D, "Bill To:")),
-                Box("txtCustomerName", 0D, 1.3D, 3.5D, "=Company_Name"),
-                Box("txtCustomerAddress", 0D, 1.5D, 3.5D, "=Address"),
-                Box("txtCustomerCityStateZip", 0D, 1.7D, 3.5D, "=CUSCity + \", \" + CUSState + \"  \" + CUSZip"),
-                Box("txtCustomerPhone", 0D, 1.9D, 3.5D, "=\"Phone: \" + CUSOfficePhone"),
-                Bold(Box("txtJobLabel", 4.0D, 1.1D, 3.0D, "Job:")),
-                Box("txtJobName", 4.0D, 1.3D, 3.0D, "=JobName"),
-                Box("txtDescription", 4.0D, 1.5D, 3.0D, "=Description")});
+                Box("txtStreetAddress", 0D, 0.4D, 3.5D, "=Street_Address"),
+                Box("txtCityStateZip", 0D, 0.6D, 3.5D, "=City + \", \" + State + \"    \" + Zip"),
+                Box("txtPhone", 0D, 0.8D, 3.5D, "=\"Phone: \" + Office_Phone + \"  Fax: \" + Office_Fax"),
+                Bold(Box("txtNumberLabel", 4.5D, 0.4D, 1.2D, "Invoice #:")),
+                Box("txtNumber", 5.7D, 0.4D, 1.3D, "=Invoice_Number", null, HorizontalAlign.Right),
+                Bold(Box("txtDateLabel", 4.5D, 0.6D, 1.2D, "Date:")),
+                Box("txtDate", 5.7D, 0.6D, 1.3D, "=CDate(Creation_Date)", "{0:d}", HorizontalAlign.Right),
+                Bold(Box("txtPONumberLabel", 4.5D, 0.8D, 1.2D, "PO #:")),
+                Box("txtPONumber", 5.7D, 0.8D, 1.3D, "=PONumber", null, HorizontalAlign.Right),
+                Bold(Box("txtBillToLabel", 0D, 1.2D, 3.5D, "Bill To:")),
+                Box("txtCustomerName", 0D, 1.4D, 3.5D, "=Company_Name"),
+                Box("txtCustomerAddress", 0D, 1.6D, 3.5D, "=Address"),
+                Box("txtCustomerCityStateZip", 0D, 1.8D, 3.5D, "=CUSCity + \", \" + CUSState + \"  \" + CUSZip"),
+                Box("txtCustomerPhone", 0D, 2.0D, 3.5D, "=\"Phone: \" + CUSOfficePhone"),
+                Bold(Box("txtJobLabel", 4.0D, 1.2D, 3.0D, "Job:")),
+                Box("txtJobName", 4.0D, 1.4D, 3.0D, "=JobName"),
+                Box("txtDescription", 4.0D, 1.6D, 3.0D, "=Description")});
             //
             // group1: the invoice's lines under their headings, its totals and notes under them
             //
             this.txtTotalLabel = Line_Items(this.groupHeaderSection1, this.detail, this.groupFooterSection1);
-            this.groupFooterSection1.Height = Unit.Inch(1.2D);
+            this.groupFooterSection1.Height = Unit.Inch(1.4D);
             this.groupFooterSection1.Items.AddRange(new ReportItemBase[] {
-                Box("txtNote", 0D, 0.8D, 7.0D, "=Note"),
-                Box("txtDetailsNote", 0D, 1.0D, 7.0D, "=Details_Note")});
+                Box("txtNote", 0D, 1.0D, 7.0D, "=Note"),
+                Box("txtDetailsNote", 0D, 1.2D, 7.0D, "=Details_Note")});
             this.groupHeaderSection1.Name = "groupHeaderSection1";
             this.groupFooterSection1.Name = "groupFooterSection1";
             this.detail.Name = "detail";

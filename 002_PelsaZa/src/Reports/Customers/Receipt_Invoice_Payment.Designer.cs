@@ -26,22 +26,22 @@ namespace PelsaZa.Reports.Customers
             //
             TextBox l_txtTitle = Box("txtTitle", 4.5D, 0D, 2.5D, "Receipt", null, HorizontalAlign.Right);
             l_txtTitle.Style.Font.Size = Unit.Point(15D);
-            this.pageHeader.Height = Unit.Inch(1.9D);
+            this.pageHeader.Height = Unit.Inch(2.1D);
             this.pageHeader.Name = "pageHeader";
             this.pageHeader.Items.AddRange(new ReportItemBase[] {
                 Bold(Box("txtCompanyName", 0D, 0D, 3.5D, "=CompanyName"), 18D),
                 l_txtTitle,
-                Box("txtStreetAddress", 0D, 0.3D, 3.5D, "=Street_Address"),
-                Box("txtCityStateZip", 0D, 0.5D, 3.5D, "=TCOMCity + \", \" + TCOMState + \"    \" + TCOMZip"),
-                Box("txtPhone", 0D, 0.7D, 3.5D, "=\"Phone: \" + TCOMPhone + \"  Fax: \" + Office_Fax"),
-                Bold(Box("txtNumberLabel", 4.5D, 0.3D, 1.2D, "Payment #:")),
-                Box("txtNumber", 5.7D, 0.3D, 1.3D, "=Payment_Number", null, HorizontalAlign.Right),
-                Bold(Box("txtDateLabel", 4.5D, 0.5D, 1.2D, "Date:")),
-                Box("txtDate", 5.7D, 0.5D, 1.3D, "=CDate(CreationDate)", "{0:d}", HorizontalAlign.Right),
-                Bold(Box("txtCustomerLabel", 0D, 1.1D, 3.5D, "Received From:")),
-                Box("txtCustomerName", 0D, 1.3D, 3.5D, "=Company_Name"),
-                Box("txtCustomerAddress", 0D, 1.5D, 3.5D, "=Address"),
-                Box("txtCustomerCityStateZip", 0D, 1.7D, 3.5D, "=City + \", \" + State + \"  \" + Zip")});
+                Box("txtStreetAddress", 0D, 0.4D, 3.5D, "=Street_Address"),
+                Box("txtCityStateZip", 0D, 0.6D, 3.5D, "=TCOMCity + \", \" + TCOMState + \"    \" + TCOMZip"),
+                Box("txtPhone", 0D, 0.8D, 3.5D, "=\"Phone: \" + TCOMPhone + \"  Fax: \" + Office_Fax"),
+                Bold(Box("txtNumberLabel", 4.5D, 0.4D, 1.2D, "Payment #:")),
+                Box("txtNumber", 5.7D, 0.4D, 1.3D, "=Payment_Number", null, HorizontalAlign.Right),
+                Bold(Box("txtDateLabel", 4.5D, 0.6D, 1.2D, "Date:")),
+                Box("txtDate", 5.7D, 0.6D, 1.3D, "=CDate(CreationDate)", "{0:d}", HorizontalAlign.Right),
+                Bold(Box("txtCustomerLabel", 0D, 1.2D, 3.5D, "Received From:")),
+                Box("txtCustomerName", 0D, 1.4D, 3.5D, "=Company_Name"),
+                Box("txtCustomerAddress", 0D, 1.6D, 3.5D, "=Address"),
+                Box("txtCustomerCityStateZip", 0D, 1.8D, 3.5D, "=City + \", \" + State + \"  \" + Zip")});
             //
             // groupHeaderSection1
             //
@@ -70,12 +70,12 @@ namespace PelsaZa.Reports.Customers
             //
             // groupFooterSection1: the total paid and the payment's memo
             //
-            this.groupFooterSection1.Height = Unit.Inch(0.6D);
+            this.groupFooterSection1.Height = Unit.Inch(0.8D);
             this.groupFooterSection1.Name = "groupFooterSection1";
             this.groupFooterSection1.Items.AddRange(new ReportItemBase[] {
                 Line("shpTotal", 4.0D, 0D, 3.0D),
-                Bold(Box("txtTotalLabel", 4.0D, 0.1D, 1.9D, "Total Paid:", null, HorizontalAlign.Right)),
-                Box("txtTotal", 5.9D, 0.1D, 1.1D, "=Sum(Amount)", "{0:C2}", HorizontalAlign.Right),
+                Bold(Box("txtTotalLabel", 4.0D, 0.2D, 1.9D, "Total Paid:", null, HorizontalAlign.Right)),
+                Box("txtTotal", 5.9D, 0.2D, 1.1D, "=Sum(Amount)", "{0:C2}", HorizontalAlign.Right),
                 Box("txtMemo", 0D, 0.4D, 7.0D, "=Memo")});
             this.group1.GroupHeader = this.groupHeaderSection1;
             this.group1.GroupFooter = this.groupFooterSection1;
