@@ -6,6 +6,9 @@ namespace Cyrofen
     using Cyrofen.Backend.General;
     using Cyrofen.Backend.Objects;
     using Cyrofen.Backend.Threading;
+    using Cyrofen.Customers;
+    using Cyrofen.Jobs;
+    using Cyrofen.SalesTax;
     using Cyrofen.Helpers.Help.MessageSystem;
 
     /// <summary>
@@ -65,6 +68,9 @@ namespace Cyrofen
         {
             this.Add_Menu("File", "Back Up", this.Back_Up);
             this.Add_Menu("File", "Exit", null);
+            this.Add_Menu("Customers", "Manage Customers", () => new Manage_Customer());
+            this.Add_Menu("Customers", "Create a Job", () => new Jobs_Customer());
+            this.Add_Menu("Sales Tax", "Sales Tax Agencies", () => new Sales_Tax());
             this.Add_Menu("Reports", "Paid Invoices by Customer", () => this.Open_Report(new PelsaZa.Reports.Paid_Invoices_By_Customer()));
             this.Add_Menu("Reports", "List Checks", () => this.Open_Report(new PelsaZa.Reports.Bank.List_Checks()));
         }
