@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -32,13 +30,9 @@ namespace Cyrofen.Tests
         {
             objCompany.Insert_Company(company, "Acme Builders", "", DateTime.Today, "", "1 Main St", "555-0100", "555-0101", "office@acme.example", "", "");
             objCompany.Load_Company(company.ToString());
-            // No object writes a customer: the row goes in as a customer screen would leave it.
-            Guid customer = Guid.NewGuid();
-            var cmd = new SqlCeCommand();
-            cmd.Parameters.Add(new SqlCeParameter("@Id", SqlDbType.UniqueIdentifier)).Value = customer;
-            cmd.Parameters.Add(new SqlCeParameter("@Company", SqlDbType.UniqueIdentifier)).Value = company;
-            new Backend.Database.Database().SQL_INSERT("INSERT INTO tbl_Customer (Customer_Id_Number, Company_Id_Number, Company_Name, Address, City, State, Zip, Billing_Terms) VALUES (@Id, @Company, 'Zenith Homes', '9 Elm Rd', 'Shelbyville', 'OH', '44000', 0)", cmd);
-            var j = new objJob { Job_Id_Number = job, customerID = customer, jobName = "Deck", supervisorName = "", supervisorPhone = "", streetAddress = "", notes = "" };
+            var customer = new objCustomer { Customer_Id_Number = Guid.NewGuid(), Company_Name = "Zenith Homes", Address = "9 Elm Rd", City = "Shelbyville", State = "OH", Zip = "44000", Office_Phone = "", Contact_Phone = "", Office_Fax = "", Email = "" };
+            Assert.Equal(1, customer.Insert_Customer(customer));
+            var j = new objJob { Job_Id_Number = job, customerID = customer.Customer_Id_Number, jobName = "Deck", supervisorName = "", supervisorPhone = "", streetAddress = "", notes = "" };
             Assert.Equal(1, j.CreateJob(j));
         }
 
