@@ -164,11 +164,11 @@ namespace Cyrofen.Tests
         /// The messages the mail stand-in receives while the action runs, with the window's
         /// messages pumped (and message boxes answered) until one arrives and a second after.
         /// </summary>
-        static List<string> Mail_Received(Action action, out List<string> shown)
+        static List<string> Mail_Received(Action action)
         {
             var before = new HashSet<string>(Directory.GetFiles(Maildir));
             List<string> received = new List<string>();
-            shown = FormDriver.AnsweringDialogs(() =>
+            FormDriver.AnsweringDialogs(() =>
             {
                 action();
                 DateTime until = DateTime.Now.AddSeconds(30);
@@ -194,8 +194,7 @@ namespace Cyrofen.Tests
             screen.Show();
             FormDriver.Get<TextBox>(panel, "txtEmail").Text = "buyer@zenith.example";
 
-            List<string> shown;
-            string mail = Mail_Received(() => FormDriver.Raise(panel, "btnEmail_Click"), out shown).Single();
+            string mail = Mail_Received(() => FormDriver.Raise(panel, "btnEmail_Click")).Single();
             screen.Close();
 
             Assert.Contains("To: buyer@zenith.example", mail);
@@ -215,8 +214,7 @@ namespace Cyrofen.Tests
             screen.Show();
             FormDriver.Get<TextBox>(panel, "txtFax").Text = "(555) 123-4567";
 
-            List<string> shown;
-            string mail = Mail_Received(() => FormDriver.Raise(panel, "btnFax_Click"), out shown).Single();
+            string mail = Mail_Received(() => FormDriver.Raise(panel, "btnFax_Click")).Single();
             screen.Close();
 
             Assert.Contains("To: 5551234567@metrofax.com", mail);
@@ -230,8 +228,7 @@ namespace Cyrofen.Tests
             var oError = new objError { Function = "Print test", ExceptionMessage = "Something broke" };
             oError.GetScreenShot();
 
-            List<string> shown;
-            string mail = Mail_Received(() => new ErrorManager().DisplayError(oError, "There was an error.", false, true), out shown).Single();
+            string mail = Mail_Received(() => new ErrorManager().DisplayError(oError, "There was an error.", false, true)).Single();
 
             Assert.Contains("To: error-reports@mail.example", mail);
             Assert.Contains("Subject: Error Report from " + objCompany.Email, mail);
