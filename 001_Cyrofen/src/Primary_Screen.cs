@@ -5,6 +5,7 @@ namespace Cyrofen
     using System.Windows.Forms;
     using Cyrofen.Backend.Objects;
     using Cyrofen.Backend.Threading;
+    using Cyrofen.Bank.Register;
 
     /// <summary>
     /// The main window: the MDI parent of every screen, with the menu that opens them. ErrorManager
@@ -62,6 +63,7 @@ namespace Cyrofen
         private void Load_Menu()
         {
             this.Add_Menu("File", "Exit", null);
+            this.Add_Menu("Banking", "Account Register", () => new Account_Register());
         }
 
         /// <summary>

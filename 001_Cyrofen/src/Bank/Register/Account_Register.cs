@@ -288,8 +288,8 @@ namespace Cyrofen.Bank.Register
             int TotalWidth = SystemInformation.VerticalScrollBarWidth + dataGrid.Width + 2;
 
             // A zero width, such as a minimized form, is skipped so the columns keep their last
-            // widths.
-            if (dataGrid.Width != 0)
+            // widths, and so is the autoscaling resize in InitializeComponent, before Load stores them.
+            if (dataGrid.Width != 0 && dgvColumnWidth.Count != 0)
             {
                 for (int index = 0; index < dataGrid.ColumnCount; index++)
                 {
