@@ -200,7 +200,7 @@ namespace Cyrofen.Bank.Register
                 Result = getpayment.getSupplierNamefromAPPaymentID(Reference_Id);
             }
 
-            if (Convert.ToInt16(Reference_Type) == 4) // Invoice
+            if (Convert.ToInt16(Reference_Type) == 3 || Convert.ToInt16(Reference_Type) == 4) // AR_Payment on the paid invoice, or Invoice
             {
                 objInvoice getinvoice = new objInvoice();
                 DataTable dt = getinvoice.getInvoiceInformation(Reference_Id);
