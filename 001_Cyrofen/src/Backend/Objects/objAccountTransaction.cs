@@ -140,10 +140,7 @@ namespace Cyrofen.Backend.Objects
 				command.Parameters.Add(new SqlCeParameter("@Method", SqlDbType.Int, 4)).Value = transaction.Method;
 				command.Parameters.Add(new SqlCeParameter("@Ref_Number", SqlDbType.NVarChar, 100)).Value = transaction.Ref_Number;
 				command.Parameters.Add(new SqlCeParameter("@Amount", SqlDbType.Money, 8)).Value = transaction.Amount;
-				// The stored CreationDate is always the insert time from DateTime.Now, and
-				// transaction.CreationDate is ignored. Lookups that match on CreationDate must
-				// therefore use the value read back from the table.
-				command.Parameters.Add(new SqlCeParameter("@CreationDate", SqlDbType.DateTime, 8)).Value = DateTime.Now;
+				command.Parameters.Add(new SqlCeParameter("@CreationDate", SqlDbType.DateTime, 8)).Value = transaction.CreationDate;
                 command.Parameters.Add(new SqlCeParameter("@ModifiedDate", SqlDbType.DateTime, 8)).Value = transaction.ModifiedDate;
 				command.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier, 16)).Value = transaction.User_Id_Number;
 				command.Parameters.Add(new SqlCeParameter("@Reconcile_Status", SqlDbType.Int, 4)).Value = transaction.Reconcile_Status;
