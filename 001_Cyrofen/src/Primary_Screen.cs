@@ -6,6 +6,9 @@ namespace Cyrofen
     using Cyrofen.Backend.Objects;
     using Cyrofen.Backend.Threading;
     using Cyrofen.Bank.Register;
+    using Cyrofen.Customers;
+    using Cyrofen.Jobs;
+    using Cyrofen.SalesTax;
 
     /// <summary>
     /// The main window: the MDI parent of every screen, with the menu that opens them. ErrorManager
@@ -64,6 +67,9 @@ namespace Cyrofen
         {
             this.Add_Menu("File", "Exit", null);
             this.Add_Menu("Banking", "Account Register", () => new Account_Register());
+            this.Add_Menu("Customers", "Manage Customers", () => new Manage_Customer());
+            this.Add_Menu("Customers", "Create a Job", () => new Jobs_Customer());
+            this.Add_Menu("Sales Tax", "Sales Tax Agencies", () => new Sales_Tax());
         }
 
         /// <summary>
