@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Cyrofen.Backend.Objects;
 using Cyrofen.Bank.Register;
@@ -60,16 +59,6 @@ namespace Cyrofen.Tests
             return inv.invoiceID;
         }
 
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        static void Raise(object target, string handler)
-        {
-            target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
         /// <summary>Opens Banking → Account Register and picks the company's (only) account.</summary>
         Account_Register OpenRegister()
         {
@@ -78,8 +67,8 @@ namespace Cyrofen.Tests
             var banking = (ToolStripMenuItem)main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Banking");
             banking.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Account Register").PerformClick();
             var register = main.MdiChildren.OfType<Account_Register>().Single();
-            Find<ComboBox>(register, "cbxBankAccount").SelectedIndex = 0;
-            Raise(register, "cbxBankAccount_SelectedValueChanged");
+            FormDriver.Get<ComboBox>(register, "cbxBankAccount").SelectedIndex = 0;
+            FormDriver.Raise(register, "cbxBankAccount_SelectedValueChanged");
             return register;
         }
 
@@ -101,12 +90,12 @@ namespace Cyrofen.Tests
 
             var register = OpenRegister();
 
-            var grid = Find<DataGridView>(register, "dgvAccount");
+            var grid = FormDriver.Get<DataGridView>(register, "dgvAccount");
             Assert.Equal(new[] { "Deck payment", "Cash sale", "Lumber", "Returned" }, Column(grid, "Memo"));
             Assert.Equal(new[] { 100m, 150m, 120m, 120m }.Select(b => b.ToString("C")), Column(grid, "Balance"));
             Assert.Equal(new[] { "Deposit", "Deposit", "Payment", "Payment" }, Column(grid, "Transaction_Type"));
             Assert.Equal("Zenith Homes", Column(grid, "Company")[0]);
-            Assert.Equal(120m.ToString("C"), Find<TextBox>(register, "txtAccountBalance").Text);
+            Assert.Equal(120m.ToString("C"), FormDriver.Get<TextBox>(register, "txtAccountBalance").Text);
         }
 
         [Fact]
@@ -117,19 +106,19 @@ namespace Cyrofen.Tests
             AddTransaction(account, 0, 100m, new DateTime(2024, 3, 1), 0, "Opening");
             var register = OpenRegister();
 
-            Raise(register, "btnNewTransaction_Click");
+            FormDriver.Raise(register, "btnNewTransaction_Click");
             var panel = register.Controls.OfType<New_Bank_Trans>().Single();
-            Find<ComboBox>(panel, "cbxType").SelectedIndex = 1;
-            Find<DateTimePicker>(panel, "dtpDate").Value = new DateTime(2024, 3, 5);
-            Find<TextBox>(panel, "txtAmount").Text = "25.50";
-            Find<ComboBox>(panel, "cbxMethod").SelectedIndex = 1;
-            Find<TextBox>(panel, "txtReference").Text = "1042";
-            Find<TextBox>(panel, "txtMemo").Text = "Paper";
-            Find<Button>(panel, "btnSave").PerformClick();
-            Raise(register, "DatabaseChangeEvent"); // the register's one-second monitor
+            FormDriver.Get<ComboBox>(panel, "cbxType").SelectedIndex = 1;
+            FormDriver.Get<DateTimePicker>(panel, "dtpDate").Value = new DateTime(2024, 3, 5);
+            FormDriver.Get<TextBox>(panel, "txtAmount").Text = "25.50";
+            FormDriver.Get<ComboBox>(panel, "cbxMethod").SelectedIndex = 1;
+            FormDriver.Get<TextBox>(panel, "txtReference").Text = "1042";
+            FormDriver.Get<TextBox>(panel, "txtMemo").Text = "Paper";
+            FormDriver.Get<Button>(panel, "btnSave").PerformClick();
+            FormDriver.Raise(register, "DatabaseChangeEvent"); // the register's one-second monitor
 
             Assert.Empty(register.Controls.OfType<New_Bank_Trans>());
-            var row = Find<DataGridView>(register, "dgvAccount").Rows[1];
+            var row = FormDriver.Get<DataGridView>(register, "dgvAccount").Rows[1];
             Assert.Equal(new object[] { new DateTime(2024, 3, 5).ToShortDateString(), "Payment", "Paper", "Check", "1042", 25.5m.ToString("C"), 74.5m.ToString("C") },
                 new[] { "Date", "Transaction_Type", "Memo", "Method", "Ref_Number", "Payment", "Balance" }.Select(c => (object)Convert.ToString(row.Cells[c].Value)));
         }
@@ -145,10 +134,10 @@ namespace Cyrofen.Tests
             AddTransaction(account, 0, 100m, new DateTime(2024, 3, 1), 0, "Opening");
             var register = OpenRegister();
 
-            Raise(register, "btnPrint_Transactions_Click");
+            FormDriver.Raise(register, "btnPrint_Transactions_Click");
 
             var viewer = main.MdiChildren.OfType<ReportViewer>().Single();
-            string text = ((Telerik.ReportViewer.WinForms.ReportViewer)viewer.Controls.Find("rptViewer", true)[0]).ReportText;
+            string text = FormDriver.Get<Telerik.ReportViewer.WinForms.ReportViewer>(viewer, "rptViewer").ReportText;
             Assert.Contains("Acme Builders", text);
             Assert.DoesNotContain("Stranger", text);
             Assert.DoesNotContain("Other Co", text);
