@@ -59,9 +59,10 @@ namespace Cyrofen.Tests
             return inv.invoiceID;
         }
 
-        /// <summary>Opens Banking → Account Register and picks the company's (only) account.</summary>
+        /// <summary>Signed in, opens Banking → Account Register and picks the company's (only) account.</summary>
         Account_Register OpenRegister()
         {
+            Current_User.Username = "clerk";
             main = new Primary_Screen();
             main.Show();
             var banking = (ToolStripMenuItem)main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Banking");
@@ -137,7 +138,7 @@ namespace Cyrofen.Tests
             FormDriver.Raise(register, "btnPrint_Transactions_Click");
 
             var viewer = main.MdiChildren.OfType<ReportViewer>().Single();
-            string text = FormDriver.Get<Telerik.ReportViewer.WinForms.ReportViewer>(viewer, "rptViewer").ReportText;
+            string text = FormDriver.Get<TextBox>(FormDriver.Get<Telerik.ReportViewer.WinForms.ReportViewer>(viewer, "rptViewer"), "txtReport").Text;
             Assert.Contains("Acme Builders", text);
             Assert.DoesNotContain("Stranger", text);
             Assert.DoesNotContain("Other Co", text);
