@@ -17,26 +17,6 @@ namespace PelsaZa.Reports.Bank
         private Group group1;
         private GroupFooterSection groupFooterSection1;
         private GroupHeaderSection groupHeaderSection1;
-        private TextBox textBox19;
-        private TextBox textBox20;
-        private TextBox textBox1;
-        private TextBox textBox3;
-        private TextBox textBox4;
-        private TextBox textBox5;
-        private TextBox textBox2;
-        private TextBox textBox6;
-        private TextBox textBox7;
-        private TextBox textBox8;
-        private TextBox textBox9;
-        private TextBox textBox10;
-        private TextBox textBox11;
-        private TextBox txtReferral;
-        private TextBox textBox12;
-        private TextBox txtType;
-        private TextBox textBox13;
-        private TextBox txtReferralType;
-        private TextBox txtReconcileStatus;
-        private TextBox textBox22;
 
         public Bank_Transactions()
         {
@@ -45,26 +25,6 @@ namespace PelsaZa.Reports.Bank
             // company's own.
             var BankFunctions = new SQL.Bank.BankSQL();
             this.DataSource = BankFunctions.Get_Bank_Transactions();
-        }
-
-        private TextBox NewTextBox(string Name, double X, double Width, string Value)
-        {
-            TextBox Box = new TextBox();
-            Box.Name = Name;
-            Box.Location = new PointU(Unit.Inch(X), Unit.Inch(0D));
-            Box.Size = new SizeU(Unit.Inch(Width), Unit.Inch(0.2D));
-            Box.Value = Value;
-            return Box;
-        }
-
-        private TextBox NewColumnHeader(string Name, double X, double Width, string Value)
-        {
-            TextBox Box = NewTextBox(Name, X, Width, Value);
-            Box.Location = new PointU(Unit.Inch(X), Unit.Inch(0.2D));
-            Box.Style.BackgroundColor = System.Drawing.Color.Black;
-            Box.Style.Color = System.Drawing.Color.White;
-            Box.Style.Font.Bold = true;
-            return Box;
         }
 
         private void InitializeComponent()
@@ -76,92 +36,60 @@ namespace PelsaZa.Reports.Bank
             this.group1 = new Group();
             this.groupFooterSection1 = new GroupFooterSection();
             this.groupHeaderSection1 = new GroupHeaderSection();
+            TextBox txtReferralType = Report_Layout.Box("txtReferralType", 0D, 0D, 0.05D, "=Referral_Type");
+            TextBox txtReconcileStatus = Report_Layout.Box("txtReconcileStatus", 0D, 0D, 0.05D, "=Reconcile_Status");
+            txtReferralType.Style.Visible = false;
+            txtReconcileStatus.Style.Visible = false;
             //
             // pageHeader
             //
-            this.textBox19 = NewTextBox("textBox19", 4.9D, 1.9D, "Bank Transactions");
-            this.textBox19.Size = new SizeU(Unit.Inch(1.9D), Unit.Inch(0.3D));
-            this.textBox19.Style.Font.Size = Unit.Point(15D);
-            this.textBox19.Style.TextAlign = HorizontalAlign.Right;
-            this.textBox20 = NewTextBox("textBox20", 4.9D, 1.9D, "=Now()");
-            this.textBox20.Location = new PointU(Unit.Inch(4.9D), Unit.Inch(0.3D));
-            this.textBox20.Style.Font.Size = Unit.Point(8D);
-            this.textBox20.Style.TextAlign = HorizontalAlign.Right;
-            this.textBox1 = NewTextBox("textBox1", 0D, 2.7D, "=Company_Name");
-            this.textBox1.Size = new SizeU(Unit.Inch(2.7D), Unit.Inch(0.3D));
-            this.textBox1.Style.Font.Bold = true;
-            this.textBox1.Style.Font.Size = Unit.Point(18D);
-            this.textBox3 = NewTextBox("textBox3", 0D, 2.7D, "=Street_Address + \", \" + City + \"    \" + Zip");
-            this.textBox3.Location = new PointU(Unit.Inch(0D), Unit.Inch(0.3D));
-            this.textBox3.Style.Font.Size = Unit.Point(8D);
             this.pageHeader.Height = Unit.Inch(0.8D);
             this.pageHeader.Items.AddRange(new ReportItemBase[] {
-                this.textBox19,
-                this.textBox20,
-                this.textBox1,
-                this.textBox3});
+                Report_Layout.Box("txtTitle", 4.9D, 0D, 1.9D, "Bank Transactions", null, HorizontalAlign.Right),
+                Report_Layout.Box("txtPrinted", 4.9D, 0.3D, 1.9D, "=Now()", null, HorizontalAlign.Right),
+                Report_Layout.Bold(Report_Layout.Box("txtCompany", 0D, 0D, 2.7D, "=Company_Name"), 18D),
+                Report_Layout.Box("txtAddress", 0D, 0.3D, 2.7D, "=Street_Address + \", \" + City + \"    \" + Zip")});
             this.pageHeader.Name = "pageHeader";
             //
             // groupHeaderSection1: the account, then the column headings
             //
-            this.textBox2 = NewTextBox("textBox2", 0D, 2.1D, "=Account_Name");
-            this.textBox2.Style.Font.Bold = true;
-            this.textBox6 = NewColumnHeader("textBox6", 0D, 0.9D, "Date");
-            this.textBox7 = NewColumnHeader("textBox7", 0.9D, 2D, "Paid To");
-            this.textBox8 = NewColumnHeader("textBox8", 2.9D, 1.6D, "Memo");
-            this.textBox9 = NewColumnHeader("textBox9", 4.5D, 0.8D, "Reference");
-            this.textBox10 = NewColumnHeader("textBox10", 5.3D, 0.7D, "Type");
-            this.textBox11 = NewColumnHeader("textBox11", 6D, 0.8D, "Amount");
-            this.textBox11.Style.TextAlign = HorizontalAlign.Right;
+            TextBox[] Headings = {
+                Report_Layout.Heading("txtDateHeading", 0D, 0.9D, "Date"),
+                Report_Layout.Heading("txtPaidToHeading", 0.9D, 2D, "Paid To"),
+                Report_Layout.Heading("txtMemoHeading", 2.9D, 1.6D, "Memo"),
+                Report_Layout.Heading("txtReferenceHeading", 4.5D, 0.8D, "Reference"),
+                Report_Layout.Heading("txtTypeHeading", 5.3D, 0.7D, "Type"),
+                Report_Layout.Heading("txtAmountHeading", 6D, 0.8D, "Amount", HorizontalAlign.Right)};
+            foreach (TextBox Heading in Headings)
+                Heading.Location = new PointU(Heading.Location.X, Unit.Inch(0.2D));
             this.groupHeaderSection1.Height = Unit.Inch(0.4D);
             this.groupHeaderSection1.Items.AddRange(new ReportItemBase[] {
-                this.textBox2,
-                this.textBox6,
-                this.textBox7,
-                this.textBox8,
-                this.textBox9,
-                this.textBox10,
-                this.textBox11});
+                Report_Layout.Bold(Report_Layout.Box("txtAccount", 0D, 0D, 2.1D, "=Account_Name"))});
+            this.groupHeaderSection1.Items.AddRange(Headings);
             this.groupHeaderSection1.Name = "groupHeaderSection1";
             this.groupFooterSection1.Height = Unit.Inch(0.2D);
             this.groupFooterSection1.Name = "groupFooterSection1";
             //
-            // detail: one transaction; the referral and status boxes are filled in ItemDataBound
+            // detail: one transaction; the referral and type boxes are filled in ItemDataBound
             //
-            this.textBox4 = NewTextBox("textBox4", 0D, 0.9D, "=CDate(CreationDate)");
-            this.textBox4.Format = "{0:d}";
-            this.txtReferral = NewTextBox("txtReferral", 0.9D, 2D, "=Referral_Id");
-            this.textBox12 = NewTextBox("textBox12", 2.9D, 1.6D, "=Memo");
-            this.textBox5 = NewTextBox("textBox5", 4.5D, 0.8D, "=Ref_Number");
-            this.txtType = NewTextBox("txtType", 5.3D, 0.7D, "=Transaction_Type");
-            this.textBox13 = NewTextBox("textBox13", 6D, 0.8D, "=Amount");
-            this.textBox13.Format = "{0:C2}";
-            this.textBox13.Style.TextAlign = HorizontalAlign.Right;
-            this.txtReferralType = NewTextBox("txtReferralType", 0D, 0.05D, "=Referral_Type");
-            this.txtReferralType.Style.Visible = false;
-            this.txtReconcileStatus = NewTextBox("txtReconcileStatus", 0D, 0.05D, "=Reconcile_Status");
-            this.txtReconcileStatus.Style.Visible = false;
             this.detail.Height = Unit.Inch(0.2D);
             this.detail.Items.AddRange(new ReportItemBase[] {
-                this.textBox4,
-                this.txtReferral,
-                this.textBox12,
-                this.textBox5,
-                this.txtType,
-                this.textBox13,
-                this.txtReferralType,
-                this.txtReconcileStatus});
+                Report_Layout.Box("txtDate", 0D, 0D, 0.9D, "=CDate(CreationDate)", "{0:d}"),
+                Report_Layout.Box("txtReferral", 0.9D, 0D, 2D, "=Referral_Id"),
+                Report_Layout.Box("txtMemo", 2.9D, 0D, 1.6D, "=Memo"),
+                Report_Layout.Box("txtReference", 4.5D, 0D, 0.8D, "=Ref_Number"),
+                Report_Layout.Box("txtType", 5.3D, 0D, 0.7D, "=Transaction_Type"),
+                Report_Layout.Box("txtAmount", 6D, 0D, 0.8D, "=Amount", "{0:C2}", HorizontalAlign.Right),
+                txtReferralType,
+                txtReconcileStatus});
             this.detail.Name = "detail";
             this.detail.ItemDataBound += new System.EventHandler(this.detail_ItemDataBound);
             //
             // pageFooter
             //
-            this.textBox22 = NewTextBox("textBox22", 5.7D, 1.1D, "=PageNumber");
-            this.textBox22.Location = new PointU(Unit.Inch(5.7D), Unit.Inch(0.1D));
-            this.textBox22.Style.TextAlign = HorizontalAlign.Right;
             this.pageFooter.Height = Unit.Inch(0.4D);
             this.pageFooter.Items.AddRange(new ReportItemBase[] {
-                this.textBox22});
+                Report_Layout.Box("txtPage", 5.7D, 0.1D, 1.1D, "=PageNumber", null, HorizontalAlign.Right)});
             this.pageFooter.Name = "pageFooter";
             //
             // group1
