@@ -6,6 +6,7 @@ namespace Cyrofen
     using Cyrofen.Backend.General;
     using Cyrofen.Backend.Objects;
     using Cyrofen.Backend.Threading;
+    using Cyrofen.Bank.Register;
     using Cyrofen.Customers;
     using Cyrofen.Customers.Jobs.Estimates;
     using Cyrofen.Jobs;
@@ -69,6 +70,7 @@ namespace Cyrofen
         {
             this.Add_Menu("File", "Back Up", this.Back_Up);
             this.Add_Menu("File", "Exit", null);
+            this.Add_Menu("Banking", "Account Register", () => new Account_Register());
             this.Add_Menu("Customers", "Manage Customers", () => new Manage_Customer());
             this.Add_Menu("Customers", "Create a Job", () => new Jobs_Customer());
             this.Add_Menu("Estimates", "Create Estimate", () => new Estimate("Create", Guid.Empty));
