@@ -200,7 +200,7 @@ namespace Cyrofen.Bank.Register
                 Result = getpayment.getSupplierNamefromAPPaymentID(Reference_Id);
             }
 
-            if (Convert.ToInt16(Reference_Type) == 4) // Invoice
+            if (Convert.ToInt16(Reference_Type) == 3 || Convert.ToInt16(Reference_Type) == 4) // AR_Payment on the paid invoice, or Invoice
             {
                 objInvoice getinvoice = new objInvoice();
                 DataTable dt = getinvoice.getInvoiceInformation(Reference_Id);
@@ -288,8 +288,8 @@ namespace Cyrofen.Bank.Register
             int TotalWidth = SystemInformation.VerticalScrollBarWidth + dataGrid.Width + 2;
 
             // A zero width, such as a minimized form, is skipped so the columns keep their last
-            // widths.
-            if (dataGrid.Width != 0)
+            // widths, and so is the autoscaling resize in InitializeComponent, before Load stores them.
+            if (dataGrid.Width != 0 && dgvColumnWidth.Count != 0)
             {
                 for (int index = 0; index < dataGrid.ColumnCount; index++)
                 {
