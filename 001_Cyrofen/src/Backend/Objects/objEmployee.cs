@@ -15,7 +15,7 @@ namespace Cyrofen.Backend.Objects
     class objJobToDo
     {
         private int _Job_ToDo_Id_Number;
-        private int _Job_Id_Number;
+        private Guid _Job_Id_Number;
         private string _Note;
 
         public int Job_ToDo_Id_Number
@@ -24,7 +24,7 @@ namespace Cyrofen.Backend.Objects
             set { _Job_ToDo_Id_Number = value; }
         }
 
-        public int Job_Id_Number
+        public Guid Job_Id_Number
         {
             get { return _Job_Id_Number; }
             set { _Job_Id_Number = value; }
@@ -66,7 +66,7 @@ namespace Cyrofen.Backend.Objects
             }
         }
 
-        public System.Data.DataTable GetJobToDoItemsByJob(int Job_Id)
+        public System.Data.DataTable GetJobToDoItemsByJob(Guid Job_Id)
         {
             Database.Database DB = new Database.Database();
             try

@@ -77,7 +77,7 @@ namespace Cyrofen.Backend.Objects
             // exactly, including the decimal hours and the full date and time.
             Database.Database Database = new Database.Database();
             string sSQL = "";
-            sSQL += "SELECT Employee_Job_Hours_Id_Number FROM tbl_Employee_Job_Hours WHERE Employee_Id_Number=@Employee_Id_Number AND Hours=@Hours AND Date=@Date AND Reference_Number=@Reference_Number AND Item_Name=@Item_Name;";
+            sSQL += "SELECT Employee_Job_Hours_Id_Number FROM tbl_Employee_Job_Hours WHERE Employee_Id_Number=@Employee_Id_Number AND Hours=@Hours AND CreationDate=@Date AND Reference_Number=@Reference_Number AND Item_Name=@Item_Name;";
             SqlCeCommand SqlCmd = new SqlCeCommand();
             SqlCmd.Parameters.Add(new SqlCeParameter("@Employee_Id_Number", SqlDbType.UniqueIdentifier)).Value = inEmployee_Id;
             SqlCmd.Parameters.Add(new SqlCeParameter("@Hours", SqlDbType.Float)).Value = inHours;
