@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Reflection;
 using System.Windows.Forms;
+using Cyrofen.Backend;
 using Cyrofen.Backend.Objects;
 using Xunit;
 using Db = Cyrofen.Backend.Database.Database;
@@ -91,6 +92,36 @@ namespace Cyrofen.Tests
             return invoice.invoiceID;
         }
 
+        Guid Account(string name, int type, Guid parent)
+        {
+            objAccount account = new objAccount { Account_Id_Number = Guid.NewGuid(), Company_Id_Number = company, Account_Name = name, Account_Type = type, Parent_Id = parent, CreationDate = now, ModifiedDate = now, User_Id_Number = user };
+            Assert.Equal(1, account.InsertAccount(account));
+            return account.Account_Id_Number;
+        }
+
+        Guid Entry(Guid account, int type, decimal amount, Guid referral, int referralType, int method)
+        {
+            objAccountTransaction entry = new objAccountTransaction { Account_Transaction_Id_Number = Guid.NewGuid(), Account_Id_Number = account, Transaction_Type = type, Amount = amount, Referral_Id = referral, Referral_Type = referralType, Method = method, Ref_Number = "1001", Memo = "Entry", ModifiedDate = now, User_Id_Number = user };
+            Assert.Equal(1, entry.InsertAccountTransaction(entry));
+            return entry.Account_Transaction_Id_Number;
+        }
+
+        Guid Supplier(string name, int terms)
+        {
+            objSupplier supplier = new objSupplier { Supplier_Id_Number = Guid.NewGuid(), Company_Id_Number = company, Name = name, Code = "TD", Payment_Terms = terms, Address = "9 Mill Rd", Status = 1, CreationDate = now, ModifiedDate = now, User_Id_Number = user };
+            Assert.Equal(1, supplier.InsertSupplier(supplier));
+            return supplier.Supplier_Id_Number;
+        }
+
+        // A supplier's bill: its amounts in tbl_Invoice, its dates and status in tbl_Supplier_Invoices.
+        Guid Bill(Guid supplier, int number, decimal total, decimal tax, int dueDaysAgo)
+        {
+            Guid invoice = Invoice(Guid.Empty, number, 1, total, tax, now.AddDays(-dueDaysAgo - 10));
+            objSupplierInvoices bill = new objSupplierInvoices { Supplier_Invoice_Id_Number = Guid.NewGuid(), Supplier_Id_Number = supplier, Invoice_Id_Number = invoice, Bill_Date = now.AddDays(-dueDaysAgo - 10), Due_Date = now.AddDays(-dueDaysAgo), Billing_Terms = 1, Memo = "Bill " + number, Status = 1 };
+            Assert.Equal(1, bill.InsertBill(bill));
+            return invoice;
+        }
+
         [Fact]
         public void Employees_their_hours_todo_notes_and_billable_lines_are_written_and_listed()
         {
@@ -136,6 +167,69 @@ namespace Cyrofen.Tests
 
             hours.DeleteEmployeeHoursEntry(hours.Employee_Job_Hours_Id_Number);
             Assert.Empty(hours.getEmployeeHours(ann.Employee_Id_Number).Rows);
+            NoError();
+        }
+
+        [Fact]
+        public void Supplier_bills_with_their_status_and_totals_and_AP_payments_with_their_register_entries()
+        {
+            objSupplier oSupplier = new objSupplier();
+            Guid supplier = Supplier("Tile Depot", 2);
+            Assert.Equal("Tile Depot", One(oSupplier.getAllSimpleSuppliers())["Name"]);
+            Assert.Equal("9 Mill Rd", One(oSupplier.getAllDetailedSuppliers())["Address"]);
+            Assert.Equal(2, oSupplier.SupplierComboBox().Rows.Count);
+            Assert.Equal(2, oSupplier.GetSupplierBillingTerms(supplier));
+            objSupplier loaded = oSupplier.Load_Supplier(supplier);
+            loaded.Name = "Tile Depot Inc";
+            Assert.Equal(1, oSupplier.UpdateSupplier(loaded, supplier));
+            Assert.Equal("Tile Depot Inc", oSupplier.getSupplierName(supplier));
+
+            objSupplierInvoices oBills = new objSupplierInvoices();
+            Guid tiles = Bill(supplier, 5001, 100m, 8m, 10), grout = Bill(supplier, 5002, 50m, 0m, 45);
+            Assert.Equal(158m, oSupplier.getSupplierBalance(supplier));
+            Assert.Equal(2, oBills.getUnpaidSupplierInvoices().Rows.Count);
+            Assert.Equal(108m, Convert.ToDecimal(oBills.getAllSupplierInvoices().Rows[0]["InvoiceTotal"]));
+            Assert.Equal(5002, Convert.ToInt32(oBills.getAllSuppliersInvoices(supplier).Rows[1]["Invoice_Number"]));
+            Assert.Equal(108m, oBills.getSupplierAgedAccountsReceivableTotals(supplier, 1));
+            Assert.Equal(50m, oBills.getSupplierAgedAccountsReceivableTotals(supplier, 2));
+            Assert.Equal(0m, oBills.getSupplierAgedAccountsReceivableTotals(supplier, 4));
+            objSupplierInvoices bill = oBills.getInvoice(tiles);
+            Assert.Equal("Bill 5001", bill.Memo);
+            Assert.Equal(bill.Supplier_Invoice_Id_Number, oBills.GetSupplierInvoiceId(supplier, tiles, bill.Bill_Date));
+            Assert.Equal(supplier, oBills.getSupplierIdFromInvoice(tiles));
+            Assert.Equal("Tile Depot Inc", One(oBills.getSupplierInvoiceDetailed(tiles))["Name"]);
+            bill.Memo = "Floor tiles";
+            Assert.Equal(1, oBills.UpdateSupplierInvoice(bill));
+            Assert.Equal(1, oBills.UpdateBilltoPartialPaymentStatus(tiles));
+            Assert.Equal(7, oBills.getInvoice(tiles).Status);
+            Assert.Equal("Floor tiles", oBills.getInvoice(tiles).Memo);
+
+            // Paying the grout bill: the payment, its debit on the bank register, the bill paid.
+            Guid bank = Account("Checking", 0, Guid.Empty);
+            objAPPayment payment = new objAPPayment { AP_Payment_Id_Number = Guid.NewGuid(), Invoice_Id_Number = grout, Amount = 50m, Method = 1, Memo = "Grout", Reference = "1001", Status = 3, CreationDate = now, ModifiedDate = now, User_Id_Number = user };
+            Assert.Equal(1, payment.InsertAPPayment(payment));
+            Guid entry = Entry(bank, 1, 50m, payment.AP_Payment_Id_Number, JournalType.AP_Payment, 1);
+            Assert.Equal(1, oBills.UpdateBilltoPaidStatus(grout));
+            Assert.Equal(0m, oSupplier.getSupplierBalance(supplier));
+            Assert.Equal(payment.AP_Payment_Id_Number, payment.getAPPaymentID(grout));
+            Assert.Equal(1, payment.getAPPaymentsOnInvoice(grout).Rows.Count);
+            Assert.Equal(50m, payment.getAnyPayments(grout));
+            Assert.Equal(grout, payment.getInvoiceNumberFromAPPaymentId(payment.AP_Payment_Id_Number));
+            Assert.Equal("Tile Depot Inc", payment.getSupplierNamefromAPPaymentID(payment.AP_Payment_Id_Number));
+            Assert.Equal("Grout", One(payment.getSupplierPayments(supplier))["Memo"]);
+            Assert.Equal(50m, Convert.ToDecimal(One(payment.getAllSupplierPayments())["Amount"]));
+            Assert.Equal("Checking", One(new objAccountTransaction().getSupplierPaymentAccountTransaction(payment.AP_Payment_Id_Number))["Account_Name"]);
+            Assert.Equal(-50m, new objAccount().GetAccountBalance(bank));
+
+            // Voiding it voids the payment, its invoice and its register entry, and reopens the bill.
+            Assert.Equal(1, payment.VoidPayment(payment.AP_Payment_Id_Number));
+            Assert.Equal(0m, payment.getAnyPayments(grout));
+            Assert.Equal(1, oBills.getInvoice(grout).Status);
+            Assert.Equal(2, Convert.ToInt32(One(Sql("SELECT Status FROM tbl_Invoice WHERE Invoice_Id_Number=@p0", grout))["Status"]));
+            Assert.Equal(2, Convert.ToInt32(One(new objAccountTransaction().getAccountTransactionInformation(entry))["Reconcile_Status"]));
+            Assert.Equal(0m, new objAccount().GetAccountBalance(bank));
+            Assert.Equal(1, oBills.voidSupplierInvoice(tiles));
+            Assert.Equal(50m, oSupplier.getSupplierBalance(supplier));
             NoError();
         }
     }
