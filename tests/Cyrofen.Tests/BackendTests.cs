@@ -232,5 +232,72 @@ namespace Cyrofen.Tests
             Assert.Equal(50m, oSupplier.getSupplierBalance(supplier));
             NoError();
         }
+
+        [Fact]
+        public void Sales_tax_codes_groups_invoices_and_payments_are_written_looked_up_and_totalled()
+        {
+            Guid taxAccount = Account("Sales Tax Payable", 1, Guid.Empty), bank = Account("Checking", 0, Guid.Empty);
+            objSalesTaxAgency agency = new objSalesTaxAgency { Sales_Tax_Agency_Id_Number = Guid.NewGuid(), Account_Id_Number = taxAccount, Agency_Name = "Illinois Revenue", State = 14, CreationDate = now, ModifiedDate = now, User_Id_Number = user };
+            Assert.Equal(1, agency.InsertAgency(agency));
+
+            objSalesTaxCode state = new objSalesTaxCode { Sales_Tax_Code_Id_Number = Guid.NewGuid(), Sales_Tax_Agency_Id_Number = agency.Sales_Tax_Agency_Id_Number, Code_Name = "State", Percentage = 6.25m, Note = "", Date = now };
+            objSalesTaxCode county = new objSalesTaxCode { Sales_Tax_Code_Id_Number = Guid.NewGuid(), Sales_Tax_Agency_Id_Number = agency.Sales_Tax_Agency_Id_Number, Code_Name = "County", Percentage = 1.5m, Note = "", Date = now };
+            objSalesTaxCode retired = new objSalesTaxCode { Sales_Tax_Code_Id_Number = Guid.NewGuid(), Sales_Tax_Agency_Id_Number = agency.Sales_Tax_Agency_Id_Number, Code_Name = "Old", Percentage = 1m, Note = "", Date = now };
+            Assert.Equal(1, state.InsertTaxCode(state));
+            Assert.Equal(1, state.InsertTaxCode(county));
+            Assert.Equal(1, state.InsertTaxCode(retired));
+            state.DisableTaxCode(retired, retired.Sales_Tax_Code_Id_Number);
+            Assert.Equal(2, state.getAllActiveTaxCodes().Rows.Count);
+            county.Note = "Cook";
+            Assert.Equal(1, state.UpdateTaxCode(county, county.Sales_Tax_Code_Id_Number));
+            objSalesTaxCode loaded = state.Load_TaxCode(county.Sales_Tax_Code_Id_Number);
+            Assert.Equal("Cook", loaded.Note);
+            Assert.Equal(1.5m, loaded.Percentage);
+
+            objSalesTaxGroup group = new objSalesTaxGroup { Sales_Tax_Group_Id_Number = Guid.NewGuid(), Group_Name = "Chicago", City = "Chicago", State = 14, Zip = "60601", County = "Cook", Date = now, Status = 0 };
+            Assert.Equal(1, group.InsertTaxGroup(group));
+            Assert.Equal(1, group.InsertTaxCodeGroups(Guid.NewGuid(), state.Sales_Tax_Code_Id_Number, group.Sales_Tax_Group_Id_Number));
+            Guid link = Guid.NewGuid();
+            Assert.Equal(1, group.InsertTaxCodeGroups(link, retired.Sales_Tax_Code_Id_Number, group.Sales_Tax_Group_Id_Number));
+            Assert.Equal(1, group.UpdateTaxCodeGroups(link, county.Sales_Tax_Code_Id_Number, group.Sales_Tax_Group_Id_Number));
+            Assert.Equal(7.75m, group.getSalesTaxGroupPercentageTotal(group.Sales_Tax_Group_Id_Number));
+            Assert.Equal(group.Sales_Tax_Group_Id_Number, group.getSalesTaxGroupIdNumber("chicago", now, 0));
+            Assert.Equal(2, group.getAllActiveTaxGroupNames().Rows.Count);
+            Assert.Equal(2, group.getAllTaxGroupsDetailedbyAgency(agency.Sales_Tax_Agency_Id_Number).Rows.Count);
+            group.Zip = "60602";
+            Assert.Equal(1, group.UpdateTaxGroup(group, group.Sales_Tax_Group_Id_Number));
+            Assert.Equal("60602", group.Load_TaxGroup(group.Sales_Tax_Group_Id_Number).Zip);
+            Assert.Equal("Chicago", One(group.getAllTaxGroupsSimple())["Group_Name"]);
+
+            // An invoice taxed under the group, and the tax paid to the agency in two parts.
+            Guid invoice = Invoice(Job(Customer("Dunn Homes", 0), "Kitchen"), 1001, 1, 100m, 7.75m, now);
+            objSalesTaxInvoice taxInvoice = new objSalesTaxInvoice { Sales_Tax_Invoice_Id_Number = Guid.NewGuid(), Invoice_Id_Number = invoice, Date = now, Status = 1, Sales_Tax_Group_Id_Number = group.Sales_Tax_Group_Id_Number };
+            Assert.Equal(1, taxInvoice.InsertTaxInvoiceInfo(taxInvoice));
+            Assert.Equal(7.75m, Convert.ToDecimal(One(taxInvoice.getAllTaxInvoicesByAgency(agency.Sales_Tax_Agency_Id_Number))["Tax"]));
+            objSalesTaxPayment payment = new objSalesTaxPayment();
+            foreach (decimal part in new[] { 5m, 2.75m })
+            {
+                objSalesTaxPayment paid = new objSalesTaxPayment { Sales_Tax_Payment_Id_Number = Guid.NewGuid(), Sales_Tax_Invoice_Id_Number = taxInvoice.Sales_Tax_Invoice_Id_Number, Account_Transaction_Id_Number = Entry(bank, 1, part, Guid.Empty, 0, 1), Amount_Paid = part };
+                Assert.Equal(1, payment.InsertTaxPaymentInfo(paid));
+            }
+            Assert.Equal(7.75m, payment.getPaymentsOnInvoice(invoice));
+            DataTable paidToAgency = payment.getPaymentsbyAgency(agency.Sales_Tax_Agency_Id_Number);
+            Assert.Equal(2, paidToAgency.Rows.Count);
+            Assert.Equal("Checking", paidToAgency.Rows[0]["Account_Name"]);
+
+            taxInvoice.UpdateTaxInvoicePartialPayment(taxInvoice.Sales_Tax_Invoice_Id_Number);
+            Assert.Equal(7, Convert.ToInt32(One(taxInvoice.getAllTaxInvoicesByAgency(agency.Sales_Tax_Agency_Id_Number))["Status"]));
+            taxInvoice.UpdateTaxInvoicePaid(taxInvoice.Sales_Tax_Invoice_Id_Number);
+            Assert.Equal(3, Convert.ToInt32(One(taxInvoice.getAllTaxInvoicesByAgency(agency.Sales_Tax_Agency_Id_Number))["Status"]));
+            taxInvoice.UpdateTaxInvoiceUnpaid(invoice);
+            Assert.Equal(1, Convert.ToInt32(One(taxInvoice.getAllTaxInvoicesByAgency(agency.Sales_Tax_Agency_Id_Number))["Status"]));
+            taxInvoice.Date = now.AddDays(1);
+            Assert.Equal(1, taxInvoice.UpdateTaxInvoiceInfo(taxInvoice, taxInvoice.Sales_Tax_Invoice_Id_Number));
+            Assert.Equal(now.AddDays(1), Convert.ToDateTime(One(taxInvoice.getAllTaxInvoicesByAgency(agency.Sales_Tax_Agency_Id_Number))["Date"]));
+
+            group.DisableTaxGroup(group, group.Sales_Tax_Group_Id_Number);
+            Assert.Empty(group.getAllActiveTaxGroupNames().Rows);
+            NoError();
+        }
     }
 }
