@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Data.SqlServerCe;
 using System.Reflection;
 using System.Windows.Forms;
@@ -297,6 +298,50 @@ namespace Cyrofen.Tests
 
             group.DisableTaxGroup(group, group.Sales_Tax_Group_Id_Number);
             Assert.Empty(group.getAllActiveTaxGroupNames().Rows);
+            NoError();
+        }
+
+        [Fact]
+        public void Accounts_are_listed_as_a_tree_and_their_register_gives_balances_by_date_and_type()
+        {
+            objAccount oAccount = new objAccount();
+            Guid bank = Account("Bank", 0, Guid.Empty), checking = Account("Checking", 0, bank), payroll = Account("Payroll", 0, checking);
+            Guid sales = Account("Sales", 1, Guid.Empty), supplies = Account("Supplies", 2, Guid.Empty);
+            Assert.Equal(5, oAccount.GetAccounts().Rows.Count);
+            Assert.Equal(2, oAccount.GetTaxAccounts().Rows.Count);
+            Assert.Equal(1, oAccount.DisableAccount(supplies));
+            Assert.Equal(5, oAccount.GetAllAccounts().Rows.Count);
+            Assert.Equal(5, oAccount.GetBankAccounts().Rows.Count);
+            Assert.Equal(4, oAccount.GetActiveBankAccounts().Rows.Count);
+            DataTable tree = oAccount.Load_Accounts();
+            Assert.Equal(new[] { "Bank", "  Checking", "    Payroll", "Sales" }, tree.Rows.Cast<DataRow>().Select(r => r["Account_Name"]));
+            Assert.Equal("Payroll", oAccount.getAccountName(payroll));
+            objAccount info = oAccount.GetAccountInformation(payroll);
+            Assert.Equal(checking, info.Parent_Id);
+            Assert.Equal(0, info.Account_Type);
+
+            objAccountTransaction register = new objAccountTransaction();
+            DateTime before = DateTime.Now;
+            Guid deposit = Entry(checking, 0, 500m, Guid.NewGuid(), 3, 0);
+            Entry(checking, 0, 200m, Guid.NewGuid(), 0, 0);
+            Entry(checking, 1, 150m, Guid.NewGuid(), 0, 1);
+            Guid voided = Entry(checking, 0, 20m, Guid.NewGuid(), 0, 0);
+            Assert.Equal(1, register.VoidTransaction(voided));
+            DateTime after = DateTime.Now;
+            Assert.Equal(550m, oAccount.GetAccountBalance(checking));
+            Assert.Equal(570m, decimal.Parse(register.getAccountBalance(checking)));
+            Assert.Equal(4, register.getAllAccountTransactionsByDate(before, after).Rows.Count);
+            Assert.Empty(register.getAllAccountTransactionsByDate(before.AddDays(-2), before.AddDays(-1)).Rows);
+            Assert.Equal(700m, register.getAllAccountDepositsBalanceUpToDate(after));
+            Assert.Equal(150m, register.getAllAccountDebitsBalanceUpToDate(after));
+            Assert.Equal(0m, register.getAllAccountDepositsBalanceUpToDate(before));
+
+            DataRow first = register.getAccountTransactions(checking).Rows[0];
+            Assert.Equal(deposit.ToString(), first["Account_Transaction_Id_Number"].ToString());
+            Assert.Equal(deposit.ToString(), One(register.getAccountTransaction(0, Convert.ToDateTime(first["CreationDate"]), 500m))["Account_Transaction_Id_Number"].ToString());
+            Guid referral = new Guid(first["Referral_Id"].ToString());
+            Assert.Equal(deposit, register.getAccountTransactionId(referral, 3));
+            Assert.Equal(deposit.ToString(), One(register.getAccountPaymentTransactionByInvoiceId(referral))["Account_Transaction_Id_Number"].ToString());
             NoError();
         }
     }
