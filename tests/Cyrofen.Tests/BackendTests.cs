@@ -344,5 +344,57 @@ namespace Cyrofen.Tests
             Assert.Equal(deposit.ToString(), One(register.getAccountPaymentTransactionByInvoiceId(referral))["Account_Transaction_Id_Number"].ToString());
             NoError();
         }
+
+        [Fact]
+        public void Users_company_statements_and_lookup_lists_are_written_read_and_deleted()
+        {
+            // The users table as Sign_In builds it.
+            DataTable users = new DataTable();
+            foreach (string column in new[] { "User_Id_Number", "Username", "Passwd", "Status", "Role", "First_Name", "Last_Name", "Date_Created" })
+                users.Columns.Add(column, column == "User_Id_Number" ? typeof(Guid) : column == "Date_Created" ? typeof(DateTime) : typeof(object));
+            users.Rows.Add(user, "ann", "s3cret", 0, 1, "Ann", "Lee", now);
+            users.Rows.Add(Guid.NewGuid(), "bob", "pw", 0, 0, "Bob", "Ray", now);
+            objCompany.Insert_Users(users);
+            objCompany.Attach_Database_Users(company, users);
+
+            objUser oUser = new objUser();
+            objUser ann = oUser.Load_User("ANN");
+            Assert.Equal(user, ann.User_Id_Number);
+            Assert.Equal("Lee", ann.Last_Name);
+            Assert.Equal(now, ann.Date_Created);
+            Assert.Equal(1, oUser.Update_User_QuickNote("ann", "Call Dunn Homes"));
+            Assert.Equal("Call Dunn Homes", oUser.Select_User_QuickNote("ann"));
+            Assert.Equal("Ray", One(oUser.Select_User("bob"))["Last_Name"]);
+            oUser.Delete_User("bob");
+            Assert.Empty(oUser.Select_User("bob").Rows);
+
+            objCompany.Load_Company(company.ToString());
+            Assert.Equal("office@acme.example", objCompany.Email);
+            Assert.Equal(6, objCompany.Select_Company_Types().Rows.Count);
+            Assert.Equal("Acme", One(new objMaster_Database().Load_Available_Databases())["Company_Name"]);
+            objCompany.Delete_Company(company);
+            Assert.Empty(new objMaster_Database().Load_Available_Databases().Rows);
+            Assert.Empty(Sql("SELECT User_Id_Number FROM tbl_Company_Users").Rows);
+
+            objCompanyDatabase.Database_Name = "Acme";
+            objCompanyDatabase.Database_Location = "Data";
+            objCompanyDatabase.Database_Status = "Open";
+            new objMaster_Database().Insert_Company_Database();
+            DataRow database = One(Sql("SELECT Database_Name, Database_Connection_String FROM tbl_Database"));
+            Assert.Equal("Acme", database["Database_Name"]);
+            Assert.StartsWith("initial catalog=QWNtZQ==.fdb;", database["Database_Connection_String"].ToString());
+
+            objStatement statement = new objStatement { CreationDate = new DateTime(2024, 3, 1) };
+            Assert.Equal(1, statement.CreateStatement(statement));
+            // The date goes in as text in the SQL (SQLite keeps that text); nothing reads it back as a date.
+            Assert.Equal(new DateTime(2024, 3, 1), Convert.ToDateTime(One(Sql("SELECT CAST(Creation_Date AS TEXT) AS Created FROM tbl_Statement WHERE Statement_Id_Number=1"))["Created"]));
+
+            Exec("INSERT INTO tbl_Item_Category (Item_Category_Id_Number, Name) VALUES (@p0, 'Tile'), (@p1, 'Labour')", Guid.NewGuid(), Guid.NewGuid());
+            Assert.Equal(2, new objItemCategory().GetAllItemCategories().Rows.Count);
+            Assert.Equal("Illinois", new objState().getStateName(14));
+            Assert.Equal(51, new objState().getAllStates().Rows.Count);
+            Assert.Equal("WY", objCompanyDatabase.Load_States().Rows[50]["Abbrev"]);
+            NoError();
+        }
     }
 }

@@ -498,7 +498,7 @@ CREATE TABLE tbl_Supplier_Invoices (
 CREATE TABLE tbl_User (
     User_Id_Number uniqueidentifier COLLATE NOCASE PRIMARY KEY,
     Date_Created datetime,
-    Date_Last_Login datetime,
+    Date_Last_Login datetime DEFAULT (datetime('now', 'localtime')), -- no code writes it; objUser.Load_User reads it
     First_Name nvarchar(100),
     Last_Name nvarchar(100),
     Passwd nvarchar(100),

@@ -68,7 +68,7 @@ namespace Cyrofen.Backend.Objects
             Command2.Parameters.Add(new SqlCeParameter("@Customer_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = Company_Id_Number;
             //---------------------------------------------------------------------------------------------
             SQL.SQL_DELETE(Query, Command);
-            SQL.SQL_DELETE(Query2, Command);
+            SQL.SQL_DELETE(Query2, Command2);
         }
 
         //---------------------------------------------------------------------------------------------

@@ -143,6 +143,7 @@ namespace Cyrofen.Backend.Objects {
             // The connection string is rebuilt here from the current Database_Name rather than
             // stored separately.
             objSQLCommand.Parameters.Add(new SqlCeParameter("@Database_Connection_String", SqlDbType.UniqueIdentifier, 16)).Value = objCompanyDatabase.Connection_String();
+            Database.SQL_INSERT(strSQL, objSQLCommand);
         }
     }
 }

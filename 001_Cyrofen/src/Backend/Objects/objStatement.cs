@@ -34,6 +34,7 @@ namespace Cyrofen.Backend.Objects
 				string strSQL = string.Empty;
 				strSQL = "INSERT INTO tbl_Statement (Creation_Date ) Values " +
 					"('" + statement.CreationDate.ToString() + "');";
+				db.SQL_INSERT(strSQL, new SqlCeCommand());
 
 				return 1;
 			}
