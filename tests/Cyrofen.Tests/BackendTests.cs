@@ -396,5 +396,14 @@ namespace Cyrofen.Tests
             Assert.Equal("WY", objCompanyDatabase.Load_States().Rows[50]["Abbrev"]);
             NoError();
         }
+
+        [Fact]
+        public void Schema_update_runs_its_27_statements_without_an_error_and_keeps_the_rows()
+        {
+            new Db().SQLSchemeUpdate();
+            NoError();
+            objCompany.Load_Company(company.ToString());
+            Assert.Equal("1 Main St", objCompany.Street_Address);
+        }
     }
 }
