@@ -74,9 +74,9 @@ namespace Cyrofen.Tests
 
         Guid Customer(string name, int terms)
         {
-            Guid id = Guid.NewGuid();
-            Exec("INSERT INTO tbl_Customer (Customer_Id_Number, Company_Id_Number, Company_Name, Billing_Terms, Company_Status, State) VALUES (@p0, @p1, @p2, @p3, 0, 'IL')", id, company, name, terms);
-            return id;
+            objCustomer customer = new objCustomer { Customer_Id_Number = Guid.NewGuid(), Company_Name = name, Address = "4 Elm St", City = "Chicago", State = "IL", Zip = "60601", Billing_Terms = terms };
+            Assert.Equal(1, customer.Insert_Customer(customer));
+            return customer.Customer_Id_Number;
         }
 
         Guid Job(Guid customer, string name)
@@ -102,7 +102,7 @@ namespace Cyrofen.Tests
 
         Guid Entry(Guid account, int type, decimal amount, Guid referral, int referralType, int method)
         {
-            objAccountTransaction entry = new objAccountTransaction { Account_Transaction_Id_Number = Guid.NewGuid(), Account_Id_Number = account, Transaction_Type = type, Amount = amount, Referral_Id = referral, Referral_Type = referralType, Method = method, Ref_Number = "1001", Memo = "Entry", ModifiedDate = now, User_Id_Number = user };
+            objAccountTransaction entry = new objAccountTransaction { Account_Transaction_Id_Number = Guid.NewGuid(), Account_Id_Number = account, Transaction_Type = type, Amount = amount, Referral_Id = referral, Referral_Type = referralType, Method = method, Ref_Number = "1001", Memo = "Entry", CreationDate = DateTime.Now, ModifiedDate = now, User_Id_Number = user };
             Assert.Equal(1, entry.InsertAccountTransaction(entry));
             return entry.Account_Transaction_Id_Number;
         }
