@@ -405,5 +405,39 @@ namespace Cyrofen.Tests
             objCompany.Load_Company(company.ToString());
             Assert.Equal("1 Main St", objCompany.Street_Address);
         }
+
+        [Fact]
+        public void Invoice_lists_aged_receivables_and_open_invoices_by_customer_job_and_supplier()
+        {
+            objInvoice oInvoice = new objInvoice();
+            Guid dunn = Customer("Dunn Homes", 0), kitchen = Job(dunn, "Kitchen"), porch = Job(dunn, "Porch");
+            Guid old = Invoice(kitchen, 1001, 1, 100m, 8m, now.AddDays(-45));
+            Invoice(kitchen, 1002, 3, 200m, 16m, now.AddDays(-40));
+            Invoice(porch, 1003, 1, 50m, 0m, now.AddDays(-10));
+            Invoice(porch, 1004, 9, 30m, 0m, now.AddDays(-5));
+            Invoice(Job(Customer("Vale Ltd", 0), "Roof"), 1005, 1, 70m, 0m, now.AddDays(-100));
+
+            Assert.Equal(new[] { 1003, 1001, 1005 }, oInvoice.getAllPastDueInvoices().Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["Invoice_Number"])));
+            Assert.Equal(new[] { 1002, 1001 }, oInvoice.getAllInvoicesByJob(kitchen).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["Invoice_Number"])));
+            Assert.Equal(4, oInvoice.getAllInvoicesByCustomer(dunn).Rows.Count);
+            Guid supplier = Supplier("Tile Depot", 0);
+            Bill(supplier, 5001, 40m, 0m, 3);
+            Assert.Equal(5001, Convert.ToInt32(One(oInvoice.getAllInvoicesBySupplier(supplier))["Invoice_Number"]));
+
+            // Aged receivables: not yet due, 1-30, 31-60, 61-90 and 91+ days past due.
+            Func<Guid, Guid, decimal[]> aged = (customer, job) => oInvoice.getCustomerAgedAccountsReceivableTotals(customer, job).Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["Amount"])).ToArray();
+            Assert.Equal(new[] { 0m, 50m, 108m, 0m, 0m }, aged(dunn, Guid.Empty));
+            Assert.Equal(new[] { 0m, 50m, 0m, 0m, 0m }, aged(Guid.Empty, porch));
+            Assert.Equal(new[] { 0m, 0m, 108m, 0m, 0m }, aged(dunn, kitchen));
+
+            // Open (1) and partly paid (9) invoices, by date range, and as Invoice_Payment asks for them.
+            Func<DataTable, int[]> numbers = t => t.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["Invoice_Number"])).OrderBy(n => n).ToArray();
+            Assert.Equal(new[] { 1001, 1003, 1004 }, numbers(oInvoice.getCustomerWithInvoices(true, now.AddDays(-60), now, Guid.Empty, Guid.Empty)));
+            Assert.Equal(new[] { 1003, 1004 }, numbers(oInvoice.getCustomerWithInvoices(true, now.AddDays(-20), now, dunn, Guid.Empty)));
+            Assert.Equal(new[] { 1001, 1003, 1004 }, numbers(oInvoice.getCustomerWithInvoices(false, null, null, dunn, Guid.Empty)));
+            Assert.Equal(new[] { 1003, 1004 }, numbers(oInvoice.getCustomerWithInvoices(false, null, null, dunn, porch)));
+            Assert.Equal(dunn, oInvoice.getCustomerIdFromInvoice(old));
+            NoError();
+        }
     }
 }

@@ -718,7 +718,7 @@ namespace Cyrofen.Backend.Objects
             }
             if (Job_Id != Guid.Empty)
             {
-                query += "WHERE TJ.Job_Id_Number=@Job_Id_Number AND TI.Status=1";
+                query += (Customer_Id != Guid.Empty ? " AND " : "WHERE ") + "TJ.Job_Id_Number=@Job_Id_Number AND TI.Status=1";
             }
             System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand();
             cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@Customer_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = Customer_Id;
