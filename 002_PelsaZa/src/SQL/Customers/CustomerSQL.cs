@@ -112,14 +112,13 @@ namespace PelsaZa.SQL.Customers
             return DBase.SQL_SELECT(SQL);
         }
 
-        public decimal Get_Customer_AR_Amount(Int32 Customer_Id_Number, int AR_Period)
+        public decimal Get_Customer_AR_Amount(Guid Customer_Id_Number, int AR_Period)
         {
             PelsaZa.General.General_Functions GF = new General.General_Functions();
             decimal Amount = 0;
             string SQL="";
-            // Only invoices with Status 1 for this one customer are read; the customer id is an
-            // Int32, so it enters the text as digits.
-            SQL += "SELECT TCust.Billing_Terms, TI.Invoice_Id_Number, TI.Status, TI.Total, TI.Tax, TI.Creation_Date FROM tbl_Company AS TCom INNER JOIN tbl_Customer AS TCust ON TCom.Company_Id_Number = TCust.Company_Id_Number INNER JOIN tbl_Job AS TJ ON TCust.Customer_Id_Number = TJ.Customer_Id_Number INNER JOIN tbl_Invoice AS TI ON TJ.Job_Id_Number = TI.Job_Id_Number WHERE TI.Status=1 AND TCust.Customer_Id_Number="+Customer_Id_Number;
+            // Only invoices with Status 1 for this one customer are read.
+            SQL += "SELECT TCust.Billing_Terms, TI.Invoice_Id_Number, TI.Status, TI.Total, TI.Tax, TI.Creation_Date FROM tbl_Company AS TCom INNER JOIN tbl_Customer AS TCust ON TCom.Company_Id_Number = TCust.Company_Id_Number INNER JOIN tbl_Job AS TJ ON TCust.Customer_Id_Number = TJ.Customer_Id_Number INNER JOIN tbl_Invoice AS TI ON TJ.Job_Id_Number = TI.Job_Id_Number WHERE TI.Status=1 AND TCust.Customer_Id_Number='"+Customer_Id_Number+"'";
             DataTable DT = DBase.SQL_SELECT_DataTable(SQL);
             // The loop would also do nothing on zero rows, so this check only guards the same
             // case.
