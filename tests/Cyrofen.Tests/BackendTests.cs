@@ -248,6 +248,7 @@ namespace Cyrofen.Tests
             Guid tiles = Bill(supplier, 5001, 100m, 8m, 10), grout = Bill(supplier, 5002, 50m, 0m, 45);
             Assert.Equal(158m, oSupplier.getSupplierBalance(supplier));
             Assert.Equal(2, Count(oBills.getUnpaidSupplierInvoices()));
+            Assert.Equal(2, Count(oBills.getUnpaidSupplierInvoicesbySupplier(supplier)));
             Assert.Equal(108m, Convert.ToDecimal(oBills.getAllSupplierInvoices().Rows[0]["InvoiceTotal"]));
             Assert.Equal(5002, Convert.ToInt32(oBills.getAllSuppliersInvoices(supplier).Rows[1]["Invoice_Number"]));
             Assert.Equal(new[] { 108m, 50m, 0m }, new[] { 1, 2, 4 }.Select(period => oBills.getSupplierAgedAccountsReceivableTotals(supplier, period)));
