@@ -32,8 +32,6 @@ namespace Cyrofen.Tests
         public BackendTests()
         {
             gblSystem.InternetConnectionStatus = false;
-            // Keeps the window's context off the test thread, so xunit's own context finishes the test.
-            WindowsFormsSynchronizationContext.AutoInstall = false;
             main = new Primary_Screen();
             main.Show();
             objCompany.Insert_Company(company, "Acme", "3", new DateTime(2024, 1, 1), "12-34", "1 Main St", "555-0100", "555-0101", "office@acme.example", "KEY", "acme.example");

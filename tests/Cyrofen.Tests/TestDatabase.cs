@@ -18,6 +18,9 @@ namespace Cyrofen.Tests
 
         public TestDatabase()
         {
+            // Keeps a form's synchronization context off the test thread, so xunit's own context
+            // finishes the test instead of waiting on the form's.
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
             string shipped = Path.GetDirectoryName(typeof(gblSystem).Assembly.Location);
             Folder = Path.Combine(Path.GetTempPath(), "cyrofen-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
