@@ -71,6 +71,17 @@ namespace Cyrofen
             this.Add_Menu("Customers", "Manage Customers", () => new Manage_Customer());
             this.Add_Menu("Customers", "Create a Job", () => new Jobs_Customer());
             this.Add_Menu("Sales Tax", "Sales Tax Agencies", () => new Sales_Tax());
+            this.Add_Menu("Reports", "Paid Invoices by Customer", () => this.Open_Report(new PelsaZa.Reports.Paid_Invoices_By_Customer()));
+            this.Add_Menu("Reports", "List Checks", () => this.Open_Report(new PelsaZa.Reports.Bank.List_Checks()));
+        }
+
+        /// <summary>
+        /// The report window showing the report for the signed-in company.
+        /// </summary>
+        private Form Open_Report(Telerik.Reporting.Report Company_Report)
+        {
+            Company_Report.ReportParameters["CompanyID"].Value = objCompany.Company_Id_Number.ToString();
+            return new ReportViewer(Company_Report);
         }
 
         /// <summary>
