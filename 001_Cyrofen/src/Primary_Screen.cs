@@ -9,6 +9,7 @@ namespace Cyrofen
     using Cyrofen.Customers;
     using Cyrofen.Jobs;
     using Cyrofen.SalesTax;
+    using Cyrofen.Vendors.Credits;
     using Cyrofen.Helpers.Help.MessageSystem;
 
     /// <summary>
@@ -70,6 +71,7 @@ namespace Cyrofen
             this.Add_Menu("File", "Exit", null);
             this.Add_Menu("Customers", "Manage Customers", () => new Manage_Customer());
             this.Add_Menu("Customers", "Create a Job", () => new Jobs_Customer());
+            this.Add_Menu("Suppliers", "Supplier Credits", () => new Manage_Supplier_Credits());
             this.Add_Menu("Sales Tax", "Sales Tax Agencies", () => new Sales_Tax());
             this.Add_Menu("Reports", "Paid Invoices by Customer", () => this.Open_Report(new PelsaZa.Reports.Paid_Invoices_By_Customer()));
             this.Add_Menu("Reports", "List Checks", () => this.Open_Report(new PelsaZa.Reports.Bank.List_Checks()));
