@@ -223,8 +223,8 @@ namespace Cyrofen.Vendors.Credits
         {
             int Width = SystemInformation.VerticalScrollBarWidth + dataGrid.Width + 2;
             // A zero width, as when minimized, would collapse every column, so resizing is
-            // skipped.
-            if (dataGrid.Width != 0)
+            // skipped. Nothing is stored yet when the form's scaling resizes the grid before Load.
+            if (dataGrid.Width != 0 && dgvColumnWidth.Count != 0)
             {
                 for (int i = 0; i < dataGrid.ColumnCount; i++)
                 {
