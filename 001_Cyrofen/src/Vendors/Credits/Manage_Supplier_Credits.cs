@@ -67,8 +67,8 @@ namespace Cyrofen.Vendors.Credits
                     {
                         Guid gInvoiceID = new Guid(dtSupplierCreditInvoice.Rows[i]["Invoice_Id_Number"].ToString());
                         Guid PreviousCreditId = new Guid(dtSupplierCreditInvoice.Rows[i]["Supplier_Credit_Id_Number"].ToString());
-                        // The amount used is summed per invoice id, one query for each row.
-                        decimal dAmountUsed = oSupplierCreditUse.GetSupplierCreditUsesSUMbyInvoiceId(gInvoiceID);
+                        // The amount used is summed per credit id, one query for each row.
+                        decimal dAmountUsed = oSupplierCreditUse.GetCreditUsesSUMBySupplierCreditID(PreviousCreditId);
                         decimal dAmount = GF.Cdecimal(dtSupplierCreditInvoice.Rows[i]["Amount"]);
                         // For example, a credit of 500.00 with 120.00 used shows a balance of
                         // 380.00, formatted as currency in the current culture.

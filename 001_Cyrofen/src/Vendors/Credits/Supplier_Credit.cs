@@ -96,7 +96,7 @@ namespace Cyrofen.Vendors.Credits
 
                     objInvoice oInv = new objInvoice();
                     objSupplierCreditUse oSCU = new objSupplierCreditUse();
-                    decimal CreditUse = oSCU.GetSupplierCreditUsesSUMbyInvoiceId(inInvoice_Id);
+                    decimal CreditUse = oSCU.GetCreditUsesSUMBySupplierCreditID(oSupplierCredit.GetSupplierCreditIdFromInvoiceId(inInvoice_Id));
                     decimal invoicetotal = oInv.getInvoiceAmount(inInvoice_Id);
                     // The used-credit labels appear only when some of the credit has been applied.
                     // For example, a total of $100 with $30 used shows "Amount left: $70.00".
