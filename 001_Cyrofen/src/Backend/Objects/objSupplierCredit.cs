@@ -175,10 +175,9 @@ namespace Cyrofen.Backend.Objects
         }
 
         /// <summary>
-        /// Marks the credit void, then reads its amount and supplier and passes them to
-        /// SpendCredit. The SUM in GetAvailableSupplierCredits has no Status filter, so a voided
-        /// row still counts in TotalCredits. This SpendCredit call is what it is meant to be offset
-        /// by.
+        /// Marks the credit void, then reads its amount and writes a use of that amount on the
+        /// credit. The SUM in GetAvailableSupplierCredits has no Status filter, so a voided row
+        /// still counts in TotalCredits. This use is what it is meant to be offset by.
         /// </summary>
         public int VoidSupplierCredit(Guid Supplier_Credit_Id_Number)
         {
@@ -218,7 +217,7 @@ namespace Cyrofen.Backend.Objects
                 Guid Supplier_Id_Number = Guid.Empty;
 
                 // If no row matches the id, Amount stays 0 and the supplier id stays Guid.Empty,
-                // and SpendCredit is still called with those values.
+                // and the use is still written with those values.
                 if (dt.Rows.Count > 0 && dt.Rows[0]["Amount"] != System.DBNull.Value)
                 {
                     Amount = GF.Cdecimal(dt.Rows[0]["Amount"]);
@@ -234,8 +233,17 @@ namespace Cyrofen.Backend.Objects
                 //Now instantiate a supplier credit use object to spend the amount on this credit. 
                 objSupplierCreditUse oSpend = new objSupplierCreditUse();
                 // Guid.Empty is passed where an invoice id would go, because this use comes from a
-                // void rather than an invoice.
-                oSpend.SpendCredit(Supplier_Id_Number, Guid.Empty, Amount);
+                // void rather than an invoice. The use is written on this credit itself, whose
+                // Status stays VoidCredit.
+                oSpend.Supplier_Credit_Use_Id_Number = Guid.NewGuid();
+                oSpend.Supplier_Credit_Id_Number = Supplier_Credit_Id_Number;
+                oSpend.Invoice_Id_Number = Guid.Empty;
+                oSpend.Memo = "";
+                oSpend.Amount = Amount;
+                oSpend.CreationDate = DateTime.Now;
+                oSpend.ModifiedDate = DateTime.Now;
+                oSpend.User_Id_Number = Current_User.User_Id_Number;
+                oSpend.InsertSupplierCreditUse(oSpend);
 
 
                 return 1;
