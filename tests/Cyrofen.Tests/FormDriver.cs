@@ -48,9 +48,10 @@ namespace Cyrofen.Tests
 
         /// <summary>
         /// Runs the action while a timer closes every modal window it opens (message boxes), and
-        /// returns the texts those windows showed.
+        /// returns the texts those windows showed. With an answer, a window that has a button of
+        /// that text ("Yes") is closed by clicking it.
         /// </summary>
-        public static List<string> AnsweringDialogs(Action action)
+        public static List<string> AnsweringDialogs(Action action, string answer = null)
         {
             List<string> shown = new List<string>();
             Timer timer = new Timer();
@@ -64,7 +65,18 @@ namespace Cyrofen.Tests
                         foreach (Control c in f.Controls)
                             shown.Add(c.Text);
                         shown.Add(f.Text);
-                        f.Close();
+                        // Mono's message box draws its message, kept in this field.
+                        FieldInfo message = f.GetType().GetField("msgbox_text", All);
+                        if (message != null)
+                            shown.Add((string)message.GetValue(f));
+                        Button button = null;
+                        foreach (Control c in f.Controls)
+                            if (c is Button && c.Text.Replace("&", "") == answer)
+                                button = (Button)c;
+                        if (button != null)
+                            button.PerformClick();
+                        else
+                            f.Close();
                     }
                 }
             };

@@ -1,0 +1,202 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Cyrofen.Backend;
+using Cyrofen.Backend.Objects;
+using Cyrofen.Helpers;
+using Cyrofen.Vendors;
+using Cyrofen.Vendors.Credits;
+using Xunit;
+
+namespace Cyrofen.Tests
+{
+    /// <summary>
+    /// The supplier credit list, the supplier credit form, Create_Vendor and the Credit_Supplier
+    /// panel, driven as a user drives them.
+    /// </summary>
+    public class SupplierCreditTests
+    {
+        static T Opened<T>() where T : Form { return Application.OpenForms.OfType<T>().Last(); }
+
+        static void CloseAll()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+        }
+
+        static void Start()
+        {
+            Guid company = Guid.NewGuid();
+            objCompany.Insert_Company(company, "Acme Builders", "", DateTime.Today, "", "1 Main St", "555-0100", "555-0101", "office@acme.example", "", "");
+            objCompany.Load_Company(company.ToString());
+            Current_User.User_Id_Number = Guid.NewGuid();
+        }
+
+        static Guid Supplier(string name)
+        {
+            objSupplier s = new objSupplier { Supplier_Id_Number = Guid.NewGuid(), Company_Id_Number = objCompany.Company_Id_Number, Name = name, Code = "", Account_Number = "", Address = "", BillingAddress = "", Office_Phone = "", Office_Fax = "", Email_Address = "", Salesman_Name = "", Salesman_Phone = "", Salesman_Cell = "", Salesman_Email = "", Note = "" };
+            Assert.Equal(1, s.InsertSupplier(s));
+            return s.Supplier_Id_Number;
+        }
+
+        /// <summary>A kept credit, as Supplier_Credit and Credit_Supplier leave it; returns its invoice id.</summary>
+        static Guid Credit(Guid supplier, int number, decimal amount)
+        {
+            objInvoice inv = new objInvoice { invoiceID = Guid.NewGuid(), jobID = Guid.Empty, invoiceNumber = number, invoiceName = "Return", status = (int)InvoiceStatus.Credit, total = amount, invoiceCreateDate = DateTime.Now, creationDate = DateTime.Now, modifiedDate = DateTime.Now, poNumber = "", note = "", private_note = "", details_note = "" };
+            Assert.Equal(1, inv.InsertInvoice(inv));
+            objSupplierInvoices bill = new objSupplierInvoices { Supplier_Invoice_Id_Number = Guid.NewGuid(), Supplier_Id_Number = supplier, Invoice_Id_Number = inv.invoiceID, Bill_Date = DateTime.Now, Due_Date = DateTime.Now, Memo = "Credit Invoice", Status = 4 };
+            bill.InsertBill(bill);
+            objSupplierCredit sc = new objSupplierCredit { Supplier_Credit_Id_Number = Guid.NewGuid(), Supplier_Id_Number = supplier, Invoice_Id_Number = inv.invoiceID, Amount = amount, CreationDate = DateTime.Now, ModifiedDate = DateTime.Now, Status = (int)CreditStatus.Unknown };
+            Assert.Equal(1, sc.InsertSupplierCredit(sc));
+            return inv.invoiceID;
+        }
+
+        static DataGridViewRow Row(DataGridView grid, Guid invoice)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[7].Value.ToString() == invoice.ToString());
+        }
+
+        [Fact]
+        public void SupplierCreatedThroughCreateVendorIsOfferedInTheSupplierList()
+        {
+            using (new TestDatabase())
+            {
+                Start();
+                Primary_Screen main = new Primary_Screen();
+                main.Show();
+                ToolStripMenuItem menu = FormDriver.Get<MenuStrip>(main, "mnuPrimary").Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "Suppliers");
+                menu.DropDownItems.OfType<ToolStripItem>().Single(m => m.Text == "Supplier Credits").PerformClick();
+                Manage_Supplier_Credits list = Opened<Manage_Supplier_Credits>();
+                Label info = FormDriver.Get<DataGridView>(list, "dgvCredits").Controls.OfType<Label>().Single();
+                Assert.Equal("Please Create a Supplier Credit", info.Text);
+                FormDriver.Invoke(info, "OnClick", EventArgs.Empty);
+                Supplier_Credit form = Opened<Supplier_Credit>();
+                Assert.Same(main, form.MdiParent);
+
+                ComboBox suppliers = FormDriver.Get<ComboBox>(form, "cbxCustomer");
+                suppliers.SelectedIndex = 0;
+                FormDriver.Raise(form, "cbxCustomer_SelectionChangeCommitted");
+                Create_Vendor vendor = Opened<Create_Vendor>();
+                FormDriver.Get<TextBox>(vendor, "txtName").Text = "Pine Lumber";
+                FormDriver.Get<TextBox>(vendor, "txtAddress").Text = "4 Mill Rd" + Environment.NewLine + "Bend, OR 97701";
+                FormDriver.Get<ComboBox>(vendor, "cbxPaymentTerms").SelectedValue = (int)BillingTerms.Net30;
+                FormDriver.Raise(vendor, "btnSave_Click");
+                Assert.True(vendor.IsDisposed);
+
+                form.DatabaseChangeEvent(null, EventArgs.Empty);
+                Assert.Equal(new[] { "-  Create a New Supplier  -", "Pine Lumber" }, ((DataTable)suppliers.DataSource).Rows.Cast<DataRow>().Select(r => r["Name"].ToString()));
+                suppliers.SelectedIndex = 1;
+                FormDriver.Raise(form, "cbxCustomer_SelectionChangeCommitted");
+                Assert.Equal("4 Mill Rd" + Environment.NewLine + "Bend, OR 97701", FormDriver.Get<TextBox>(form, "txtAddress").Text);
+                Assert.Equal((int)BillingTerms.Net30, new objSupplier().GetSupplierBillingTerms(new Guid(suppliers.SelectedValue.ToString())));
+                CloseAll();
+            }
+        }
+
+        [Fact]
+        public void CreditCreatedAndKeptShowsInTheListWithItsAmount()
+        {
+            using (new TestDatabase())
+            {
+                Start();
+                Supplier("Pine Lumber");
+                Manage_Supplier_Credits list = new Manage_Supplier_Credits();
+                list.Show();
+                FormDriver.Raise(list, "btnCreate_Click");
+                Supplier_Credit form = Opened<Supplier_Credit>();
+                FormDriver.Get<ComboBox>(form, "cbxCustomer").SelectedIndex = 1;
+                FormDriver.Raise(form, "cbxCustomer_SelectionChangeCommitted");
+                FormDriver.Get<TextBox>(form, "txtInvoiceName").Text = "Returned studs";
+                DataGridView items = FormDriver.Get<DataGridView>(form, "dgvItems");
+                items.Rows.Add();
+                items.CurrentCell = items.Rows[0].Cells["Price"];
+                FormDriver.Invoke(form, "dgvItems_CellBeginEdit", null, null);
+                items.Rows[0].Cells["Description"].Value = "2x4 studs";
+                items.Rows[0].Cells["Quantity"].Value = "3";
+                items.Rows[0].Cells["Price"].Value = "12.50";
+                FormDriver.Invoke(form, "dgvIteml_CellEndEdit", null, null);
+                Assert.Equal(37.5m.ToString("C"), FormDriver.Get<TextBox>(form, "txtTotal").Text);
+
+                Assert.Contains("Save was successful!", FormDriver.AnsweringDialogs(() => FormDriver.Raise(form, "btnCreateCredit_Click")));
+                Credit_Supplier panel = form.Controls.OfType<Credit_Supplier>().Single();
+                Assert.Equal(DockStyle.Right, panel.Dock);
+                FormDriver.AnsweringDialogs(() => FormDriver.Raise(panel, "btnKeepCredit_Click"));
+                Assert.True(panel.IsDisposed);
+
+                list.DatabaseChangeEvent(null, EventArgs.Empty);
+                DataGridViewRow row = FormDriver.Get<DataGridView>(list, "dgvCredits").Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal(new[] { "Pine Lumber", "1001", 37.5m.ToString("C"), 0m.ToString("C"), 37.5m.ToString("C") },
+                             new[] { 2, 3, 4, 5, 6 }.Select(i => row.Cells[i].Value.ToString()));
+                CloseAll();
+            }
+        }
+
+        [Fact]
+        public void RefundFromTheListAddsARegisterEntryAndUsesUpTheCredit()
+        {
+            using (new TestDatabase())
+            {
+                Start();
+                Guid supplier = Supplier("Pine Lumber");
+                Guid invoice = Credit(supplier, 1001, 80m);
+                objAccount bank = new objAccount { Account_Id_Number = Guid.NewGuid(), Company_Id_Number = objCompany.Company_Id_Number, Account_Name = "Checking", Account_Type = (int)AccountType.BankAccount, Status = 0, CreationDate = DateTime.Now, ModifiedDate = DateTime.Now };
+                Assert.Equal(1, bank.InsertAccount(bank));
+
+                Manage_Supplier_Credits list = new Manage_Supplier_Credits();
+                list.Show();
+                DataGridView grid = FormDriver.Get<DataGridView>(list, "dgvCredits");
+                grid.CurrentCell = Row(grid, invoice).Cells[1];
+                FormDriver.Raise(list, "btnRefundSupplier_Click");
+                Credit_Supplier panel = list.Controls.OfType<Credit_Supplier>().Single();
+                FormDriver.Get<ComboBox>(panel, "cbxBankAccount").SelectedIndex = 0;
+                FormDriver.Get<TextBox>(panel, "txtReference").Text = "CHK-77";
+                FormDriver.AnsweringDialogs(() => FormDriver.Raise(panel, "btnRefund_Click"));
+
+                DataRow entry = new objAccountTransaction().getAccountTransactions(bank.Account_Id_Number).Rows.Cast<DataRow>().Single();
+                Assert.Equal(80m, Convert.ToDecimal(entry["Amount"]));
+                Assert.Equal(new object[] { 0, 9, supplier.ToString(), "CHK-77" },
+                             new object[] { Convert.ToInt32(entry["Transaction_Type"]), Convert.ToInt32(entry["Referral_Type"]), entry["Referral_Id"].ToString(), entry["Ref_Number"] });
+                list.DatabaseChangeEvent(null, EventArgs.Empty);
+                Assert.Equal(0m.ToString("C"), Row(grid, invoice).Cells[6].Value);
+                CloseAll();
+            }
+        }
+
+        /// <summary>
+        /// Two credits of one supplier, 100 with 30 spent on a bill and 50 unused: voiding the unused
+        /// one leaves the other's 30 as it was, and the used one, opened, shows what is left.
+        /// </summary>
+        [Fact]
+        public void UnusedCreditVoidsAndAUsedOneIsRefused()
+        {
+            using (new TestDatabase())
+            {
+                Start();
+                Guid supplier = Supplier("Pine Lumber");
+                Guid used = Credit(supplier, 1001, 100m);
+                Guid unused = Credit(supplier, 1002, 50m);
+                new objSupplierCreditUse().SpendCredit(supplier, Guid.NewGuid(), 30m);
+
+                Manage_Supplier_Credits list = new Manage_Supplier_Credits();
+                list.Show();
+                DataGridView grid = FormDriver.Get<DataGridView>(list, "dgvCredits");
+                grid.CurrentCell = Row(grid, unused).Cells[1];
+                Assert.Contains("Credit voided successfully!", FormDriver.AnsweringDialogs(() => FormDriver.Raise(list, "btnVoid_Click"), "Yes"));
+                Assert.Equal((int)CreditStatus.Voided, Convert.ToInt32(new objSupplierCredit().GetCreditInvoiceBySupplierId(supplier).Rows.Cast<DataRow>()
+                    .Single(r => r["Invoice_Id_Number"].ToString() == unused.ToString())["Status"]));
+
+                list.DatabaseChangeEvent(null, EventArgs.Empty);
+                Assert.Equal(30m.ToString("C"), Row(grid, used).Cells[5].Value);
+                grid.CurrentCell = Row(grid, used).Cells[1];
+                Assert.Contains("This credit has been used. You cannot void this credit.", FormDriver.AnsweringDialogs(() => FormDriver.Raise(list, "btnVoid_Click"), "Yes"));
+
+                FormDriver.Raise(list, "dgvCredits_DoubleClick");
+                Supplier_Credit view = Opened<Supplier_Credit>();
+                Assert.Equal("Amount left: " + 70m.ToString("C"), FormDriver.Get<Label>(view, "lblCreditUsed2").Text);
+                FormDriver.Raise(view, "btnDeliverEstimate_Click");
+                Assert.Equal(DockStyle.Right, view.Controls.OfType<Print_Supplier_Credit_Invoice>().Single().Dock);
+                CloseAll();
+            }
+        }
+    }
+}
