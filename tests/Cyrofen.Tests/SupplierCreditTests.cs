@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Cyrofen.Backend;
 using Cyrofen.Backend.Objects;
+using Cyrofen.Bank.Register;
 using Cyrofen.Helpers;
 using Cyrofen.Vendors;
 using Cyrofen.Vendors.Credits;
@@ -152,10 +153,13 @@ namespace Cyrofen.Tests
                 FormDriver.Get<TextBox>(panel, "txtReference").Text = "CHK-77";
                 FormDriver.AnsweringDialogs(() => FormDriver.Raise(panel, "btnRefund_Click"));
 
-                DataRow entry = new objAccountTransaction().getAccountTransactions(bank.Account_Id_Number).Rows.Cast<DataRow>().Single();
-                Assert.Equal(80m, Convert.ToDecimal(entry["Amount"]));
-                Assert.Equal(new object[] { 0, 9, supplier.ToString(), "CHK-77" },
-                             new object[] { Convert.ToInt32(entry["Transaction_Type"]), Convert.ToInt32(entry["Referral_Type"]), entry["Referral_Id"].ToString(), entry["Ref_Number"] });
+                Account_Register register = new Account_Register();
+                register.Show();
+                FormDriver.Get<ComboBox>(register, "cbxBankAccount").SelectedIndex = 0;
+                FormDriver.Raise(register, "cbxBankAccount_SelectedValueChanged");
+                DataGridViewRow entry = FormDriver.Get<DataGridView>(register, "dgvAccount").Rows.Cast<DataGridViewRow>().Single();
+                Assert.Equal(new[] { "Deposit", "Pine Lumber", "CHK-77", 80m.ToString("C") },
+                             new[] { "Transaction_Type", "Company", "Ref_Number", "Deposit" }.Select(c => Convert.ToString(entry.Cells[c].Value)));
                 list.DatabaseChangeEvent(null, EventArgs.Empty);
                 Assert.Equal(0m.ToString("C"), Row(grid, invoice).Cells[6].Value);
                 CloseAll();
