@@ -12,6 +12,7 @@ namespace Cyrofen
     using Cyrofen.Customers.Jobs.Estimates;
     using Cyrofen.Jobs;
     using Cyrofen.SalesTax;
+    using Cyrofen.Vendors.Credits;
     using Cyrofen.Helpers.Help.MessageSystem;
 
     /// <summary>
@@ -78,6 +79,7 @@ namespace Cyrofen
             this.Add_Menu("Credits", "View Credit", () => new Credit("View", Guid.Empty));
             this.Add_Menu("Estimates", "Create Estimate", () => new Estimate("Create", Guid.Empty));
             this.Add_Menu("Estimates", "Edit Estimate", () => new Estimate("Edit", Guid.Empty));
+            this.Add_Menu("Suppliers", "Supplier Credits", () => new Manage_Supplier_Credits());
             this.Add_Menu("Sales Tax", "Sales Tax Agencies", () => new Sales_Tax());
             this.Add_Menu("Reports", "Paid Invoices by Customer", () => this.Open_Report(new PelsaZa.Reports.Paid_Invoices_By_Customer()));
             this.Add_Menu("Reports", "List Checks", () => this.Open_Report(new PelsaZa.Reports.Bank.List_Checks()));
