@@ -3,9 +3,11 @@ namespace Cyrofen
     using System;
     using System.Drawing;
     using System.Windows.Forms;
+    using Cyrofen.Backend.General;
     using Cyrofen.Backend.Objects;
     using Cyrofen.Backend.Threading;
     using Cyrofen.Customers;
+    using Cyrofen.Helpers.Help.MessageSystem;
     using Cyrofen.Jobs;
     using Cyrofen.SalesTax;
 
@@ -64,15 +66,53 @@ namespace Cyrofen
 
         private void Load_Menu()
         {
+            this.Add_Menu("File", "Back Up", this.Back_Up);
             this.Add_Menu("File", "Exit", null);
             this.Add_Menu("Customers", "Manage Customers", () => new Manage_Customer());
             this.Add_Menu("Customers", "Create a Job", () => new Jobs_Customer());
             this.Add_Menu("Sales Tax", "Sales Tax Agencies", () => new Sales_Tax());
+            this.Add_Menu("Reports", "Paid Invoices by Customer", () => this.Open_Report(new PelsaZa.Reports.Paid_Invoices_By_Customer()));
+            this.Add_Menu("Reports", "List Checks", () => this.Open_Report(new PelsaZa.Reports.Bank.List_Checks()));
+        }
+
+        /// <summary>
+        /// The report window showing the report for the signed-in company.
+        /// </summary>
+        private Form Open_Report(Telerik.Reporting.Report Company_Report)
+        {
+            Company_Report.ReportParameters["CompanyID"].Value = objCompany.Company_Id_Number.ToString();
+            return new ReportViewer(Company_Report);
+        }
+
+        /// <summary>
+        /// Uploads the company database to the backup host; opens no form.
+        /// </summary>
+        private Form Back_Up()
+        {
+            try
+            {
+                new BackupCyrofen().StartBackup();
+                MessageBox.Show("The company database is backed up.", "Back Up", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                objError ObjError = new objError();
+                ObjError.Function = "Back_Up - Primary_Screen.cs";
+                ObjError.ExceptionMessage = ex.Message;
+                ObjError.ExceptionSource = ex.Source;
+                ObjError.ExceptionStackTrace = ex.StackTrace;
+                ObjError.GetScreenShot();
+
+                ErrorManager em = new ErrorManager();
+                em.DisplayError(ObjError, "There was an error backing up the company database.", false, true);
+            }
+            return null;
         }
 
         /// <summary>
         /// Adds an entry under the named menu. The entry shows the form that Open_Form makes as a
-        /// child of this window; an entry with no form closes the program.
+        /// child of this window; an entry with no form closes the program, and one whose Open_Form
+        /// gives no form only runs it.
         /// </summary>
         private void Add_Menu(string Menu, string Entry, Func<Form> Open_Form)
         {
@@ -95,6 +135,8 @@ namespace Cyrofen
                     return;
                 }
                 Form frm = Open_Form();
+                if (frm == null)
+                    return;
                 frm.MdiParent = this;
                 frm.Show();
             });
