@@ -6,10 +6,13 @@ namespace Cyrofen
     using Cyrofen.Backend.General;
     using Cyrofen.Backend.Objects;
     using Cyrofen.Backend.Threading;
+    using Cyrofen.Bank.Register;
     using Cyrofen.Customers;
-    using Cyrofen.Helpers.Help.MessageSystem;
+    using Cyrofen.Customers.Jobs.Estimates;
     using Cyrofen.Jobs;
     using Cyrofen.SalesTax;
+    using Cyrofen.Vendors.Credits;
+    using Cyrofen.Helpers.Help.MessageSystem;
 
     /// <summary>
     /// The main window: the MDI parent of every screen, with the menu that opens them. ErrorManager
@@ -68,8 +71,12 @@ namespace Cyrofen
         {
             this.Add_Menu("File", "Back Up", this.Back_Up);
             this.Add_Menu("File", "Exit", null);
+            this.Add_Menu("Banking", "Account Register", () => new Account_Register());
             this.Add_Menu("Customers", "Manage Customers", () => new Manage_Customer());
             this.Add_Menu("Customers", "Create a Job", () => new Jobs_Customer());
+            this.Add_Menu("Estimates", "Create Estimate", () => new Estimate("Create", Guid.Empty));
+            this.Add_Menu("Estimates", "Edit Estimate", () => new Estimate("Edit", Guid.Empty));
+            this.Add_Menu("Suppliers", "Supplier Credits", () => new Manage_Supplier_Credits());
             this.Add_Menu("Sales Tax", "Sales Tax Agencies", () => new Sales_Tax());
             this.Add_Menu("Reports", "Paid Invoices by Customer", () => this.Open_Report(new PelsaZa.Reports.Paid_Invoices_By_Customer()));
             this.Add_Menu("Reports", "List Checks", () => this.Open_Report(new PelsaZa.Reports.Bank.List_Checks()));
