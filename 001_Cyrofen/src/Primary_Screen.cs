@@ -6,9 +6,11 @@ namespace Cyrofen
     using Cyrofen.Backend.General;
     using Cyrofen.Backend.Objects;
     using Cyrofen.Backend.Threading;
+    using Cyrofen.Bank.Payments;
     using Cyrofen.Bank.Register;
     using Cyrofen.Customers;
     using Cyrofen.Customers.Jobs.Estimates;
+    using Cyrofen.Customers.Jobs.Invoices;
     using Cyrofen.Jobs;
     using Cyrofen.SalesTax;
     using Cyrofen.Vendors.Credits;
@@ -78,6 +80,9 @@ namespace Cyrofen
             this.Add_Menu("Estimates", "Edit Estimate", () => new Estimate("Edit", Guid.Empty));
             this.Add_Menu("Suppliers", "Supplier Credits", () => new Manage_Supplier_Credits());
             this.Add_Menu("Sales Tax", "Sales Tax Agencies", () => new Sales_Tax());
+            this.Add_Menu("Invoices", "Create Invoice", () => new Invoice("Create", Guid.Empty));
+            this.Add_Menu("Invoices", "View Invoice", () => new Invoice("View", Guid.Empty));
+            this.Add_Menu("Banking", "Receive Payment", () => new Invoice_Payment("Create", 0));
             this.Add_Menu("Reports", "Paid Invoices by Customer", () => this.Open_Report(new PelsaZa.Reports.Paid_Invoices_By_Customer()));
             this.Add_Menu("Reports", "List Checks", () => this.Open_Report(new PelsaZa.Reports.Bank.List_Checks()));
         }

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using DevExpress.XtraCharts;
-using DevExpress.XtraCharts.UI;
 
 using Cyrofen.Backend.General;
 using Cyrofen.Helpers.Help.MessageSystem;
@@ -33,6 +31,10 @@ namespace Cyrofen.Bank.Payments
         /// column.
         /// </summary>
         DataGridViewCell dgvcell;
+        /// <summary>
+        /// The invoice this screen was opened from, or Guid.Empty from the main window.
+        /// </summary>
+        Guid Invoice_Id;
 
         public Invoice_Payment(string Mode, int inPayment_Number)
         {
@@ -55,6 +57,16 @@ namespace Cyrofen.Bank.Payments
             }
         }
 
+        /// <summary>
+        /// Takes a payment for one invoice, shown inside the invoice form that opened it. The
+        /// invoice's customer, job and row are chosen at load.
+        /// </summary>
+        public Invoice_Payment(Guid inInvoice_Id) : this("Create", 0)
+        {
+            Invoice_Id = inInvoice_Id;
+            this.TopLevel = false;
+        }
+
         // ---------- Layout ----------
         private void Invoice_PaymentRev2_Load(object sender, EventArgs e)
         {
@@ -65,6 +77,33 @@ namespace Cyrofen.Bank.Payments
             // cbxMethod_SelectedIndexChanged.
             cbxMethod.SelectedIndex = 1;
             Set_Controls();            
+
+            if (Invoice_Id != Guid.Empty)
+            {
+                Select_Invoice();
+            }
+        }
+
+        /// <summary>
+        /// Chooses the customer and job of Invoice_Id as the user would, then ticks its row.
+        /// </summary>
+        private void Select_Invoice()
+        {
+            DataTable dt = invoice.getInvoiceInformation(Invoice_Id);
+
+            this.cbxCustomer.SelectedValue = dt.Rows[0]["Customer_Id_Number"];
+            cbxCustomer_SelectionChangeCommitted(this, EventArgs.Empty);
+            this.cbxJob.SelectedValue = dt.Rows[0]["Job_Id_Number"];
+            cbxJob_SelectionChangeCommitted(this, EventArgs.Empty);
+
+            for (int i = 0; i < dgvInvoices.Rows.Count; i++)
+            {
+                if (Convert.ToString(dgvInvoices.Rows[i].Cells["InvoiceID"].Value) == Invoice_Id.ToString())
+                {
+                    dgvInvoices.Rows[i].Cells["InvoiceCheckbox"].Value = true;
+                    dgvInvoices.CurrentCell = dgvInvoices.Rows[i].Cells["Payment"];
+                }
+            }
         }
 
         /// <summary>

@@ -20,6 +20,7 @@ using Cyrofen.Customers;
 using ShadowPanel;
 using Cyrofen.Backend.Database;
 using Cyrofen.Helpers;
+using Cyrofen.Bank.Payments;
 
 namespace Cyrofen.Customers.Jobs.Invoices
 {
