@@ -358,7 +358,8 @@ namespace Cyrofen.Backend.Objects
         }
 
         /// <summary>
-        /// Changes Status on one item and stamps it with the local time and the current user.
+        /// Changes Status on one item, records the invoice it is billed to (BilledInvoice), and stamps
+        /// it with the local time and the current user.
         /// Returns 1 when no exception occurred, even if no row matched the id. Returns -1 after
         /// the error has been shown.
         /// </summary>
@@ -368,12 +369,13 @@ namespace Cyrofen.Backend.Objects
             {
                 Database.Database database = new Database.Database();
                 String SQL = "";
-                SQL += "UPDATE tbl_Billable_Hours SET Status=@Status, ModifiedDate=@ModifiedDate, User_Id_Number=@User_Id_Number WHERE Billable_Hours_Id_Number=@Billable_Hours_Id_Number";
+                SQL += "UPDATE tbl_Billable_Hours SET Status=@Status, ModifiedDate=@ModifiedDate, User_Id_Number=@User_Id_Number, BilledInvoice=@BilledInvoice WHERE Billable_Hours_Id_Number=@Billable_Hours_Id_Number";
                 SqlCeCommand objCommand = new SqlCeCommand();
                 ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int))).Value = Status;
                 ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@ModifiedDate", SqlDbType.DateTime))).Value = DateTime.Now;
                 ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier))).Value = Current_User.User_Id_Number;
                 ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Billable_Hours_Id_Number", SqlDbType.UniqueIdentifier))).Value = inBill_Hours_Id_Number;
+                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@BilledInvoice", SqlDbType.UniqueIdentifier))).Value = BilledInvoice;
                 database.SQL_UPDATE(SQL, objCommand);
 
                 return 1;

@@ -289,8 +289,8 @@ namespace Cyrofen.Backend.Objects
         }
 
         /// <summary>
-        /// Changes only Status among the item's fields and stamps who changed it and when. The row
-        /// is matched on Billable_Items_Id_Number.
+        /// Changes Status and the invoice it is billed to (BilledInvoice) and stamps who changed it
+        /// and when. The row is matched on Billable_Items_Id_Number.
         /// </summary>
         public int UpdatebillableItem(Guid inBill_Items_Id_Number, int Status, Guid BilledInvoice)
         {
@@ -299,7 +299,7 @@ namespace Cyrofen.Backend.Objects
                 Database.Database oDataBase = new Database.Database();
 
                 string sSQL = "";
-                sSQL += "UPDATE tbl_Billable_Items SET Status=@Status, ModifiedDate=@ModifiedDate, User_Id_Number=@User_Id_Number WHERE Billable_Items_Id_Number=@Billable_Items_Id_Number";
+                sSQL += "UPDATE tbl_Billable_Items SET Status=@Status, ModifiedDate=@ModifiedDate, User_Id_Number=@User_Id_Number, BilledInvoice=@BilledInvoice WHERE Billable_Items_Id_Number=@Billable_Items_Id_Number";
 
                 SqlCeCommand oComm = new SqlCeCommand();
                 oComm.Parameters.Add(new SqlCeParameter("@Status", System.Data.SqlDbType.Int)).Value = Status;
@@ -310,6 +310,7 @@ namespace Cyrofen.Backend.Objects
                 // created the item.
                 oComm.Parameters.Add(new SqlCeParameter("@User_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = Current_User.User_Id_Number;
                 oComm.Parameters.Add(new SqlCeParameter("@Billable_Items_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = inBill_Items_Id_Number;
+                oComm.Parameters.Add(new SqlCeParameter("@BilledInvoice", System.Data.SqlDbType.UniqueIdentifier)).Value = BilledInvoice;
 
                 oDataBase.SQL_UPDATE(sSQL, oComm);
 

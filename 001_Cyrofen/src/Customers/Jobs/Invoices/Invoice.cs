@@ -201,14 +201,14 @@ namespace Cyrofen.Customers.Jobs.Invoices
 
                 BindCustomers();
 
-                BindCustomerInformation();
-
                 DataTable dtEstimates = new DataTable();
                 dtEstimates = invoice.getInvoiceInformation(Invoice_Number);
 
                 // Row 0 holds the invoice. An empty result throws here, and the catch reports a
                 // load error.
                 cbxCustomerName.SelectedValue = dtEstimates.Rows[0]["Customer_Id_Number"];
+
+                BindCustomerInformation();
 
                 // Jobs are listed per customer, so they are bound after the customer is set and
                 // before the job is set.
@@ -943,6 +943,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
             // Only a non-empty id loads an invoice.
             if (new Guid(cbxInvoice.EditValue.ToString()) != Guid.Empty)
             {
+                inInvoice_Id = new Guid(cbxInvoice.EditValue.ToString());
                 Bind_Invoice_Data(new Guid(cbxInvoice.EditValue.ToString()));
             }
         }
@@ -1414,7 +1415,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
                                 // Billable lines start at cost, with no markup and no tax.
                                 customDataGridView1.Rows[dgrow].Cells[6].Value = "0%";
                                 customDataGridView1.Rows[dgrow].Cells[7].Value = "0";
-                                customDataGridView1.Rows[dgrow].Cells[8].Value = "0";
+                                customDataGridView1.Rows[dgrow].Cells[8].Value = "false";
                                 customDataGridView1.Rows[dgrow].Cells[9].Value = ItemId;
                                 customDataGridView1.Rows[dgrow].Cells[10].Value = type;
                                 dgrow++;
