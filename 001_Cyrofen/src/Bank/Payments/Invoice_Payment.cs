@@ -298,9 +298,10 @@ namespace Cyrofen.Bank.Payments
                         for (r = 0; r < dt.Rows.Count; r++)
                         {
                             Guid InvoiceID = new Guid(dt.Rows[r]["Invoice_Id_Number"].ToString());
-                            // Only the first payment row is used. If it says Paid_In_Full, the
-                            // invoice is left out. Otherwise its Amount fills the Credit column
-                            // and the row starts checked.
+                            // If the first payment row says Paid_In_Full, the invoice is left
+                            // out. Otherwise the payments' sum fills the Credit column (and the
+                            // row's Tag, so it is not spent as customer credit) and the row starts
+                            // checked.
                             DataTable dtPMTS = py.getInvoicePaymentInformation(InvoiceID);
 
                             // No payments
@@ -310,8 +311,7 @@ namespace Cyrofen.Bank.Payments
                                 Int32 rowpos = this.dgvInvoices.Rows.Count - 1;
 
                                 // Calculate Due Date
-                                TimeSpan DueDate = new TimeSpan(Convert.ToInt16(dt.Rows[r]["Billing_Terms"]), 0, 0, 0, 0);
-                                DateTime dtmDueDate = Convert.ToDateTime(dt.Rows[r]["Creation_Date"]).Add(DueDate);
+                                DateTime dtmDueDate = GF.getDueDate(Convert.ToDateTime(dt.Rows[r]["Creation_Date"]), Convert.ToInt16(dt.Rows[r]["Billing_Terms"]));
                                 // The invoice amount is Total plus Tax. Example: $100.00 and $8.00
                                 // show as $108.00 in both Amount and Total Due until
                                 // Calculate_Totals subtracts credit.
@@ -344,6 +344,11 @@ namespace Cyrofen.Bank.Payments
                                     // Calculate Due Date
                                     DateTime dtmDueDate = GF.getDueDate(Convert.ToDateTime(dt.Rows[r]["Creation_Date"]), Convert.ToInt16(dt.Rows[r]["Billing_Terms"]));
                                     decimal amt = GF.Cdecimal(dt.Rows[r]["Total"]) + GF.Cdecimal(dt.Rows[r]["Tax"]);
+                                    decimal paid = 0;
+                                    foreach (DataRow p in dtPMTS.Rows)
+                                    {
+                                        paid = paid + GF.Cdecimal(p["Amount"]);
+                                    }
 
 
                                     this.dgvInvoices.Rows[rowpos].Cells["InvoiceCheckbox"].Value = true;
@@ -352,7 +357,8 @@ namespace Cyrofen.Bank.Payments
                                     this.dgvInvoices.Rows[rowpos].Cells["JobName"].Value = dt.Rows[r]["JobName"];
                                     this.dgvInvoices.Rows[rowpos].Cells["InvoiceAmount"].Value = amt.ToString("C");
                                     this.dgvInvoices.Rows[rowpos].Cells["InvoiceTotalDue"].Value = amt.ToString("C");
-                                    this.dgvInvoices.Rows[rowpos].Cells["Credit"].Value = GF.Cdecimal(dtPMTS.Rows[0]["Amount"].ToString()).ToString("C");
+                                    this.dgvInvoices.Rows[rowpos].Cells["Credit"].Value = paid.ToString("C");
+                                    this.dgvInvoices.Rows[rowpos].Tag = paid;
                                     this.dgvInvoices.Rows[rowpos].Cells["InvoiceID"].Value = dt.Rows[r]["Invoice_Id_Number"];
 
                                     // Check if past due
@@ -414,7 +420,7 @@ namespace Cyrofen.Bank.Payments
                         if (Convert.ToBoolean(dgvInvoices.Rows[i].Cells["InvoiceCheckbox"].Value))
                         {
                             // Apply Payment?
-                            if (GF.Cdecimal(dgvInvoices.Rows[i].Cells["Payment"].Value) != 0 || Convert.ToString(dgvInvoices.Rows[i].Cells["Payment"].Value) != "")
+                            if (GF.Cdecimal(dgvInvoices.Rows[i].Cells["Payment"].Value) != 0 || Convert.ToString(dgvInvoices.Rows[i].Cells["Payment"].Value) != "" || GF.Cdecimal(dgvInvoices.Rows[i].Cells["Credit"].Value) != 0)
                             {
                                 PMT.Invoice_Id_Number = new Guid(Convert.ToString(dgvInvoices.Rows[i].Cells["InvoiceID"].Value));
 
@@ -431,9 +437,10 @@ namespace Cyrofen.Bank.Payments
                                     Credit = GF.Cdecimal(Convert.ToString(dgvInvoices.Rows[i].Cells["Credit"].Value));
                                 }
 
-                                // Payment plus Credit reaching the row's Total Due marks the
-                                // invoice paid in full. Anything less marks it partly paid below.
-                                if ((PMT.Amount + Credit) >= GF.Cdecimal(dgvInvoices.Rows[i].Cells["InvoiceTotalDue"].Value.ToString()))
+                                // The row's Total Due is already less the Credit (Calculate_Totals), so
+                                // Payment reaching it marks the invoice paid in full. Anything less
+                                // marks it partly paid below.
+                                if (PMT.Amount >= GF.Cdecimal(dgvInvoices.Rows[i].Cells["InvoiceTotalDue"].Value.ToString()))
                                 {
                                     PMT.Paid_In_Full = true;
                                     PMT.updatePaidInFullStatus(PMT.Invoice_Id_Number);
@@ -491,7 +498,8 @@ namespace Cyrofen.Bank.Payments
                                     INV.UpdatedToPartialPaid(PMT.Invoice_Id_Number);
                                 }
 
-                                // Update if credit
+                                // Update if credit; the earlier payments in the row's Tag are not credit
+                                Credit = Credit - GF.Cdecimal(dgvInvoices.Rows[i].Tag);
                                 if (Credit > 0)
                                 {
                                     objCustomerCreditUse UCC = new objCustomerCreditUse();
@@ -605,6 +613,23 @@ namespace Cyrofen.Bank.Payments
                         PMT.ModifiedDate = DateTime.Now;
                         PMT.User_Id_Number = Current_User.User_Id_Number;
                         PMT.InsertInvoicePayment(PMT);
+
+                        // The overpaid cash goes into the bank account too
+                        objAccountTransaction at = new objAccountTransaction();
+                        at.Account_Transaction_Id_Number = System.Guid.NewGuid();
+                        at.Account_Id_Number = new Guid(cbxBankAccount.SelectedValue.ToString());
+                        at.Transaction_Type = 0;
+                        at.Referral_Id = inv.invoiceID;
+                        at.Referral_Type = 3;
+                        at.Method = cbxMethod.SelectedIndex;
+                        at.Ref_Number = txtReference.Text;
+                        at.Memo = PMT.Memo;
+                        at.Amount = InvoicePayment;
+                        at.CreationDate = System.DateTime.Now;
+                        at.ModifiedDate = System.DateTime.Now;
+                        at.User_Id_Number = Current_User.User_Id_Number;
+                        at.Reconcile_Status = 0;
+                        at.InsertAccountTransaction(at);
                     }
 
 
@@ -942,7 +967,7 @@ namespace Cyrofen.Bank.Payments
                 txtBalanceAfterPayment1.Text = ((account_total_due - payment_balance) - account_credit).ToString("C");
                 txtBalanceAfterPayment2.Text = ((account_total_due - payment_balance) - account_credit).ToString("C");
 
-                if (txtAmount.Text != "" && Amount > GF.Cdecimal(txtAmount.Text))
+                if (txtAmount.Text != "" && payment_balance > Amount)
                 {
                     MessageBox.Show("Your invoice payments are greater than the customer's payment!");
                 }
