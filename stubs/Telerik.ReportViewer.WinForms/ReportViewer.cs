@@ -26,9 +26,6 @@ namespace Telerik.ReportViewer.WinForms
 
         public IReportDocument Report { get; set; }
 
-        /// <summary>The text now shown.</summary>
-        public string ReportText { get { return txtReport.Text; } }
-
         /// <summary>Processes and renders the report now held; a failure is shown in place of the report.</summary>
         public void RefreshReport()
         {
@@ -38,7 +35,7 @@ namespace Telerik.ReportViewer.WinForms
                 string mime, ext;
                 Encoding enc;
                 byte[] bytes = ReportProcessor.Render("TXT", Report, null, out mime, out ext, out enc);
-                txtReport.Text = enc.GetString(bytes).Replace("\n", Environment.NewLine);
+                txtReport.Text = enc.GetString(bytes).Replace("\f", "").Replace("\n", Environment.NewLine);
             }
             catch (Exception ex)
             {
