@@ -6,6 +6,7 @@ namespace Cyrofen
     using System.Windows.Forms;
     using Cyrofen.Backend.Objects;
     using Cyrofen.Backend.Subscription;
+    using Cyrofen.Helpers;
     using Cyrofen.Helpers.Help.MessageSystem;
 
     /// <summary>
@@ -65,23 +66,23 @@ namespace Cyrofen
             this.btnSignIn.Click += new EventHandler(this.btnSignIn_Click);
             this.grpNewCompany.Text = "Create your company";
             this.grpNewCompany.SetBounds(10, 125, 400, 385);
-            this.Add_Field(this, "Company", this.cbxCompany, 10);
-            this.Add_Field(this, "Username", this.txtUsername, 40);
-            this.Add_Field(this, "Password", this.txtPassword, 70);
+            Form_Fields.Add_Field(this, "Company", this.cbxCompany, 0);
+            Form_Fields.Add_Field(this, "Username", this.txtUsername, 1);
+            Form_Fields.Add_Field(this, "Password", this.txtPassword, 2);
             this.btnSignIn.SetBounds(290, 95, 120, 25);
             this.Controls.Add(this.btnSignIn);
-            this.Add_Field(this.grpNewCompany, "Company Name", this.txtCompanyName, 20);
-            this.Add_Field(this.grpNewCompany, "Company Type", this.cbxCompanyType, 50);
-            this.Add_Field(this.grpNewCompany, "Fiscal Start", this.dtpFiscalStart, 80);
-            this.Add_Field(this.grpNewCompany, "Federal Tax", this.txtFederalTax, 110);
-            this.Add_Field(this.grpNewCompany, "Street Address", this.txtStreetAddress, 140);
-            this.Add_Field(this.grpNewCompany, "Office Phone", this.txtOfficePhone, 170);
-            this.Add_Field(this.grpNewCompany, "Office Fax", this.txtOfficeFax, 200);
-            this.Add_Field(this.grpNewCompany, "Email", this.txtEmail, 230);
-            this.Add_Field(this.grpNewCompany, "Website", this.txtWebsite, 260);
-            this.Add_Field(this.grpNewCompany, "Product Key", this.txtProductKey, 290);
-            this.Add_Field(this.grpNewCompany, "First Name", this.txtFirstName, 320);
-            this.Add_Field(this.grpNewCompany, "Last Name", this.txtLastName, 350);
+            Form_Fields.Add_Field(this.grpNewCompany, "Company Name", this.txtCompanyName, 1);
+            Form_Fields.Add_Field(this.grpNewCompany, "Company Type", this.cbxCompanyType, 2);
+            Form_Fields.Add_Field(this.grpNewCompany, "Fiscal Start", this.dtpFiscalStart, 3);
+            Form_Fields.Add_Field(this.grpNewCompany, "Federal Tax", this.txtFederalTax, 4);
+            Form_Fields.Add_Field(this.grpNewCompany, "Street Address", this.txtStreetAddress, 5);
+            Form_Fields.Add_Field(this.grpNewCompany, "Office Phone", this.txtOfficePhone, 6);
+            Form_Fields.Add_Field(this.grpNewCompany, "Office Fax", this.txtOfficeFax, 7);
+            Form_Fields.Add_Field(this.grpNewCompany, "Email", this.txtEmail, 8);
+            Form_Fields.Add_Field(this.grpNewCompany, "Website", this.txtWebsite, 9);
+            Form_Fields.Add_Field(this.grpNewCompany, "Product Key", this.txtProductKey, 10);
+            Form_Fields.Add_Field(this.grpNewCompany, "First Name", this.txtFirstName, 11);
+            Form_Fields.Add_Field(this.grpNewCompany, "Last Name", this.txtLastName, 12);
             this.Controls.Add(this.grpNewCompany);
             this.AcceptButton = this.btnSignIn;
             this.ClientSize = new Size(420, 520);
@@ -89,16 +90,6 @@ namespace Cyrofen
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Name = "Sign_In";
             this.Text = "Sign In";
-        }
-
-        private void Add_Field(Control Parent, string Caption, Control Field, int Top)
-        {
-            Label lblCaption = new Label();
-            lblCaption.Text = Caption;
-            lblCaption.SetBounds(10, Top + 3, 110, 20);
-            Field.SetBounds(125, Top, 265, 22);
-            Parent.Controls.Add(lblCaption);
-            Parent.Controls.Add(Field);
         }
 
         /// <summary>

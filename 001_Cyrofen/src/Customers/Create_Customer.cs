@@ -7,6 +7,7 @@ namespace Cyrofen.Customers
     using Cyrofen.Backend;
     using Cyrofen.Backend.General;
     using Cyrofen.Backend.Objects;
+    using Cyrofen.Helpers;
 
     /// <summary>
     /// Adds a customer to the current company. Edit_Customer shows the same fields for an existing
@@ -46,16 +47,16 @@ namespace Cyrofen.Customers
             this.cbxBillingTerms = new ComboBox();
             this.btnSave = new Button();
             this.SuspendLayout();
-            this.Add_Field("Company Name", this.txtCompanyName, 0);
-            this.Add_Field("Address", this.txtAddress, 1);
-            this.Add_Field("City", this.txtCity, 2);
-            this.Add_Field("State", this.cbxState, 3);
-            this.Add_Field("Zip", this.txtZip, 4);
-            this.Add_Field("Office Phone", this.txtOfficePhone, 5);
-            this.Add_Field("Contact Phone", this.txtContactPhone, 6);
-            this.Add_Field("Office Fax", this.txtOfficeFax, 7);
-            this.Add_Field("E-mail", this.txtEmail, 8);
-            this.Add_Field("Billing Terms", this.cbxBillingTerms, 9);
+            Form_Fields.Add_Field(this, "Company Name", this.txtCompanyName, 0);
+            Form_Fields.Add_Field(this, "Address", this.txtAddress, 1);
+            Form_Fields.Add_Field(this, "City", this.txtCity, 2);
+            Form_Fields.Add_Field(this, "State", this.cbxState, 3);
+            Form_Fields.Add_Field(this, "Zip", this.txtZip, 4);
+            Form_Fields.Add_Field(this, "Office Phone", this.txtOfficePhone, 5);
+            Form_Fields.Add_Field(this, "Contact Phone", this.txtContactPhone, 6);
+            Form_Fields.Add_Field(this, "Office Fax", this.txtOfficeFax, 7);
+            Form_Fields.Add_Field(this, "E-mail", this.txtEmail, 8);
+            Form_Fields.Add_Field(this, "Billing Terms", this.cbxBillingTerms, 9);
             this.cbxState.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cbxBillingTerms.DropDownStyle = ComboBoxStyle.DropDownList;
             this.btnSave.Font = new Font("Microsoft Sans Serif", 11.25f, FontStyle.Bold);
@@ -74,31 +75,13 @@ namespace Cyrofen.Customers
             this.PerformLayout();
         }
 
-        private void Add_Field(string Caption, Control Field, int Row)
-        {
-            Label lblCaption = new Label();
-            lblCaption.AutoSize = true;
-            lblCaption.Location = new Point(12, 15 + Row * 27);
-            lblCaption.Text = Caption;
-            Field.Location = new Point(120, 12 + Row * 27);
-            Field.Width = 250;
-            Field.TabIndex = Row;
-            this.Controls.Add(lblCaption);
-            this.Controls.Add(Field);
-        }
-
         private void Create_Customer_Load(object sender, EventArgs e)
         {
             // The customer keeps the state's abbreviation, as its address reads "City, ST Zip".
             this.cbxState.DataSource = objCompanyDatabase.Load_States();
             this.cbxState.DisplayMember = "Name";
             this.cbxState.ValueMember = "Abbrev";
-            List<KeyValuePair<int, string>> terms = new List<KeyValuePair<int, string>>();
-            foreach (int term in Enum.GetValues(typeof(BillingTerms)))
-            {
-                terms.Add(new KeyValuePair<int, string>(term, this.GF.getBillingTerm(term)));
-            }
-            this.cbxBillingTerms.DataSource = terms;
+            this.cbxBillingTerms.DataSource = this.GF.getBillingTerms();
             this.cbxBillingTerms.DisplayMember = "Value";
             this.cbxBillingTerms.ValueMember = "Key";
         }

@@ -5,6 +5,7 @@ namespace Cyrofen.Jobs
     using System.Windows.Forms;
     using Cyrofen.Backend;
     using Cyrofen.Backend.Objects;
+    using Cyrofen.Helpers;
 
     /// <summary>
     /// Creates a job for a customer of the current company, picked from the list. The invoice,
@@ -39,14 +40,14 @@ namespace Cyrofen.Jobs
             this.txtNotes = new TextBox();
             this.btnSave = new Button();
             this.SuspendLayout();
-            this.Add_Field("Customer", this.cbxCustomer, 0);
-            this.Add_Field("Job Name", this.txtJobName, 1);
-            this.Add_Field("Supervisor", this.txtSupervisorName, 2);
-            this.Add_Field("Supervisor Phone", this.txtSupervisorPhone, 3);
-            this.Add_Field("Address", this.txtAddress, 4);
-            this.Add_Field("Start Date", this.dtpJobStartDate, 5);
-            this.Add_Field("End Date", this.dtpJobEndDate, 6);
-            this.Add_Field("Notes", this.txtNotes, 7);
+            Form_Fields.Add_Field(this, "Customer", this.cbxCustomer, 0);
+            Form_Fields.Add_Field(this, "Job Name", this.txtJobName, 1);
+            Form_Fields.Add_Field(this, "Supervisor", this.txtSupervisorName, 2);
+            Form_Fields.Add_Field(this, "Supervisor Phone", this.txtSupervisorPhone, 3);
+            Form_Fields.Add_Field(this, "Address", this.txtAddress, 4);
+            Form_Fields.Add_Field(this, "Start Date", this.dtpJobStartDate, 5);
+            Form_Fields.Add_Field(this, "End Date", this.dtpJobEndDate, 6);
+            Form_Fields.Add_Field(this, "Notes", this.txtNotes, 7);
             this.cbxCustomer.DropDownStyle = ComboBoxStyle.DropDownList;
             this.txtNotes.Multiline = true;
             this.txtNotes.Height = 60;
@@ -63,19 +64,6 @@ namespace Cyrofen.Jobs
             this.Load += new EventHandler(this.Jobs_Customer_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        private void Add_Field(string Caption, Control Field, int Row)
-        {
-            Label lblCaption = new Label();
-            lblCaption.AutoSize = true;
-            lblCaption.Location = new Point(12, 15 + Row * 27);
-            lblCaption.Text = Caption;
-            Field.Location = new Point(120, 12 + Row * 27);
-            Field.Width = 250;
-            Field.TabIndex = Row;
-            this.Controls.Add(lblCaption);
-            this.Controls.Add(Field);
         }
 
         private void Jobs_Customer_Load(object sender, EventArgs e)

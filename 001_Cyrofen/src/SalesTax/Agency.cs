@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Cyrofen.Backend;
 using Cyrofen.Backend.General;
 using Cyrofen.Backend.Objects;
+using Cyrofen.Helpers;
 
 namespace Cyrofen.SalesTax
 {
@@ -54,17 +55,17 @@ namespace Cyrofen.SalesTax
             this.cbxStatus = new System.Windows.Forms.ComboBox();
             this.btnSave = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            Add_Field("Agency Name", this.txtAgencyName, 0);
-            Add_Field("Address", this.txtAddress, 1);
-            Add_Field("City", this.txtCity, 2);
-            Add_Field("State", this.cbxState, 3);
-            Add_Field("Zip", this.txtZip, 4);
-            Add_Field("Office Phone", this.txtOfficePhone, 5);
-            Add_Field("Office Fax", this.txtOfficeFax, 6);
-            Add_Field("Email", this.txtEmail, 7);
-            Add_Field("Payment Term", this.cbxPaymentTerm, 8);
-            Add_Field("Account", this.cbxAccount, 9);
-            Add_Field("Status", this.cbxStatus, 10);
+            Form_Fields.Add_Field(this, "Agency Name", this.txtAgencyName, 0);
+            Form_Fields.Add_Field(this, "Address", this.txtAddress, 1);
+            Form_Fields.Add_Field(this, "City", this.txtCity, 2);
+            Form_Fields.Add_Field(this, "State", this.cbxState, 3);
+            Form_Fields.Add_Field(this, "Zip", this.txtZip, 4);
+            Form_Fields.Add_Field(this, "Office Phone", this.txtOfficePhone, 5);
+            Form_Fields.Add_Field(this, "Office Fax", this.txtOfficeFax, 6);
+            Form_Fields.Add_Field(this, "Email", this.txtEmail, 7);
+            Form_Fields.Add_Field(this, "Payment Term", this.cbxPaymentTerm, 8);
+            Form_Fields.Add_Field(this, "Account", this.cbxAccount, 9);
+            Form_Fields.Add_Field(this, "Status", this.cbxStatus, 10);
             this.cbxState.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbxPaymentTerm.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbxAccount.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -83,29 +84,13 @@ namespace Cyrofen.SalesTax
             this.PerformLayout();
         }
 
-        private void Add_Field(string Caption, Control Field, int Row)
-        {
-            Label lblCaption = new Label();
-            lblCaption.AutoSize = true;
-            lblCaption.Location = new Point(12, 15 + Row * 27);
-            lblCaption.Text = Caption;
-            Field.Location = new Point(120, 12 + Row * 27);
-            Field.Width = 250;
-            Field.TabIndex = Row;
-            this.Controls.Add(lblCaption);
-            this.Controls.Add(Field);
-        }
-
         private void Agency_Load(object sender, EventArgs e)
         {
             // tbl_Sales_Tax_Agency keeps the state's number.
             cbxState.DataSource = objCompanyDatabase.Load_States();
             cbxState.DisplayMember = "Name";
             cbxState.ValueMember = "State_Id_Number";
-            List<KeyValuePair<int, string>> terms = new List<KeyValuePair<int, string>>();
-            foreach (int term in Enum.GetValues(typeof(BillingTerms)))
-                terms.Add(new KeyValuePair<int, string>(term, GF.getBillingTerm(term)));
-            cbxPaymentTerm.DataSource = terms;
+            cbxPaymentTerm.DataSource = GF.getBillingTerms();
             cbxPaymentTerm.DisplayMember = "Value";
             cbxPaymentTerm.ValueMember = "Key";
             cbxAccount.DataSource = new objAccount().GetTaxAccounts();

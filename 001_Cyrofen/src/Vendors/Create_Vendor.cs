@@ -111,12 +111,7 @@ namespace Cyrofen.Vendors
 
         private void Create_Vendor_Load(object sender, EventArgs e)
         {
-            List<KeyValuePair<int, string>> terms = new List<KeyValuePair<int, string>>();
-            foreach (int term in Enum.GetValues(typeof(BillingTerms)))
-            {
-                terms.Add(new KeyValuePair<int, string>(term, this.GF.getBillingTerm(term)));
-            }
-            this.cbxPaymentTerms.DataSource = terms;
+            this.cbxPaymentTerms.DataSource = this.GF.getBillingTerms();
             this.cbxPaymentTerms.DisplayMember = "Value";
             this.cbxPaymentTerms.ValueMember = "Key";
         }

@@ -208,6 +208,16 @@ namespace Cyrofen.Backend.General
             }
             return retType;
         }
+        /// <summary>
+        /// Every billing term by its code, with getBillingTerm's label, for a list to pick from.
+        /// </summary>
+        public System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<int, string>> getBillingTerms()
+        {
+            var terms = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<int, string>>();
+            foreach (int term in Enum.GetValues(typeof(BillingTerms)))
+                terms.Add(new System.Collections.Generic.KeyValuePair<int, string>(term, getBillingTerm(term)));
+            return terms;
+        }
         public string getBillingTerm(int Billing_Number)
         {
             string retTerm = "";
