@@ -21,6 +21,10 @@ namespace Cyrofen.Tests
             // Keeps a form's synchronization context off the test thread, so xunit's own context
             // finishes the test instead of waiting on the form's.
             System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
+            // Each main window a test opens keeps its network check looping on a pool thread, as the
+            // program's one window does; enough threads are kept ready that a test's own pool work
+            // (a TLS handshake) is not starved by them.
+            System.Threading.ThreadPool.SetMinThreads(200, 200);
             string shipped = Path.GetDirectoryName(typeof(gblSystem).Assembly.Location);
             Folder = Path.Combine(Path.GetTempPath(), "cyrofen-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
