@@ -43,6 +43,7 @@ namespace Cyrofen.Tests
         {
             main.Dispose();
             db.Dispose();
+            gblSystem.InternetConnectionStatus = true;
         }
 
         void NoError()
