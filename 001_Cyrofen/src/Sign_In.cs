@@ -25,6 +25,9 @@ namespace Cyrofen
         private DateTimePicker dtpFiscalStart;
         private TextBox txtFederalTax;
         private TextBox txtStreetAddress;
+        private TextBox txtCity;
+        private ComboBox cbxState;
+        private TextBox txtZip;
         private TextBox txtOfficePhone;
         private TextBox txtOfficeFax;
         private TextBox txtEmail;
@@ -52,6 +55,9 @@ namespace Cyrofen
             this.dtpFiscalStart = new DateTimePicker();
             this.txtFederalTax = new TextBox();
             this.txtStreetAddress = new TextBox();
+            this.txtCity = new TextBox();
+            this.cbxState = new ComboBox();
+            this.txtZip = new TextBox();
             this.txtOfficePhone = new TextBox();
             this.txtOfficeFax = new TextBox();
             this.txtEmail = new TextBox();
@@ -61,11 +67,12 @@ namespace Cyrofen
             this.txtLastName = new TextBox();
             this.cbxCompany.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cbxCompanyType.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cbxState.DropDownStyle = ComboBoxStyle.DropDownList;
             this.txtPassword.UseSystemPasswordChar = true;
             this.btnSignIn.Text = "Sign In";
             this.btnSignIn.Click += new EventHandler(this.btnSignIn_Click);
             this.grpNewCompany.Text = "Create your company";
-            this.grpNewCompany.SetBounds(10, 125, 400, 385);
+            this.grpNewCompany.SetBounds(10, 125, 400, 466);
             Form_Fields.Add_Field(this, "Company", this.cbxCompany, 0);
             Form_Fields.Add_Field(this, "Username", this.txtUsername, 1);
             Form_Fields.Add_Field(this, "Password", this.txtPassword, 2);
@@ -76,16 +83,19 @@ namespace Cyrofen
             Form_Fields.Add_Field(this.grpNewCompany, "Fiscal Start", this.dtpFiscalStart, 3);
             Form_Fields.Add_Field(this.grpNewCompany, "Federal Tax", this.txtFederalTax, 4);
             Form_Fields.Add_Field(this.grpNewCompany, "Street Address", this.txtStreetAddress, 5);
-            Form_Fields.Add_Field(this.grpNewCompany, "Office Phone", this.txtOfficePhone, 6);
-            Form_Fields.Add_Field(this.grpNewCompany, "Office Fax", this.txtOfficeFax, 7);
-            Form_Fields.Add_Field(this.grpNewCompany, "Email", this.txtEmail, 8);
-            Form_Fields.Add_Field(this.grpNewCompany, "Website", this.txtWebsite, 9);
-            Form_Fields.Add_Field(this.grpNewCompany, "Product Key", this.txtProductKey, 10);
-            Form_Fields.Add_Field(this.grpNewCompany, "First Name", this.txtFirstName, 11);
-            Form_Fields.Add_Field(this.grpNewCompany, "Last Name", this.txtLastName, 12);
+            Form_Fields.Add_Field(this.grpNewCompany, "City", this.txtCity, 6);
+            Form_Fields.Add_Field(this.grpNewCompany, "State", this.cbxState, 7);
+            Form_Fields.Add_Field(this.grpNewCompany, "Zip", this.txtZip, 8);
+            Form_Fields.Add_Field(this.grpNewCompany, "Office Phone", this.txtOfficePhone, 9);
+            Form_Fields.Add_Field(this.grpNewCompany, "Office Fax", this.txtOfficeFax, 10);
+            Form_Fields.Add_Field(this.grpNewCompany, "Email", this.txtEmail, 11);
+            Form_Fields.Add_Field(this.grpNewCompany, "Website", this.txtWebsite, 12);
+            Form_Fields.Add_Field(this.grpNewCompany, "Product Key", this.txtProductKey, 13);
+            Form_Fields.Add_Field(this.grpNewCompany, "First Name", this.txtFirstName, 14);
+            Form_Fields.Add_Field(this.grpNewCompany, "Last Name", this.txtLastName, 15);
             this.Controls.Add(this.grpNewCompany);
             this.AcceptButton = this.btnSignIn;
-            this.ClientSize = new Size(420, 520);
+            this.ClientSize = new Size(420, 601);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Name = "Sign_In";
@@ -113,6 +123,10 @@ namespace Cyrofen
                 this.cbxCompanyType.DataSource = objCompany.Select_Company_Types();
                 this.cbxCompanyType.DisplayMember = "Company_Type";
                 this.cbxCompanyType.ValueMember = "Company_Type_Id";
+                // The company keeps the state's State_Id_Number, which the reports join to tbl_States.
+                this.cbxState.DataSource = objCompanyDatabase.Load_States();
+                this.cbxState.DisplayMember = "Name";
+                this.cbxState.ValueMember = "State_Id_Number";
             }
             else
             {
@@ -158,19 +172,23 @@ namespace Cyrofen
 
                 ErrorManager error = new ErrorManager();
                 error.DisplayError(oError, "Unable to sign in.", false, true);
+                MessageBox.Show("Unable to sign in. " + ex.Message, "Sign In", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
         /// <summary>
         /// Creates the company, its first user with the username and password typed above, and
-        /// their link, then lists the new company.
+        /// their link, then lists the new company. The product key is taken first, so a key that can't
+        /// be read writes nothing.
         /// </summary>
         private void Create_Company()
         {
+            gblSystem.SetProductKey(this.txtProductKey.Text);
             Guid Company_Id_Number = Guid.NewGuid();
             objCompany.Insert_Company(Company_Id_Number, this.txtCompanyName.Text, this.cbxCompanyType.Text, this.dtpFiscalStart.Value.Date,
                 this.txtFederalTax.Text, this.txtStreetAddress.Text, this.txtOfficePhone.Text, this.txtOfficeFax.Text, this.txtEmail.Text,
                 this.txtProductKey.Text, this.txtWebsite.Text);
+            objCompany.Update_Company_Address(Company_Id_Number, this.txtCity.Text, Convert.ToInt32(this.cbxState.SelectedValue), this.txtZip.Text);
 
             DataTable dtUsers = new DataTable();
             foreach (string Column in new string[] { "User_Id_Number", "Username", "Passwd", "Status", "Role", "First_Name", "Last_Name", "Date_Created" })

@@ -20,10 +20,6 @@ namespace Cyrofen.Tests
         {
             Guid id = Guid.NewGuid();
             objCompany.Insert_Company(id, name, "", DateTime.Today, "", "1 Main St", "555-0100", "555-0101", "", "", "");
-            // Insert_Company leaves out City, State and Zip, which the reports' queries read and join.
-            var cmd = new SqlCeCommand();
-            cmd.Parameters.Add(new SqlCeParameter("@Id", SqlDbType.UniqueIdentifier)).Value = id;
-            sql.SQL_UPDATE("UPDATE tbl_Company SET City='Springfield', State=1, Zip='12345' WHERE Company_Id_Number=@Id", cmd);
             return id;
         }
 
@@ -96,7 +92,10 @@ namespace Cyrofen.Tests
         [Fact]
         public void List_Checks_lists_the_companys_checks_with_their_payees()
         {
-            Guid company = AddCompany("Acme Builders");
+            // The report joins the company's State to tbl_States: the company is made as the program makes it.
+            StartTests.Create_First_Company().Dispose();
+            gblSystem.SubscriptionStatus = "Current";
+            Guid company = objCompany.Company_Id_Number;
             Guid customer = AddCustomer(company, "Zenith Homes", 0);
             var supplier = new objSupplier { Supplier_Id_Number = Guid.NewGuid(), Company_Id_Number = company, Name = "Lumber Yard" };
             supplier.InsertSupplier(supplier);
@@ -112,6 +111,7 @@ namespace Cyrofen.Tests
             string text = Render(new PelsaZa.Reports.Bank.List_Checks(), company);
 
             Assert.Contains("Operating Checking", text);
+            Assert.Contains("Springfield, ", text);
             Assert.Matches("Zenith Homes +501 +" + System.Text.RegularExpressions.Regex.Escape(string.Format("{0:C2}", 120m)), text);
             Assert.Matches("Lumber Yard +502 +" + System.Text.RegularExpressions.Regex.Escape(string.Format("{0:C2}", 75.5m)), text);
             Assert.DoesNotContain("503", text);

@@ -12,17 +12,24 @@ namespace Cyrofen.Tests
     public class StartTests
     {
         /// <summary>Fills the new-install fields of the sign-in dialog and creates the company.</summary>
-        static Sign_In Create_First_Company()
+        internal static Sign_In Create_First_Company()
+        {
+            Sign_In frm = Fill_First_Company("AB-CD-EF-GH-IJ");
+            FormDriver.Raise(frm, "btnSignIn_Click");
+            return frm;
+        }
+
+        static Sign_In Fill_First_Company(string productKey)
         {
             Sign_In frm = new Sign_In();
             frm.Show();
             FormDriver.Get<TextBox>(frm, "txtCompanyName").Text = "Acme Plumbing";
+            FormDriver.Get<TextBox>(frm, "txtCity").Text = "Springfield";
             FormDriver.Get<TextBox>(frm, "txtEmail").Text = "office@acme.example";
-            FormDriver.Get<TextBox>(frm, "txtProductKey").Text = "AB-CD-EF-GH-IJ";
+            FormDriver.Get<TextBox>(frm, "txtProductKey").Text = productKey;
             FormDriver.Get<TextBox>(frm, "txtFirstName").Text = "Ann";
             FormDriver.Get<TextBox>(frm, "txtUsername").Text = "ann";
             FormDriver.Get<TextBox>(frm, "txtPassword").Text = "s3cret";
-            FormDriver.Raise(frm, "btnSignIn_Click");
             return frm;
         }
 
@@ -38,6 +45,21 @@ namespace Cyrofen.Tests
                 Assert.Equal("ann", Current_User.Username);
                 Assert.Equal("ABCDEFGH", gblSystem.DatabaseName);
                 Assert.Single(new objMaster_Database().Load_Available_Databases().Rows);
+            }
+        }
+
+        [Fact]
+        public void A_Product_Key_That_Cant_Be_Read_Writes_Nothing_And_Is_Shown()
+        {
+            using (new TestDatabase())
+            {
+                Sign_In frm = Fill_First_Company("ABC");
+                var shown = FormDriver.AnsweringDialogs(() => FormDriver.Raise(frm, "btnSignIn_Click"));
+                Assert.Contains("Sign In", shown);
+                Assert.NotEqual(DialogResult.OK, frm.DialogResult);
+                Assert.Empty(new objMaster_Database().Load_Available_Databases().Rows);
+                Assert.Empty(new Cyrofen.Backend.Database.Database().SQL_SELECT("SELECT * FROM tbl_User", new SqlCeCommand()).Rows);
+                frm.Dispose();
             }
         }
 

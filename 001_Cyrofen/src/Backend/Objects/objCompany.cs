@@ -50,6 +50,25 @@ namespace Cyrofen.Backend.Objects
         }
 
         //---------------------------------------------------------------------------------------------
+        /// <summary>
+        /// Stores the company's City, State (its State_Id_Number in tbl_States, which the reports join)
+        /// and Zip, which Insert_Company leaves out.
+        /// </summary>
+        public static void Update_Company_Address(Guid inCompany_Id_Number, string inCity, int inState, string inZip)
+        {
+            Database.Database SQL = new Database.Database();
+
+            string Query = "UPDATE tbl_Company SET City=@City, State=@State, Zip=@Zip WHERE Company_Id_Number=@Company_Id_Number;";
+
+            SqlCeCommand Command = new SqlCeCommand();
+            Command.Parameters.Add(new SqlCeParameter("@Company_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = inCompany_Id_Number;
+            Command.Parameters.Add(new SqlCeParameter("@City", System.Data.SqlDbType.NVarChar)).Value = inCity;
+            Command.Parameters.Add(new SqlCeParameter("@State", System.Data.SqlDbType.Int)).Value = inState;
+            Command.Parameters.Add(new SqlCeParameter("@Zip", System.Data.SqlDbType.NVarChar)).Value = inZip;
+            SQL.SQL_UPDATE(Query, Command);
+        }
+
+        //---------------------------------------------------------------------------------------------
         public static void Delete_Company(Guid Company_Id_Number)
         {
             Database.Database SQL = new Database.Database();
