@@ -123,8 +123,10 @@ namespace Cyrofen.Tests
             using (new TestDatabase())
             {
                 Primary_Screen main = Books.Start();
+                Books.Run("UPDATE tbl_Customer SET Billing_Terms=" + (int)BillingTerms.Net90 + " WHERE Customer_Id_Number=@p0", Books.Customer);   // as Create Customer offers it
                 Guid id = Books.Invoice(1001, 100);
                 Invoice_Payment f = Receive(main);
+                Assert.Equal(DateTime.Today.AddDays(90).ToShortDateString(), FormDriver.Get<DataGridView>(f, "dgvInvoices").Rows[0].Cells["InvoiceDate"].Value);   // due, Net 90
                 Assert.Contains("Payment applied successfully!", Accept(f, "150"));
 
                 Assert.Equal(((int)InvoiceStatus.Paid).ToString(), Status(id));

@@ -80,8 +80,8 @@ namespace Cyrofen.Backend.General
         }
         /// <summary>
         /// Unknown terms add 0 days, the same as DueOnReceipt. The time of day is kept, so Net30
-        /// from day 1 at 14:00 gives day 31 at 14:00. This switch reads the BillingTerm enum, which
-        /// is separate from the BillingTerms enum that getBillingTerm uses.
+        /// from day 1 at 14:00 gives day 31 at 14:00. This switch reads the BillingTerm enum, plus
+        /// Net90 of the BillingTerms enum whose terms Create_Customer offers.
         /// </summary>
         public System.DateTime getDueDate(DateTime Creation_Date, int Billing_Term)
         {
@@ -102,6 +102,9 @@ namespace Cyrofen.Backend.General
                     break;
                 case (int)BillingTerm.Net60:
                     intDaysToAdd = 60;
+                    break;
+                case (int)BillingTerms.Net90:
+                    intDaysToAdd = 90;
                     break;
             }
 
