@@ -112,7 +112,8 @@ namespace Cyrofen.Tests
             FormDriver.Get<ComboBox>(panel, "cbxType").SelectedIndex = 1;
             FormDriver.Get<DateTimePicker>(panel, "dtpDate").Value = new DateTime(2024, 3, 5);
             FormDriver.Get<TextBox>(panel, "txtAmount").Text = "25.50";
-            FormDriver.Get<ComboBox>(panel, "cbxMethod").SelectedIndex = 1;
+            FormDriver.Get<ComboBox>(panel, "cbxMethod").SelectedIndex = 2;
+            Assert.Equal("Credit Card", FormDriver.Get<ComboBox>(panel, "cbxMethod").SelectedItem);   // code 2, as the register reads it
             FormDriver.Get<TextBox>(panel, "txtReference").Text = "1042";
             FormDriver.Get<TextBox>(panel, "txtMemo").Text = "Paper";
             FormDriver.Get<Button>(panel, "btnSave").PerformClick();
@@ -120,7 +121,7 @@ namespace Cyrofen.Tests
 
             Assert.Empty(register.Controls.OfType<New_Bank_Trans>());
             var row = FormDriver.Get<DataGridView>(register, "dgvAccount").Rows[1];
-            Assert.Equal(new object[] { new DateTime(2024, 3, 5).ToShortDateString(), "Payment", "Paper", "Check", "1042", 25.5m.ToString("C"), 74.5m.ToString("C") },
+            Assert.Equal(new object[] { new DateTime(2024, 3, 5).ToShortDateString(), "Payment", "Paper", "Credit Card", "1042", 25.5m.ToString("C"), 74.5m.ToString("C") },
                 new[] { "Date", "Transaction_Type", "Memo", "Method", "Ref_Number", "Payment", "Balance" }.Select(c => (object)Convert.ToString(row.Cells[c].Value)));
         }
 

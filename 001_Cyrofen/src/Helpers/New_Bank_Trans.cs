@@ -163,7 +163,7 @@ namespace Cyrofen.Helpers
             this.txtAmount.Name = "txtAmount";
             this.txtAmount.TextAlign = HorizontalAlignment.Right;
             this.cbxMethod.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.cbxMethod.Items.AddRange(new object[] { "Cash", "Check", "Debit Card", "Electronic Transfer" });
+            this.cbxMethod.Items.AddRange(new object[] { "Cash", "Check", "Credit Card", "Electronic Transfer" });
             this.cbxMethod.Name = "cbxMethod";
             this.txtReference.Name = "txtReference";
             this.txtMemo.MaxLength = 100;

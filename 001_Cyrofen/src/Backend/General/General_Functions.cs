@@ -70,7 +70,7 @@ namespace Cyrofen.Backend.General
                     strMethod = "Check";
                     break;
                 case 2:
-                    strMethod = "Debit Card";
+                    strMethod = "Credit Card";
                     break;
                 case 3:
                     strMethod = "Electronic Transfer";
