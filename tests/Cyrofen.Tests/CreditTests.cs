@@ -139,6 +139,9 @@ namespace Cyrofen.Tests
                 Assert.Equal(75m.ToString("C"), row.Cells["ExtPrice"].Value);
                 Assert.Equal("False", row.Cells["Taxed"].Value);
                 Assert.Equal(75m.ToString("C"), FormDriver.Get<TextBox>(form, "txtTotal").Text);
+                Save(form);
+                DataRow credit = Books.Rows("SELECT I.Average_GP, L.GP_Percentage FROM tbl_Invoice AS I INNER JOIN tbl_Invoice_Items AS L ON I.Invoice_Id_Number = L.Invoice_Id_Number WHERE I.Invoice_Id_Number=@p0", FormDriver.Get<Guid>(form, "inInvoice_Id")).Rows[0];
+                Assert.Equal("150 60", InvoiceTests.Num(credit[0]) + " " + InvoiceTests.Num(credit[1]));
                 form.Dispose();
             }
         }

@@ -170,11 +170,11 @@ namespace Cyrofen.Tests
                 Assert.Contains("Save was successful!", Save(f));
 
                 DataRow inv = Books.Rows("SELECT * FROM tbl_Invoice").Rows.Cast<DataRow>().Single();
-                Assert.Equal("1001 Kitchen cabinets 1 230 12 100", string.Join(" ", new[] { "Invoice_Number", "Description", "Status", "Total", "Tax", "Cost" }.Select(c => Num(inv[c]))));
+                Assert.Equal("1001 Kitchen cabinets 1 230 12 100 130", string.Join(" ", new[] { "Invoice_Number", "Description", "Status", "Total", "Tax", "Cost", "Average_GP" }.Select(c => Num(inv[c]))));
                 Assert.Equal(Saved(f), new Guid(inv["Invoice_Id_Number"].ToString()));
-                Assert.Equal(new[] { "Cabinet 1 150 12", "Fitting 2 40 0" },
+                Assert.Equal(new[] { "Cabinet 1 150 12 50", "Fitting 2 40 0 0" },
                              Books.Rows("SELECT * FROM tbl_Invoice_Items ORDER BY Item_Name").Rows.Cast<DataRow>()
-                                  .Select(r => string.Join(" ", new[] { "Item_Name", "Quantity", "Price", "Tax" }.Select(c => Num(r[c])))));
+                                  .Select(r => string.Join(" ", new[] { "Item_Name", "Quantity", "Price", "Tax", "GP_Percentage" }.Select(c => Num(r[c])))));
                 Assert.Equal(group.ToString(), Books.Rows("SELECT Sales_Tax_Group_Id_Number FROM tbl_Sales_Tax_Invoice WHERE Invoice_Id_Number=@p0", Saved(f)).Rows[0][0].ToString());
 
                 FormDriver.Raise(f, "btnDeliverEstimate_Click");

@@ -1044,7 +1044,7 @@ namespace Cyrofen.Customers.Credits
                     // CalculateInvoiceTotals must have run since the last grid change for the
                     // saved header to match the lines.
                     objInvoice.cost = GF.Cdecimal(txtTotalCost.Text);
-                    objInvoice.average_gp = GF.Cdecimal(txtAverageMarkup.Text);
+                    objInvoice.average_gp = GF.Cdecimal(txtAverageMarkup.Text.Replace("%", ""));
                     objInvoice.total = GF.Cdecimal(txtTotalWithoutTax.Text);
                     objInvoice.tax = GF.Cdecimal(txtTax.Text);
                     objInvoice.private_note = txtPrivate_Note.Text;
@@ -1105,7 +1105,7 @@ namespace Cyrofen.Customers.Credits
                             if (Convert.ToString(dgvItems.Rows[i].Cells["Markup"].Value) != "")
                             {
                                 Gp_Percentage =
-                                    GF.Cdecimal(dgvItems.Rows[i].Cells["Markup"].Value.ToString());
+                                    GF.Cdecimal(dgvItems.Rows[i].Cells["Markup"].Value.ToString().Replace("%", ""));
                             }
                             if (Convert.ToString(dgvItems.Rows[i].Cells["Quantity"].Value) != "")
                             {

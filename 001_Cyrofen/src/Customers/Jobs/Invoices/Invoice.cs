@@ -970,7 +970,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
                     // Totals are read back from the summary text boxes, so CalculateInvoiceTotals
                     // must have run after the last grid change.
                     NewInvoice.cost = GF.Cdecimal(txtTotalCost.Text);
-                    NewInvoice.average_gp = GF.Cdecimal(txtAverageMarkup.Text);
+                    NewInvoice.average_gp = GF.Cdecimal(txtAverageMarkup.Text.Replace("%", ""));
                     NewInvoice.total = GF.Cdecimal(txtTotalWithoutTax.Text);
                     NewInvoice.tax = GF.Cdecimal(txtTax.Text);
                     NewInvoice.private_note = txtPrivate_Note.Text;
@@ -1025,7 +1025,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
                             }
                             if (Convert.ToString(customDataGridView1.Rows[i].Cells["Markup"].Value) != "")
                             {
-                                GP = GF.Cdecimal(customDataGridView1.Rows[i].Cells["Markup"].Value.ToString());
+                                GP = GF.Cdecimal(customDataGridView1.Rows[i].Cells["Markup"].Value.ToString().Replace("%", ""));
                             }
                             if (Convert.ToString(customDataGridView1.Rows[i].Cells["Quantity"].Value) != "")
                             {
