@@ -24,7 +24,7 @@ namespace Cyrofen.Tests
             objCompany.Company_Id_Number = Guid.NewGuid();
             objCompany.Insert_Company(objCompany.Company_Id_Number, "Oak Lumber", "", DateTime.Now, "", "", "", "", "", "", "");
             Current_User.User_Id_Number = Guid.NewGuid();
-            objCustomer c = new objCustomer { Customer_Id_Number = CustomerId, Company_Name = "Elm Builders" };
+            objCustomer c = new objCustomer { Customer_Id_Number = CustomerId, Company_Name = "Elm Builders", Address = "7 Birch Ln" };
             Assert.Equal(1, c.Insert_Customer(c));
             objJob job = new objJob { Job_Id_Number = JobId, customerID = CustomerId, jobName = "Porch", creationDate = DateTime.Now, modifiedDate = DateTime.Now, jobStartDate = DateTime.Now, jobEndDate = DateTime.Now };
             Assert.Equal(1, job.CreateJob(job));
@@ -164,6 +164,7 @@ namespace Cyrofen.Tests
                 DevExpress.XtraEditors.LookUpEdit credits = FormDriver.Get<DevExpress.XtraEditors.LookUpEdit>(view, "lueInvoice");
                 credits.EditValue = used;
                 Assert.Equal("Amount left: " + 80m.ToString("C"), FormDriver.Get<Label>(view, "lblCreditUsed2").Text);
+                Assert.Equal("7 Birch Ln", FormDriver.Get<TextBox>(view, "txtAddress").Text);
                 FormDriver.Raise(view, "btnDeliverEstimate_Click");
                 Assert.Equal(used.ToString(), FormDriver.Get<string>(view.Controls.OfType<Print_Credit_Invoice>().Single(), "Report_Param"));
                 Assert.Contains("This credit has been used. You cannot void this credit.", FormDriver.AnsweringDialogs(() => FormDriver.Raise(view, "btnVoidInvoice_Click"), "Yes"));

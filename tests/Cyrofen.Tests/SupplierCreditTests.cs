@@ -35,7 +35,7 @@ namespace Cyrofen.Tests
 
         static Guid Supplier(string name)
         {
-            objSupplier s = new objSupplier { Supplier_Id_Number = Guid.NewGuid(), Company_Id_Number = objCompany.Company_Id_Number, Name = name, Code = "", Account_Number = "", Address = "", BillingAddress = "", Office_Phone = "", Office_Fax = "", Email_Address = "", Salesman_Name = "", Salesman_Phone = "", Salesman_Cell = "", Salesman_Email = "", Note = "" };
+            objSupplier s = new objSupplier { Supplier_Id_Number = Guid.NewGuid(), Company_Id_Number = objCompany.Company_Id_Number, Name = name, Code = "", Account_Number = "", Address = "4 Mill Rd", BillingAddress = "", Office_Phone = "", Office_Fax = "", Email_Address = "", Salesman_Name = "", Salesman_Phone = "", Salesman_Cell = "", Salesman_Email = "", Note = "" };
             Assert.Equal(1, s.InsertSupplier(s));
             return s.Supplier_Id_Number;
         }
@@ -197,6 +197,7 @@ namespace Cyrofen.Tests
                 FormDriver.Raise(list, "dgvCredits_DoubleClick");
                 Supplier_Credit view = Opened<Supplier_Credit>();
                 Assert.Equal("Amount left: " + 70m.ToString("C"), FormDriver.Get<Label>(view, "lblCreditUsed2").Text);
+                Assert.Equal("4 Mill Rd", FormDriver.Get<TextBox>(view, "txtAddress").Text);
                 FormDriver.Raise(view, "btnDeliverEstimate_Click");
                 Assert.Equal(DockStyle.Right, view.Controls.OfType<Print_Supplier_Credit_Invoice>().Single().Dock);
                 CloseAll();

@@ -784,13 +784,13 @@ namespace Cyrofen.Customers.Credits
                 dgvItems.Rows.Clear();
                 txtInvoiceNumber.SelectedText = Convert.ToString(invoice.getInvoiceNumber());
                 BindCustomers();
-                BindCustomerInformation();
                 //get the invoice
                 var dtInvoice = new DataTable();
                 dtInvoice = invoice.getInvoiceInformation(Invoice_Number);
                 // The customer must be set before BindJobs, because the job list is filtered by
                 // the selected customer. Only then can the stored job be selected.
                 cbxCustomer.SelectedValue = dtInvoice.Rows[0]["Customer_Id_Number"];
+                BindCustomerInformation();
                 BindJobs();
                 cbxJob.SelectedValue = dtInvoice.Rows[0]["Job_Id_Number"];
                 txtInvoiceName.Text = Convert.ToString(dtInvoice.Rows[0]["Description"]);

@@ -625,7 +625,6 @@ namespace Cyrofen.Vendors.Credits
                 dgvItems.Rows.Clear();
                 txtInvoiceNumber.SelectedText = Convert.ToString(invoice.getInvoiceNumber());
                 BindSupplier();
-                BindCustomerInformation();
 
                 objSupplierInvoices Supplierinvoice = new objSupplierInvoices();
                 DataTable dtInvoice = new DataTable();
@@ -634,6 +633,7 @@ namespace Cyrofen.Vendors.Credits
                 // This assumes the detail query returns at least one row; an empty result throws
                 // and is reported by the catch.
                 cbxCustomer.SelectedValue = dtInvoice.Rows[0]["Supplier_Id_Number"];
+                BindCustomerInformation();
                 txtInvoiceName.Text = Convert.ToString(dtInvoice.Rows[0]["Description"]);
 
                 txtInvoiceNumber.Text = dtInvoice.Rows[0]["Invoice_Number"].ToString();
