@@ -80,6 +80,8 @@ namespace Cyrofen.Tests
                 Credit form = Create_Form("60");
                 Assert.Equal(120m.ToString("C"), FormDriver.Get<TextBox>(form, "txtTotal").Text);
                 Credit_Customer refund = Save(form);
+                form.DatabaseChangeEvent(null, EventArgs.Empty);  // the timer's refresh after the save's write
+                Assert.Equal(CustomerId, FormDriver.Get<ComboBox>(form, "cbxCustomer").SelectedValue);
                 Assert.Equal(0m, new objCustomerCredit().GetAvailableCustomerCredits(CustomerId));
 
                 FormDriver.AnsweringDialogs(() => FormDriver.Raise(refund, "btnAccept_Click"));

@@ -168,6 +168,8 @@ namespace Cyrofen.Tests
                 Type(f, 1, "Price", "40");                   // untaxed: 2 x 40 = 80
                 Books.Pick(f, "cbxSalesTax", group, "cbxSalesTax_SelectionChangeCommitted_1");
                 Assert.Contains("Save was successful!", Save(f));
+                f.DatabaseChangeEvent(null, EventArgs.Empty);  // the timer's refresh after the save's write
+                Assert.Equal(new object[] { Books.Customer, Books.Job, group }, new[] { "cbxCustomerName", "cbxJobName", "cbxSalesTax" }.Select(c => FormDriver.Get<ComboBox>(f, c).SelectedValue));
 
                 DataRow inv = Books.Rows("SELECT * FROM tbl_Invoice").Rows.Cast<DataRow>().Single();
                 Assert.Equal("1001 Kitchen cabinets 1 230 12 100 130", string.Join(" ", new[] { "Invoice_Number", "Description", "Status", "Total", "Tax", "Cost", "Average_GP" }.Select(c => Num(inv[c]))));

@@ -119,6 +119,8 @@ namespace Cyrofen.Tests
                 Assert.Equal(37.5m.ToString("C"), FormDriver.Get<TextBox>(form, "txtTotal").Text);
 
                 Assert.Contains("Save was successful!", FormDriver.AnsweringDialogs(() => FormDriver.Raise(form, "btnCreateCredit_Click")));
+                form.DatabaseChangeEvent(null, EventArgs.Empty);  // the timer's refresh after the save's write
+                Assert.Equal("Pine Lumber", FormDriver.Get<ComboBox>(form, "cbxCustomer").Text);
                 Credit_Supplier panel = form.Controls.OfType<Credit_Supplier>().Single();
                 Assert.Equal(DockStyle.Right, panel.Dock);
                 FormDriver.AnsweringDialogs(() => FormDriver.Raise(panel, "btnKeepCredit_Click"));

@@ -1412,11 +1412,18 @@ namespace Cyrofen.Customers.Credits
             // still triggers a rebind.
             if (DBMonitor != tempDB)
             {
-                // In Create mode these rebinds clear the customer and sales tax selections, and
-                // BindJobs clears the job.
+                // These rebinds clear the customer, job and sales tax selections, so each is
+                // restored after its bind. A list with nothing chosen has a null value and stays
+                // cleared.
+                var CustomerId = cbxCustomer.SelectedValue;
+                var JobId = cbxJob.SelectedValue;
+                var SalesTaxId = cbxSalesTax.SelectedValue;
                 BindCustomers();
+                if (CustomerId != null) { cbxCustomer.SelectedValue = CustomerId; }
                 BindJobs();
+                if (JobId != null) { cbxJob.SelectedValue = JobId; }
                 BindSalesTax();
+                if (SalesTaxId != null) { cbxSalesTax.SelectedValue = SalesTaxId; }
                 BindItems();
                 DBMonitor = tempDB;
             }

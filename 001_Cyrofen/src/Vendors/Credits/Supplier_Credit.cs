@@ -1071,15 +1071,20 @@ namespace Cyrofen.Vendors.Credits
 
         /// <summary>
         /// Rebinding runs BindSupplier and BindSalesTax, which clear the supplier and tax
-        /// selections shown on screen.
+        /// selections, so each is restored after its bind. A list with nothing chosen has a null
+        /// value and stays cleared.
         /// </summary>
         public void DatabaseChangeEvent(Object source, EventArgs e)
         {
             DateTime LastChange = gblSystem.LastDatabaseChange;
             if (DBMonitor != LastChange)
             {
+                Object SupplierId = cbxCustomer.SelectedValue;
+                Object SalesTaxId = cbxSalesTax.SelectedValue;
                 BindSupplier();
+                if (SupplierId != null) { cbxCustomer.SelectedValue = SupplierId; }
                 BindSalesTax();
+                if (SalesTaxId != null) { cbxSalesTax.SelectedValue = SalesTaxId; }
                 BindItems();
                 // The stamp is updated only after the rebinds, so a failure in them leaves the
                 // change to be retried on the next tick.

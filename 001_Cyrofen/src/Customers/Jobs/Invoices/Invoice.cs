@@ -1686,9 +1686,18 @@ namespace Cyrofen.Customers.Jobs.Invoices
 
             if (DBMonitor != currentTime)
             {
+                // The binds clear the chosen customer, job and tax group, so each is restored
+                // after its bind. A list with nothing chosen has a null value and stays cleared.
+                object CustomerId = cbxCustomerName.SelectedValue;
+                object JobId = cbxJobName.SelectedValue;
+                object SalesTaxId = cbxSalesTax.SelectedValue;
+
                 BindCustomers();
+                if (CustomerId != null) { cbxCustomerName.SelectedValue = CustomerId; }
                 BindJobs();
+                if (JobId != null) { cbxJobName.SelectedValue = JobId; }
                 BindSalesTax();
+                if (SalesTaxId != null) { cbxSalesTax.SelectedValue = SalesTaxId; }
                 BindItems();
 
                 // Stored after rebinding so each change triggers one rebind.
