@@ -24,7 +24,7 @@ namespace Cyrofen.Tests
             objCompany.Company_Id_Number = Guid.NewGuid();
             objCompany.Insert_Company(objCompany.Company_Id_Number, "Oak Lumber", "", DateTime.Now, "", "", "", "", "", "", "");
             Current_User.User_Id_Number = Guid.NewGuid();
-            objCustomer c = new objCustomer { Customer_Id_Number = CustomerId, Company_Name = "Elm Builders" };
+            objCustomer c = new objCustomer { Customer_Id_Number = CustomerId, Company_Name = "Elm Builders", Address = "7 Birch Ln" };
             Assert.Equal(1, c.Insert_Customer(c));
             objJob job = new objJob { Job_Id_Number = JobId, customerID = CustomerId, jobName = "Porch", creationDate = DateTime.Now, modifiedDate = DateTime.Now, jobStartDate = DateTime.Now, jobEndDate = DateTime.Now };
             Assert.Equal(1, job.CreateJob(job));
@@ -80,6 +80,8 @@ namespace Cyrofen.Tests
                 Credit form = Create_Form("60");
                 Assert.Equal(120m.ToString("C"), FormDriver.Get<TextBox>(form, "txtTotal").Text);
                 Credit_Customer refund = Save(form);
+                form.DatabaseChangeEvent(null, EventArgs.Empty);  // the timer's refresh after the save's write
+                Assert.Equal(CustomerId, FormDriver.Get<ComboBox>(form, "cbxCustomer").SelectedValue);
                 Assert.Equal(0m, new objCustomerCredit().GetAvailableCustomerCredits(CustomerId));
 
                 FormDriver.AnsweringDialogs(() => FormDriver.Raise(refund, "btnAccept_Click"));
@@ -139,6 +141,9 @@ namespace Cyrofen.Tests
                 Assert.Equal(75m.ToString("C"), row.Cells["ExtPrice"].Value);
                 Assert.Equal("False", row.Cells["Taxed"].Value);
                 Assert.Equal(75m.ToString("C"), FormDriver.Get<TextBox>(form, "txtTotal").Text);
+                Save(form);
+                DataRow credit = Books.Rows("SELECT I.Average_GP, L.GP_Percentage FROM tbl_Invoice AS I INNER JOIN tbl_Invoice_Items AS L ON I.Invoice_Id_Number = L.Invoice_Id_Number WHERE I.Invoice_Id_Number=@p0", FormDriver.Get<Guid>(form, "inInvoice_Id")).Rows[0];
+                Assert.Equal("150 60", InvoiceTests.Num(credit[0]) + " " + InvoiceTests.Num(credit[1]));
                 form.Dispose();
             }
         }
@@ -161,6 +166,7 @@ namespace Cyrofen.Tests
                 DevExpress.XtraEditors.LookUpEdit credits = FormDriver.Get<DevExpress.XtraEditors.LookUpEdit>(view, "lueInvoice");
                 credits.EditValue = used;
                 Assert.Equal("Amount left: " + 80m.ToString("C"), FormDriver.Get<Label>(view, "lblCreditUsed2").Text);
+                Assert.Equal("7 Birch Ln", FormDriver.Get<TextBox>(view, "txtAddress").Text);
                 FormDriver.Raise(view, "btnDeliverEstimate_Click");
                 Assert.Equal(used.ToString(), FormDriver.Get<string>(view.Controls.OfType<Print_Credit_Invoice>().Single(), "Report_Param"));
                 Assert.Contains("This credit has been used. You cannot void this credit.", FormDriver.AnsweringDialogs(() => FormDriver.Raise(view, "btnVoidInvoice_Click"), "Yes"));

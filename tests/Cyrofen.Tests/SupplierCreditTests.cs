@@ -35,7 +35,7 @@ namespace Cyrofen.Tests
 
         static Guid Supplier(string name)
         {
-            objSupplier s = new objSupplier { Supplier_Id_Number = Guid.NewGuid(), Company_Id_Number = objCompany.Company_Id_Number, Name = name, Code = "", Account_Number = "", Address = "", BillingAddress = "", Office_Phone = "", Office_Fax = "", Email_Address = "", Salesman_Name = "", Salesman_Phone = "", Salesman_Cell = "", Salesman_Email = "", Note = "" };
+            objSupplier s = new objSupplier { Supplier_Id_Number = Guid.NewGuid(), Company_Id_Number = objCompany.Company_Id_Number, Name = name, Code = "", Account_Number = "", Address = "4 Mill Rd", BillingAddress = "", Office_Phone = "", Office_Fax = "", Email_Address = "", Salesman_Name = "", Salesman_Phone = "", Salesman_Cell = "", Salesman_Email = "", Note = "" };
             Assert.Equal(1, s.InsertSupplier(s));
             return s.Supplier_Id_Number;
         }
@@ -119,6 +119,8 @@ namespace Cyrofen.Tests
                 Assert.Equal(37.5m.ToString("C"), FormDriver.Get<TextBox>(form, "txtTotal").Text);
 
                 Assert.Contains("Save was successful!", FormDriver.AnsweringDialogs(() => FormDriver.Raise(form, "btnCreateCredit_Click")));
+                form.DatabaseChangeEvent(null, EventArgs.Empty);  // the timer's refresh after the save's write
+                Assert.Equal("Pine Lumber", FormDriver.Get<ComboBox>(form, "cbxCustomer").Text);
                 Credit_Supplier panel = form.Controls.OfType<Credit_Supplier>().Single();
                 Assert.Equal(DockStyle.Right, panel.Dock);
                 FormDriver.AnsweringDialogs(() => FormDriver.Raise(panel, "btnKeepCredit_Click"));
@@ -197,6 +199,7 @@ namespace Cyrofen.Tests
                 FormDriver.Raise(list, "dgvCredits_DoubleClick");
                 Supplier_Credit view = Opened<Supplier_Credit>();
                 Assert.Equal("Amount left: " + 70m.ToString("C"), FormDriver.Get<Label>(view, "lblCreditUsed2").Text);
+                Assert.Equal("4 Mill Rd", FormDriver.Get<TextBox>(view, "txtAddress").Text);
                 FormDriver.Raise(view, "btnDeliverEstimate_Click");
                 Assert.Equal(DockStyle.Right, view.Controls.OfType<Print_Supplier_Credit_Invoice>().Single().Dock);
                 CloseAll();

@@ -784,13 +784,13 @@ namespace Cyrofen.Customers.Credits
                 dgvItems.Rows.Clear();
                 txtInvoiceNumber.SelectedText = Convert.ToString(invoice.getInvoiceNumber());
                 BindCustomers();
-                BindCustomerInformation();
                 //get the invoice
                 var dtInvoice = new DataTable();
                 dtInvoice = invoice.getInvoiceInformation(Invoice_Number);
                 // The customer must be set before BindJobs, because the job list is filtered by
                 // the selected customer. Only then can the stored job be selected.
                 cbxCustomer.SelectedValue = dtInvoice.Rows[0]["Customer_Id_Number"];
+                BindCustomerInformation();
                 BindJobs();
                 cbxJob.SelectedValue = dtInvoice.Rows[0]["Job_Id_Number"];
                 txtInvoiceName.Text = Convert.ToString(dtInvoice.Rows[0]["Description"]);
@@ -1044,7 +1044,7 @@ namespace Cyrofen.Customers.Credits
                     // CalculateInvoiceTotals must have run since the last grid change for the
                     // saved header to match the lines.
                     objInvoice.cost = GF.Cdecimal(txtTotalCost.Text);
-                    objInvoice.average_gp = GF.Cdecimal(txtAverageMarkup.Text);
+                    objInvoice.average_gp = GF.Cdecimal(txtAverageMarkup.Text.Replace("%", ""));
                     objInvoice.total = GF.Cdecimal(txtTotalWithoutTax.Text);
                     objInvoice.tax = GF.Cdecimal(txtTax.Text);
                     objInvoice.private_note = txtPrivate_Note.Text;
@@ -1105,7 +1105,7 @@ namespace Cyrofen.Customers.Credits
                             if (Convert.ToString(dgvItems.Rows[i].Cells["Markup"].Value) != "")
                             {
                                 Gp_Percentage =
-                                    GF.Cdecimal(dgvItems.Rows[i].Cells["Markup"].Value.ToString());
+                                    GF.Cdecimal(dgvItems.Rows[i].Cells["Markup"].Value.ToString().Replace("%", ""));
                             }
                             if (Convert.ToString(dgvItems.Rows[i].Cells["Quantity"].Value) != "")
                             {
@@ -1412,11 +1412,18 @@ namespace Cyrofen.Customers.Credits
             // still triggers a rebind.
             if (DBMonitor != tempDB)
             {
-                // In Create mode these rebinds clear the customer and sales tax selections, and
-                // BindJobs clears the job.
+                // These rebinds clear the customer, job and sales tax selections, so each is
+                // restored after its bind. A list with nothing chosen has a null value and stays
+                // cleared.
+                var CustomerId = cbxCustomer.SelectedValue;
+                var JobId = cbxJob.SelectedValue;
+                var SalesTaxId = cbxSalesTax.SelectedValue;
                 BindCustomers();
+                if (CustomerId != null) { cbxCustomer.SelectedValue = CustomerId; }
                 BindJobs();
+                if (JobId != null) { cbxJob.SelectedValue = JobId; }
                 BindSalesTax();
+                if (SalesTaxId != null) { cbxSalesTax.SelectedValue = SalesTaxId; }
                 BindItems();
                 DBMonitor = tempDB;
             }
