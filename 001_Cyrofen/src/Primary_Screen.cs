@@ -111,15 +111,7 @@ namespace Cyrofen
             }
             catch (Exception ex)
             {
-                objError ObjError = new objError();
-                ObjError.Function = "Back_Up - Primary_Screen.cs";
-                ObjError.ExceptionMessage = ex.Message;
-                ObjError.ExceptionSource = ex.Source;
-                ObjError.ExceptionStackTrace = ex.StackTrace;
-                ObjError.GetScreenShot();
-
-                ErrorManager em = new ErrorManager();
-                em.DisplayError(ObjError, "There was an error backing up the company database.", false, true);
+                new ErrorManager().DisplayError(ex, "Back_Up() - Primary_Screen.cs", "There was an error backing up the company database.");
             }
             return null;
         }

@@ -163,15 +163,7 @@ namespace Cyrofen
             }
             catch (Exception ex)
             {
-                objError oError = new objError();
-                oError.Function = "btnSignIn_Click() - Sign_In.cs";
-                oError.ExceptionMessage = ex.Message;
-                oError.ExceptionSource = ex.Source;
-                oError.ExceptionStackTrace = ex.StackTrace;
-                oError.GetScreenShot();
-
-                ErrorManager error = new ErrorManager();
-                error.DisplayError(oError, "Unable to sign in.", false, true);
+                new ErrorManager().DisplayError(ex, "btnSignIn_Click() - Sign_In.cs", "Unable to sign in.");
                 MessageBox.Show("Unable to sign in. " + ex.Message, "Sign In", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

@@ -49,7 +49,7 @@ namespace Cyrofen.Helpers
             }
             catch (Exception ex)
             {
-                Show_Error(ex, "Credit_Customer", "There was an error loading the credit.");
+                new ErrorManager().DisplayError(ex, "Credit_Customer() - Credit_Customer.cs", "There was an error loading the credit.");
             }
         }
 
@@ -110,7 +110,7 @@ namespace Cyrofen.Helpers
             }
             catch (Exception ex)
             {
-                Show_Error(ex, "btnAccept_Click", "There was an error saving the credit.");
+                new ErrorManager().DisplayError(ex, "btnAccept_Click() - Credit_Customer.cs", "There was an error saving the credit.");
             }
         }
 
@@ -119,18 +119,6 @@ namespace Cyrofen.Helpers
             cbxBankAccount.Enabled = rbRefund.Checked;
             cbxMethod.Enabled = rbRefund.Checked;
             txtReference.Enabled = rbRefund.Checked;
-        }
-
-        private void Show_Error(Exception ex, String inFunction, String inMessage)
-        {
-            objError oError = new objError();
-            oError.Function = inFunction + " - Credit_Customer.cs";
-            oError.ExceptionMessage = ex.Message;
-            oError.ExceptionSource = ex.Source;
-            oError.ExceptionStackTrace = ex.StackTrace;
-            oError.GetScreenShot();
-            ErrorManager oErrorManager = new ErrorManager();
-            oErrorManager.DisplayError(oError, inMessage, false, true);
         }
 
         #region Layout

@@ -65,7 +65,7 @@ namespace Cyrofen.Helpers
             }
             catch (Exception ex)
             {
-                Show_Error(ex, "Credit_Supplier_Load", "There was an error loading the supplier credit.");
+                new ErrorManager().DisplayError(ex, "Credit_Supplier_Load() - Credit_Supplier.cs", "There was an error loading the supplier credit.");
             }
         }
 
@@ -95,7 +95,7 @@ namespace Cyrofen.Helpers
             }
             catch (Exception ex)
             {
-                Show_Error(ex, "btnKeepCredit_Click", "There was an error keeping the credit.");
+                new ErrorManager().DisplayError(ex, "btnKeepCredit_Click() - Credit_Supplier.cs", "There was an error keeping the credit.");
             }
         }
 
@@ -151,7 +151,7 @@ namespace Cyrofen.Helpers
             }
             catch (Exception ex)
             {
-                Show_Error(ex, "btnRefund_Click", "There was an error recording the refund.");
+                new ErrorManager().DisplayError(ex, "btnRefund_Click() - Credit_Supplier.cs", "There was an error recording the refund.");
             }
         }
 
@@ -165,18 +165,6 @@ namespace Cyrofen.Helpers
             if (this.Parent != null)
                 this.Parent.Controls.Remove(this);
             this.Dispose();
-        }
-
-        private void Show_Error(Exception ex, String inFunction, String inMessage)
-        {
-            objError oError = new objError();
-            oError.Function = inFunction + " - Credit_Supplier.cs";
-            oError.ExceptionMessage = ex.Message;
-            oError.ExceptionSource = ex.Source;
-            oError.ExceptionStackTrace = ex.StackTrace;
-            oError.GetScreenShot();
-            ErrorManager oErrorManager = new ErrorManager();
-            oErrorManager.DisplayError(oError, inMessage, false, true);
         }
 
         #region Layout

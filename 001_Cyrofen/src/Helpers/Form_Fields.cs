@@ -4,7 +4,7 @@ namespace Cyrofen.Helpers
     using System.Windows.Forms;
 
     /// <summary>
-    /// Lays out the plain entry forms (customer, job, agency, sign-in): a caption and its field on
+    /// Lays out the plain entry forms (customer, job, agency, supplier, sign-in): a caption and its field on
     /// each row.
     /// </summary>
     static class Form_Fields

@@ -71,14 +71,7 @@ namespace Cyrofen.Helpers
             }
             catch (Exception ex)
             {
-                objError error = new objError();
-                error.Function = "btnSave_Click() - New_Bank_Trans.cs";
-                error.ExceptionMessage = ex.Message;
-                error.ExceptionSource = ex.Source;
-                error.ExceptionStackTrace = ex.StackTrace;
-                error.GetScreenShot();
-                ErrorManager err = new ErrorManager();
-                err.DisplayError(error, "The transaction could not be saved.", false, true);
+                new ErrorManager().DisplayError(ex, "btnSave_Click() - New_Bank_Trans.cs", "The transaction could not be saved.");
             }
         }
 

@@ -78,7 +78,7 @@ namespace Cyrofen.Helpers
             }
             catch (Exception ex)
             {
-                Show_Error(ex, "btnView_Click", "There was an error showing the " + Document.ToLower() + ".");
+                new ErrorManager().DisplayError(ex, "btnView_Click() - Print_Panel.cs", "There was an error showing the " + Document.ToLower() + ".");
             }
         }
 
@@ -98,7 +98,7 @@ namespace Cyrofen.Helpers
             }
             catch (Exception ex)
             {
-                Show_Error(ex, "btnEmail_Click", "There was an error e-mailing the " + Document.ToLower() + ".");
+                new ErrorManager().DisplayError(ex, "btnEmail_Click() - Print_Panel.cs", "There was an error e-mailing the " + Document.ToLower() + ".");
             }
         }
 
@@ -117,7 +117,7 @@ namespace Cyrofen.Helpers
             }
             catch (Exception ex)
             {
-                Show_Error(ex, "btnFax_Click", "There was an error faxing the " + Document.ToLower() + ".");
+                new ErrorManager().DisplayError(ex, "btnFax_Click() - Print_Panel.cs", "There was an error faxing the " + Document.ToLower() + ".");
             }
         }
 
@@ -126,18 +126,6 @@ namespace Cyrofen.Helpers
             if (this.Parent != null)
                 this.Parent.Controls.Remove(this);
             this.Dispose();
-        }
-
-        private void Show_Error(Exception ex, String inFunction, String inMessage)
-        {
-            objError oError = new objError();
-            oError.Function = inFunction + " - Print_Panel.cs";
-            oError.ExceptionMessage = ex.Message;
-            oError.ExceptionSource = ex.Source;
-            oError.ExceptionStackTrace = ex.StackTrace;
-            oError.GetScreenShot();
-            ErrorManager oErrorManager = new ErrorManager();
-            oErrorManager.DisplayError(oError, inMessage, false, true);
         }
 
         #endregion

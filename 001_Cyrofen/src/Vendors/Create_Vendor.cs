@@ -1,12 +1,12 @@
 namespace Cyrofen.Vendors
 {
     using System;
-    using System.Collections.Generic;
     using System.Drawing;
     using System.Windows.Forms;
     using Cyrofen.Backend;
     using Cyrofen.Backend.General;
     using Cyrofen.Backend.Objects;
+    using Cyrofen.Helpers;
 
     /// <summary>
     /// Adds a supplier to the current company. The supplier list of Supplier_Credit opens it from
@@ -31,7 +31,6 @@ namespace Cyrofen.Vendors
         private TextBox txtNote;
         private Button btnSave;
         private General_Functions GF = new General_Functions();
-        private int Next_Y = 12;
 
         public Create_Vendor()
         {
@@ -64,49 +63,36 @@ namespace Cyrofen.Vendors
             this.txtBillingAddress.Height = 48;
             this.txtNote.Multiline = true;
             this.txtNote.Height = 48;
-            this.Add_Field("Name", this.txtName);
-            this.Add_Field("Code", this.txtCode);
-            this.Add_Field("Account Number", this.txtAccountNumber);
-            this.Add_Field("Address", this.txtAddress);
-            this.Add_Field("Billing Address", this.txtBillingAddress);
-            this.Add_Field("Office Phone", this.txtOfficePhone);
-            this.Add_Field("Office Fax", this.txtOfficeFax);
-            this.Add_Field("E-mail", this.txtEmail);
-            this.Add_Field("Salesman", this.txtSalesmanName);
-            this.Add_Field("Salesman Phone", this.txtSalesmanPhone);
-            this.Add_Field("Salesman Cell", this.txtSalesmanCell);
-            this.Add_Field("Salesman E-mail", this.txtSalesmanEmail);
-            this.Add_Field("Credit Limit", this.txtCreditLimit);
-            this.Add_Field("Payment Terms", this.cbxPaymentTerms);
-            this.Add_Field("Note", this.txtNote);
+            // Each multiline field takes two rows.
+            Form_Fields.Add_Field(this, "Name", this.txtName, 0);
+            Form_Fields.Add_Field(this, "Code", this.txtCode, 1);
+            Form_Fields.Add_Field(this, "Account Number", this.txtAccountNumber, 2);
+            Form_Fields.Add_Field(this, "Address", this.txtAddress, 3);
+            Form_Fields.Add_Field(this, "Billing Address", this.txtBillingAddress, 5);
+            Form_Fields.Add_Field(this, "Office Phone", this.txtOfficePhone, 7);
+            Form_Fields.Add_Field(this, "Office Fax", this.txtOfficeFax, 8);
+            Form_Fields.Add_Field(this, "E-mail", this.txtEmail, 9);
+            Form_Fields.Add_Field(this, "Salesman", this.txtSalesmanName, 10);
+            Form_Fields.Add_Field(this, "Salesman Phone", this.txtSalesmanPhone, 11);
+            Form_Fields.Add_Field(this, "Salesman Cell", this.txtSalesmanCell, 12);
+            Form_Fields.Add_Field(this, "Salesman E-mail", this.txtSalesmanEmail, 13);
+            Form_Fields.Add_Field(this, "Credit Limit", this.txtCreditLimit, 14);
+            Form_Fields.Add_Field(this, "Payment Terms", this.cbxPaymentTerms, 15);
+            Form_Fields.Add_Field(this, "Note", this.txtNote, 16);
             this.cbxPaymentTerms.DropDownStyle = ComboBoxStyle.DropDownList;
             this.btnSave.Font = new Font("Microsoft Sans Serif", 11.25f, FontStyle.Bold);
-            this.btnSave.Location = new Point(230, this.Next_Y + 8);
+            this.btnSave.Location = new Point(230, 510);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new Size(140, 37);
             this.btnSave.Text = "Save";
             this.btnSave.Click += new EventHandler(this.btnSave_Click);
             this.Controls.Add(this.btnSave);
-            this.ClientSize = new Size(390, this.Next_Y + 58);
+            this.ClientSize = new Size(390, 560);
             this.Name = "Create_Vendor";
             this.Text = "Create Supplier";
             this.Load += new EventHandler(this.Create_Vendor_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        private void Add_Field(string Caption, Control Field)
-        {
-            Label lblCaption = new Label();
-            lblCaption.AutoSize = true;
-            lblCaption.Location = new Point(12, this.Next_Y + 3);
-            lblCaption.Text = Caption;
-            Field.Location = new Point(120, this.Next_Y);
-            Field.Width = 250;
-            Field.TabIndex = this.Controls.Count;
-            this.Controls.Add(lblCaption);
-            this.Controls.Add(Field);
-            this.Next_Y += Field.Height + 7;
         }
 
         private void Create_Vendor_Load(object sender, EventArgs e)

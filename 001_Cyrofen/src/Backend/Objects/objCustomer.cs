@@ -130,15 +130,7 @@ namespace Cyrofen.Backend.Objects
             }
             catch (Exception ex)
             {
-                objError oError = new objError();
-                oError.Function = "Load_Customer() - objCustomer.cs";
-                oError.ExceptionMessage = ex.Message;
-                oError.ExceptionSource = ex.Source;
-                oError.ExceptionStackTrace = ex.StackTrace;
-                oError.GetScreenShot();
-
-                ErrorManager error = new ErrorManager();
-                error.DisplayError(oError, "Unable to load the customer.", false, true);
+                new ErrorManager().DisplayError(ex, "Load_Customer() - objCustomer.cs", "Unable to load the customer.");
             }
             return customer;
         }
@@ -166,7 +158,7 @@ namespace Cyrofen.Backend.Objects
             }
             catch (Exception ex)
             {
-                Show_Error("Insert_Customer() - objCustomer.cs", ex, "Unable to save the customer.");
+                new ErrorManager().DisplayError(ex, "Insert_Customer() - objCustomer.cs", "Unable to save the customer.");
                 return -1;
             }
         }
@@ -186,7 +178,7 @@ namespace Cyrofen.Backend.Objects
             }
             catch (Exception ex)
             {
-                Show_Error("Update_Customer() - objCustomer.cs", ex, "Unable to save the customer.");
+                new ErrorManager().DisplayError(ex, "Update_Customer() - objCustomer.cs", "Unable to save the customer.");
                 return -1;
             }
         }
@@ -206,19 +198,6 @@ namespace Cyrofen.Backend.Objects
             cmd.Parameters.Add(new SqlCeParameter("@Email", SqlDbType.NVarChar, 150)).Value = Customer.Email;
             cmd.Parameters.Add(new SqlCeParameter("@Billing_Terms", SqlDbType.Int)).Value = Customer.Billing_Terms;
             return cmd;
-        }
-
-        private void Show_Error(string Function, Exception ex, string Message)
-        {
-            objError oError = new objError();
-            oError.Function = Function;
-            oError.ExceptionMessage = ex.Message;
-            oError.ExceptionSource = ex.Source;
-            oError.ExceptionStackTrace = ex.StackTrace;
-            oError.GetScreenShot();
-
-            ErrorManager error = new ErrorManager();
-            error.DisplayError(oError, Message, false, true);
         }
 
         #endregion

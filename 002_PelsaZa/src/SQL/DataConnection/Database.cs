@@ -35,15 +35,7 @@ namespace PelsaZa.SQL.DataConnection
             }
             catch (Exception error)
             {
-                Cyrofen.Backend.Objects.objError obj = new Cyrofen.Backend.Objects.objError();
-                obj.Function = "SQL_SELECT_DataTable() - PelsaZa Database.cs";
-                obj.ExceptionMessage = error.Message;
-                obj.ExceptionSource = error.Source;
-                obj.ExceptionStackTrace = error.StackTrace;
-                obj.GetScreenShot();
-
-                Cyrofen.Helpers.Help.MessageSystem.ErrorManager ErrorManager = new Cyrofen.Helpers.Help.MessageSystem.ErrorManager();
-                ErrorManager.DisplayError(obj, "There seems to be an error opening your company database.", false, true);
+                new Cyrofen.Helpers.Help.MessageSystem.ErrorManager().DisplayError(error, "SQL_SELECT_DataTable() - PelsaZa Database.cs", "There seems to be an error opening your company database.");
             }
             return dt;
         }

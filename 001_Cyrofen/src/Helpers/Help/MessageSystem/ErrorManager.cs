@@ -65,6 +65,21 @@ namespace Cyrofen.Helpers.Help.MessageSystem
             Application.DoEvents();
             AutoSendReport();
         }
+
+        /// <summary>
+        /// Displays an exception caught in inFunction ("name() - file.cs") as a non-critical error
+        /// the user is told of, with a screenshot, as the forms' catch blocks build it.
+        /// </summary>
+        public void DisplayError(Exception ex, string inFunction, string inHelpfulMessage)
+        {
+            objError oError = new objError();
+            oError.Function = inFunction;
+            oError.ExceptionMessage = ex.Message;
+            oError.ExceptionSource = ex.Source;
+            oError.ExceptionStackTrace = ex.StackTrace;
+            oError.GetScreenShot();
+            DisplayError(oError, inHelpfulMessage, false, true);
+        }
  
 
         private void AutoSendReport()
