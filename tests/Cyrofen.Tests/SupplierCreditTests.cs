@@ -116,9 +116,15 @@ namespace Cyrofen.Tests
                 items.Rows[0].Cells["Quantity"].Value = "3";
                 items.Rows[0].Cells["Price"].Value = "12.50";
                 FormDriver.Invoke(form, "dgvIteml_CellEndEdit", null, null);
+                items.CurrentCell = items.Rows[0].Cells["Cost"];  // the cost typed after the price
+                FormDriver.Invoke(form, "dgvItems_CellBeginEdit", null, null);
+                items.Rows[0].Cells["Cost"].Value = "10.00";
+                Assert.Empty(FormDriver.AnsweringDialogs(() => FormDriver.Invoke(form, "dgvIteml_CellEndEdit", null, null)));  // the price "$12.50" passes the cell check
                 Assert.Equal(37.5m.ToString("C"), FormDriver.Get<TextBox>(form, "txtTotal").Text);
 
                 Assert.Contains("Save was successful!", FormDriver.AnsweringDialogs(() => FormDriver.Raise(form, "btnCreateCredit_Click")));
+                DataRow credit = Books.Rows("SELECT L.Price, L.GP_Percentage, I.Average_GP FROM tbl_Invoice AS I INNER JOIN tbl_Invoice_Items AS L ON I.Invoice_Id_Number = L.Invoice_Id_Number WHERE I.Invoice_Id_Number=@p0", FormDriver.Get<Guid>(form, "inInvoice_Id")).Rows[0];
+                Assert.Equal("12.5 25 25", string.Join(" ", credit.ItemArray.Select(InvoiceTests.Num)));
                 form.DatabaseChangeEvent(null, EventArgs.Empty);  // the timer's refresh after the save's write
                 Assert.Equal("Pine Lumber", FormDriver.Get<ComboBox>(form, "cbxCustomer").Text);
                 Credit_Supplier panel = form.Controls.OfType<Credit_Supplier>().Single();

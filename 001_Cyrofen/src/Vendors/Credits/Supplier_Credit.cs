@@ -765,7 +765,7 @@ namespace Cyrofen.Vendors.Credits
                     // The totals are read back from the summary boxes, so CalculateInvoiceTotals
                     // must have run after the last edit.
                     Estimate.cost = GF.Cdecimal(txtTotalCost.Text);
-                    Estimate.average_gp = GF.Cdecimal(txtAverageMarkup.Text);
+                    Estimate.average_gp = GF.Cdecimal(txtAverageMarkup.Text.Replace("%", ""));
                     Estimate.total = GF.Cdecimal(txtTotalWithoutTax.Text);
                     Estimate.tax = GF.Cdecimal(txtTax.Text);
                     Estimate.private_note = txtPrivate_Note.Text;
@@ -815,7 +815,7 @@ namespace Cyrofen.Vendors.Credits
                             if (Convert.ToString(dgvItems.Rows[i].Cells["Price"].Value) != "") { dPrice = GF.Cdecimal(dgvItems.Rows[i].Cells["Price"].Value.ToString()); }
                             if (Convert.ToString(dgvItems.Rows[i].Cells["Cost"].Value) != "") { dCost = GF.Cdecimal(dgvItems.Rows[i].Cells["Cost"].Value.ToString()); }
                             if (Convert.ToString(dgvItems.Rows[i].Cells["TaxAmount"].Value) != "") { dTax = GF.Cdecimal(dgvItems.Rows[i].Cells["TaxAmount"].Value); }
-                            if (Convert.ToString(dgvItems.Rows[i].Cells["Markup"].Value) != "") { dMarkup = GF.Cdecimal(dgvItems.Rows[i].Cells["Markup"].Value.ToString()); }
+                            if (Convert.ToString(dgvItems.Rows[i].Cells["Markup"].Value) != "") { dMarkup = GF.Cdecimal(dgvItems.Rows[i].Cells["Markup"].Value.ToString().Replace("%", "")); }
                             if (Convert.ToString(dgvItems.Rows[i].Cells["Quantity"].Value) != "") { dQuantity = GF.Cdecimal(dgvItems.Rows[i].Cells["Quantity"].Value); }
 
                             // The invoiceitem field is reused for each row, with a new id per
