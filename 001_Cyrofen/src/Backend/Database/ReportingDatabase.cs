@@ -17,6 +17,7 @@ namespace Cyrofen.Backend.Database
         public void StartRecordInsert(string SQL)
         {
             RecordInsertSQL = SQL;
+            bgwkRecordInsert.DoWork -= new DoWorkEventHandler(this.bgwkRecordInsert_DoWork);
             bgwkRecordInsert.DoWork += new DoWorkEventHandler(this.bgwkRecordInsert_DoWork);
             // RunWorkerAsync throws while the worker is busy, so a call made during a run only
             // replaces RecordInsertSQL.
@@ -30,6 +31,7 @@ namespace Cyrofen.Backend.Database
             RecordUsageScreen = Screen;
             RecordUsageStartTime = StartTime;
             RecordUsageEndtime = EndTime;
+            bgwkRecordUsage.DoWork -= new DoWorkEventHandler(this.bgwkRecordUsage_DoWork);
             bgwkRecordUsage.DoWork += new DoWorkEventHandler(this.bgwkRecordUsage_DoWork);
             // While busy, this call only overwrites the stored usage values.
             if (!bgwkRecordUsage.IsBusy)
