@@ -619,7 +619,7 @@ namespace Cyrofen.Backend.General
                 // thousands and units.
                 string dollars = input.Substring(0, input.IndexOf('.')).PadLeft(9, '0');
                 // A single cents digit is padded on the right, so ".5" means 50 cents.
-                string cents = input.Substring(input.IndexOf('.') + 1).PadRight(2, '0');
+                string cents = input.Substring(input.IndexOf('.') + 1).PadRight(2, '0').Substring(0, 2);
                 if (cents == "00") cents = "0";
                 int inObj;
                 int inObj2Million;
