@@ -107,7 +107,7 @@ namespace Cyrofen.Backend.Objects
 
                     SqlCeCommand Command = new SqlCeCommand();
                     // The table must have every column named here. A missing column throws, and
-                    // the exception ends the loop with no report. Rows already inserted stay in
+                    // the exception ends the loop and is passed to the caller. Rows already inserted stay in
                     // the database.
                     Command.Parameters.Add(new SqlCeParameter("@User_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = Users.Rows[i]["User_Id_Number"];
                     Command.Parameters.Add(new SqlCeParameter("@Username", System.Data.SqlDbType.NVarChar)).Value = Users.Rows[i]["Username"];
@@ -125,6 +125,7 @@ namespace Cyrofen.Backend.Objects
             }
            catch (Exception ex)
            {
+               throw;
            }
         }
 
