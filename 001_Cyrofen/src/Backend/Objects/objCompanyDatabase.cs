@@ -137,12 +137,12 @@ namespace Cyrofen.Backend.Objects {
                         ");";
 
             SqlCeCommand objSQLCommand = new SqlCeCommand();
-            objSQLCommand.Parameters.Add(new SqlCeParameter("@Database_Name", SqlDbType.UniqueIdentifier, 16)).Value = objCompanyDatabase.Database_Name;
-            objSQLCommand.Parameters.Add(new SqlCeParameter("@Database_Location", SqlDbType.UniqueIdentifier, 16)).Value = objCompanyDatabase.Database_Location;
-            objSQLCommand.Parameters.Add(new SqlCeParameter("@Database_Status", SqlDbType.UniqueIdentifier, 16)).Value = objCompanyDatabase.Database_Status;
+            objSQLCommand.Parameters.Add(new SqlCeParameter("@Database_Name", SqlDbType.NVarChar)).Value = objCompanyDatabase.Database_Name;
+            objSQLCommand.Parameters.Add(new SqlCeParameter("@Database_Location", SqlDbType.NVarChar)).Value = objCompanyDatabase.Database_Location;
+            objSQLCommand.Parameters.Add(new SqlCeParameter("@Database_Status", SqlDbType.NVarChar)).Value = objCompanyDatabase.Database_Status;
             // The connection string is rebuilt here from the current Database_Name rather than
             // stored separately.
-            objSQLCommand.Parameters.Add(new SqlCeParameter("@Database_Connection_String", SqlDbType.UniqueIdentifier, 16)).Value = objCompanyDatabase.Connection_String();
+            objSQLCommand.Parameters.Add(new SqlCeParameter("@Database_Connection_String", SqlDbType.NVarChar)).Value = objCompanyDatabase.Connection_String();
             Database.SQL_INSERT(strSQL, objSQLCommand);
         }
     }
