@@ -165,7 +165,10 @@ namespace Cyrofen.Backend.Objects
                         oCustomerCreditUse.ModifiedDate = DateTime.Now;
                         oCustomerCreditUse.User_Id_Number = Current_User.User_Id_Number;
                         oCustomerCreditUse.Amount = AmountNeeded;
-                        oCustomerCreditUse.InsertCustomerCreditUse(oCustomerCreditUse);
+                        if (oCustomerCreditUse.InsertCustomerCreditUse(oCustomerCreditUse) != 1)
+                        {
+                            return 0;
+                        }
 
                         // Setting this to zero makes every later row fail both AmountNeeded > 0
                         // checks, so those credits are read but left unchanged.
@@ -187,7 +190,10 @@ namespace Cyrofen.Backend.Objects
                         // The whole remaining balance of this credit is recorded, not the amount
                         // needed, and the credit is then marked fully used.
                         oCustomerCreditUse.Amount = TotalAvaillable;
-                        oCustomerCreditUse.InsertCustomerCreditUse(oCustomerCreditUse);
+                        if (oCustomerCreditUse.InsertCustomerCreditUse(oCustomerCreditUse) != 1)
+                        {
+                            return 0;
+                        }
                         // What is still owed carries into the next row. If the rows run out first,
                         // the shortfall is not reported and the method still returns 1.
                         AmountNeeded = AmountNeeded - TotalAvaillable;
@@ -197,8 +203,8 @@ namespace Cyrofen.Backend.Objects
                     }
 
                 }
-                // 1 means the loop finished without an exception; the results returned by the
-                // inserts are not looked at here.
+                // 1 means the loop finished without an exception and every insert succeeded;
+                // a failed insert returns 0 before its credit is updated.
                 return 1;
             }
             catch (Exception ex)
