@@ -146,7 +146,7 @@ namespace Cyrofen.Backend.Objects
             catch (Exception)
             {
             }
-            return 1;
+            return 0;
         }
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace Cyrofen.Backend.Objects
             catch (Exception)
             {
             }
-            return 1;
+            return 0;
         }
 
         /// <summary>
