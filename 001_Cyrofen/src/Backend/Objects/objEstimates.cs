@@ -273,7 +273,7 @@ namespace Cyrofen.Backend.Objects
             catch (Exception ex)
             {
             }
-            return 1;
+            return -1;
         }
 
         /// <summary>
