@@ -296,7 +296,7 @@ namespace Cyrofen.Backend.Objects
             catch (Exception Ex)
             {
             }
-            return 1; // An error occurred.
+            return -1; // An error occurred.
         }
     }
 }
