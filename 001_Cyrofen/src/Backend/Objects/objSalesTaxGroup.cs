@@ -132,7 +132,7 @@ namespace Cyrofen.Backend.Objects
                 myCommand.Parameters.Add(new SqlCeParameter("@State", System.Data.SqlDbType.Int)).Value = TaxGroup.State;
                 myCommand.Parameters.Add(new SqlCeParameter("@Zip", System.Data.SqlDbType.NVarChar)).Value = TaxGroup.Zip;
                 myCommand.Parameters.Add(new SqlCeParameter("@County", System.Data.SqlDbType.NVarChar)).Value = TaxGroup.County;
-                myCommand.Parameters.Add(new SqlCeParameter("@Date", System.Data.SqlDbType.NVarChar)).Value = TaxGroup.Date;
+                myCommand.Parameters.Add(new SqlCeParameter("@Date", System.Data.SqlDbType.DateTime)).Value = TaxGroup.Date;
                 myCommand.Parameters.Add(new SqlCeParameter("@Status", System.Data.SqlDbType.Int)).Value = TaxGroup.Status;
                 db.SQL_INSERT(strSQL, myCommand);
                 return 1;
@@ -162,7 +162,7 @@ namespace Cyrofen.Backend.Objects
                 myCommand.Parameters.Add(new SqlCeParameter("@State", System.Data.SqlDbType.Int)).Value = TaxGroup.State;
                 myCommand.Parameters.Add(new SqlCeParameter("@Zip", System.Data.SqlDbType.NVarChar)).Value = TaxGroup.Zip;
                 myCommand.Parameters.Add(new SqlCeParameter("@County", System.Data.SqlDbType.NVarChar)).Value = TaxGroup.County;
-                myCommand.Parameters.Add(new SqlCeParameter("@Date", System.Data.SqlDbType.NVarChar)).Value = TaxGroup.Date;
+                myCommand.Parameters.Add(new SqlCeParameter("@Date", System.Data.SqlDbType.DateTime)).Value = TaxGroup.Date;
                 myCommand.Parameters.Add(new SqlCeParameter("@Status", System.Data.SqlDbType.Int)).Value = TaxGroup.Status;
                 myCommand.Parameters.Add(new SqlCeParameter("@GroupID", System.Data.SqlDbType.UniqueIdentifier)).Value = GroupID;
                 db.SQL_UPDATE(strSQL, myCommand);
