@@ -251,7 +251,7 @@ namespace Cyrofen.Backend.Objects
             catch (Exception exp)
             {
             }
-            return 1;
+            return -1;
         }
 
         /// <summary>
