@@ -141,7 +141,8 @@ namespace Cyrofen.Backend.Objects
 
         /// <summary>
         /// Spends a supplier's credits against one invoice until inAmountNeeded is covered or the
-        /// credits run out, writing one use row per credit touched. It always returns 1.
+        /// credits run out, writing one use row per credit touched. It returns 1, or -1 if a
+        /// use row cannot be stored.
         /// </summary>
         public int SpendCredit(Guid Supplier_Id_Number, Guid InvoiceToPay, decimal inAmountNeeded)
         {
@@ -180,7 +181,7 @@ namespace Cyrofen.Backend.Objects
 
                     oSupplierCreditUse.Amount = AmountNeeded;
 
-                    oSupplierCreditUse.InsertSupplierCreditUse(oSupplierCreditUse);
+                    if (oSupplierCreditUse.InsertSupplierCreditUse(oSupplierCreditUse) == -1) return -1;
 
                     AmountNeeded = 0;
                     oSupplierCredit.UpdateSupplierCreditAmountToPartial(Supplier_Credit_ID);
@@ -198,7 +199,7 @@ namespace Cyrofen.Backend.Objects
 
                     oSupplierCreditUse.Amount = Remaining_Amount;
 
-                    oSupplierCreditUse.InsertSupplierCreditUse(oSupplierCreditUse);
+                    if (oSupplierCreditUse.InsertSupplierCreditUse(oSupplierCreditUse) == -1) return -1;
 
                     // Example: with 90 needed and a credit of 100 that already has 30 used, 70
                     // remains. 70 is recorded, the credit is marked used and 20 is carried over. A
