@@ -337,11 +337,11 @@ namespace Cyrofen.Backend.Objects
 
 			// With a Period outside 0 to 4, both bounds stay at now, so only a due date equal to
 			// that instant is counted. Example for Period 2 at 10 Apr 09:00 in a non-leap year: 9
-			// Feb 09:00 through 10 Mar 09:00.
+			// Feb 09:00 through 11 Mar 09:00.
 			switch (Period)
 			{
 				case 0:			// Current
-					compareDate2 = nowDate.AddDays(0);
+					compareDate2 = nowDate.AddDays(6000 + GraceTerms);
 					compareDate1 = nowDate.AddDays(GraceTerms);
 					break;
 				case 1:			// 0-30
@@ -349,11 +349,11 @@ namespace Cyrofen.Backend.Objects
 					compareDate1 = nowDate.AddDays(-30 + GraceTerms);
 					break;
 				case 2:			// 31-60
-					compareDate2 = nowDate.AddDays(-31 + GraceTerms);
+					compareDate2 = nowDate.AddDays(-30 + GraceTerms);
 					compareDate1 = nowDate.AddDays(-60 + GraceTerms);
 					break;
 				case 3:			// 61-90
-					compareDate2 = nowDate.AddDays(-61 + GraceTerms);
+					compareDate2 = nowDate.AddDays(-60 + GraceTerms);
 					compareDate1 = nowDate.AddDays(-90 + GraceTerms);
 					break;
 				case 4:			// 90+
