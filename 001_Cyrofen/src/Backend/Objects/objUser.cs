@@ -239,7 +239,7 @@ namespace Cyrofen.Backend.Objects
              {
              }
 
-            return 1;
+            return 0;
          }
          #endregion
          #endregion
