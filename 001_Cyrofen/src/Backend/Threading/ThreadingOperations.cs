@@ -37,6 +37,9 @@ namespace Cyrofen.Backend.Threading
             strBody = body;
             EmailBGWorker.WorkerReportsProgress = true;
             EmailBGWorker.WorkerSupportsCancellation = true;
+            EmailBGWorker.ProgressChanged -= new System.ComponentModel.ProgressChangedEventHandler(bwAsync_ProgressChanged);
+            EmailBGWorker.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(bwAsync_RunWorkerCompleted);
+            EmailBGWorker.DoWork -= new System.ComponentModel.DoWorkEventHandler(bwAsync_DoWork);
             EmailBGWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(bwAsync_ProgressChanged);
             EmailBGWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(bwAsync_RunWorkerCompleted);
             EmailBGWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(bwAsync_DoWork);
@@ -84,6 +87,9 @@ namespace Cyrofen.Backend.Threading
             rptReport = report;
             FaxBGWorker.WorkerReportsProgress = true;
             FaxBGWorker.WorkerSupportsCancellation = true;
+            FaxBGWorker.ProgressChanged -= new System.ComponentModel.ProgressChangedEventHandler(bwFax_ProgressChanged);
+            FaxBGWorker.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(bwFax_RunWorkerCompleted);
+            FaxBGWorker.DoWork -= new System.ComponentModel.DoWorkEventHandler(bwFax_DoWork);
             FaxBGWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(bwFax_ProgressChanged);
             FaxBGWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(bwFax_RunWorkerCompleted);
             FaxBGWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(bwFax_DoWork);
