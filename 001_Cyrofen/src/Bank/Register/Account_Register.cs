@@ -137,7 +137,14 @@ namespace Cyrofen.Bank.Register
                             dgvAccount.Rows[i].Cells["Date"].Value = Convert.ToDateTime(dt.Rows[i]["CreationDate"]).ToShortDateString();
                             dgvAccount.Rows[i].Cells["Memo"].Value = dt.Rows[i]["Memo"];
                             dgvAccount.Rows[i].Cells["Ref_Number"].Value = dt.Rows[i]["Ref_Number"];
-                            dgvAccount.Rows[i].Cells["Company"].Value = GetCompanyName(new Guid(dt.Rows[i]["Referral_Id"].ToString()), dt.Rows[i]["Referral_Type"].ToString());
+                            try
+                            {
+                                dgvAccount.Rows[i].Cells["Company"].Value = GetCompanyName(new Guid(dt.Rows[i]["Referral_Id"].ToString()), dt.Rows[i]["Referral_Type"].ToString());
+                            }
+                            catch (Exception)
+                            {
+                                dgvAccount.Rows[i].Cells["Company"].Value = "";
+                            }
 
                             // Cash deposit to the bank
                             if (dt.Rows[i]["Transaction_Type"].ToString() == "0")
@@ -240,6 +247,7 @@ namespace Cyrofen.Bank.Register
             System.Windows.Forms.Timer oTimer = new System.Windows.Forms.Timer();
             oTimer.Tick += new EventHandler(DatabaseChangeEvent);
             oTimer.Interval = 1000;
+            this.FormClosed += delegate { oTimer.Stop(); oTimer.Dispose(); };
             oTimer.Start();
         }
 
