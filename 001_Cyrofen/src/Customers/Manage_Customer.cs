@@ -289,6 +289,7 @@ namespace Cyrofen.Customers
             _Timer.Tick += new EventHandler(this.DatabaseChangeEvent);
             _Timer.Interval = 0x3e8;
             _Timer.Start();
+            base.FormClosed += delegate { _Timer.Stop(); _Timer.Dispose(); };
         }
 
         /// <summary>
