@@ -103,6 +103,7 @@ namespace Cyrofen.Vendors.Credits
         {
             // Void takes the credit id from hidden cell 0, while view and refund take the invoice
             // id from hidden cell 7.
+            if (dgvCredits.CurrentRow == null) return;
             Guid CreditID = new Guid(dgvCredits.Rows[dgvCredits.CurrentRow.Index].Cells[0].Value.ToString());
             DialogResult PromptForVoid = MessageBox.Show("Are you sure you want to void this invoice?", "Void Invoice?!", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (PromptForVoid == DialogResult.Yes)
@@ -136,6 +137,7 @@ namespace Cyrofen.Vendors.Credits
 
         private void dgvCredits_DoubleClick(object sender, EventArgs e)
         {
+            if (dgvCredits.CurrentRow == null) return;
             Guid CreditID = new Guid(dgvCredits.Rows[dgvCredits.CurrentRow.Index].Cells[7].Value.ToString());
             Supplier_Credit frmSupplierCredit = new Supplier_Credit("View", CreditID);
             // Opens it as a seperate form instead of being a control on the
@@ -146,6 +148,7 @@ namespace Cyrofen.Vendors.Credits
 
         private void btnRefundSupplier_Click(object sender, EventArgs e)
         {
+            if (dgvCredits.CurrentRow == null) return;
             Guid CreditID = new Guid(dgvCredits.Rows[dgvCredits.CurrentRow.Index].Cells[7].Value.ToString());
             Credit_Supplier cus = new Credit_Supplier(CreditID, true);
 
@@ -175,6 +178,7 @@ namespace Cyrofen.Vendors.Credits
             RecallSQLtimer.Tick += new EventHandler(DatabaseChangeEvent);
             RecallSQLtimer.Interval = 1000;	// 1 second
             RecallSQLtimer.Start();
+            this.FormClosed += delegate { RecallSQLtimer.Dispose(); };
         } // MonitorDatabaseChanges
         /// <summary>
         /// If it sees that the database has been changed, it will get new data.
