@@ -1403,6 +1403,7 @@ namespace Cyrofen.Customers.Credits
             Monitor.Tick += DatabaseChangeEvent;
             Monitor.Interval = 1000;
             Monitor.Start();
+            this.FormClosed += delegate { Monitor.Stop(); Monitor.Dispose(); };
         }
 
         public void DatabaseChangeEvent(object source, EventArgs e)

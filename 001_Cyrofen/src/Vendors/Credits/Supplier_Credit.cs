@@ -1067,6 +1067,7 @@ namespace Cyrofen.Vendors.Credits
             DBChangesTimer.Tick += new EventHandler(DatabaseChangeEvent);
             DBChangesTimer.Interval = 1000;
             DBChangesTimer.Start();
+            this.FormClosed += delegate { DBChangesTimer.Stop(); DBChangesTimer.Dispose(); };
         }
 
         /// <summary>

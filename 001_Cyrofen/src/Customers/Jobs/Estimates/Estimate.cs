@@ -1133,6 +1133,7 @@ namespace Cyrofen.Customers.Jobs.Estimates
             timer1.Tick += new EventHandler(DatabaseChangeEvent);
             timer1.Interval = 1000; //milliseconds
             timer1.Start();
+            this.FormClosed += delegate { timer1.Stop(); timer1.Dispose(); };
         }
         public void DatabaseChangeEvent(object source, EventArgs e)
         {

@@ -1678,6 +1678,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
             // and item lists are bound again.
             myTimer.Interval = 1000;
             myTimer.Start();
+            this.FormClosed += delegate { myTimer.Stop(); myTimer.Dispose(); };
         }
 
         public void DatabaseChangeEvent(Object source, EventArgs e)
