@@ -199,7 +199,7 @@ namespace Cyrofen.Backend.Objects
             catch (Exception)
             {
             }
-            return 1;
+            return -1;
         }
 
         /// <summary>

@@ -111,7 +111,7 @@ namespace Cyrofen.Backend.Objects
         }
 
         /// <summary>
-        /// Stamps the current user and time along with the new status. The method returns 1 even
+        /// Stamps the current user and time along with the new status. The method returns -1
         /// when the update throws.
         /// </summary>
         public int UpdateCustomerCreditAmountToPartial(Guid Customer_Credit_Id)
@@ -134,7 +134,7 @@ namespace Cyrofen.Backend.Objects
             }
             catch (Exception)
             {
-                return 1;
+                return -1;
             }
         }
 
@@ -160,7 +160,7 @@ namespace Cyrofen.Backend.Objects
             }
             catch (Exception)
             {
-                return 1;
+                return -1;
             }
         }
 
@@ -227,7 +227,7 @@ namespace Cyrofen.Backend.Objects
             }
             catch (Exception)
             {
-                return 1;
+                return -1;
             }
         }
 

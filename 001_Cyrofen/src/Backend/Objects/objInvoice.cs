@@ -314,7 +314,7 @@ namespace Cyrofen.Backend.Objects
             }
             catch (Exception)
             { }
-            return 1;
+            return -1;
         }
 
         /// <summary>
@@ -348,7 +348,7 @@ namespace Cyrofen.Backend.Objects
             }
             catch (Exception)
             { }
-            return 1;
+            return -1;
         }
 
         /// <summary>
@@ -372,7 +372,7 @@ namespace Cyrofen.Backend.Objects
             }
             catch (Exception)
             { }
-            return 1;
+            return -1;
         }
 
         /// <summary>
@@ -396,7 +396,7 @@ namespace Cyrofen.Backend.Objects
             }
             catch (Exception)
             { }
-            return 1;
+            return -1;
         }
 
         #endregion

@@ -389,7 +389,7 @@ namespace Cyrofen.Backend.Objects
 
             }
 
-            return 1;
+            return -1;
         }
 
         /// <summary>

@@ -143,7 +143,7 @@ namespace Cyrofen.Backend.Objects
             catch (Exception exp)
             {
             }
-            return 1;
+            return -1;
         }
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace Cyrofen.Backend.Objects
             catch (Exception exp)
             {
             }
-            return 1;
+            return -1;
         }
 
         /// <summary>
