@@ -739,19 +739,19 @@ namespace Cyrofen.Backend.Objects
                     {
                         Total_1 = Total_1 + GF.Cdecimal(dt_Invoices.Rows[i]["GrandTotal"]);
                     }
-                    if (diff.Days > 1 & diff.Days < 30)
+                    if (diff.Days >= 0 & diff.Days <= 30)
                     {
                         Total_2 = Total_2 + GF.Cdecimal(dt_Invoices.Rows[i]["GrandTotal"]);
                     }
-                    if (diff.Days > 31 & diff.Days < 60)
+                    if (diff.Days > 30 & diff.Days <= 60)
                     {
                         Total_3 = Total_3 + GF.Cdecimal(dt_Invoices.Rows[i]["GrandTotal"]);
                     }
-                    if (diff.Days > 61 & diff.Days < 90)
+                    if (diff.Days > 60 & diff.Days <= 90)
                     {
                         Total_4 = Total_4 + GF.Cdecimal(dt_Invoices.Rows[i]["GrandTotal"]);
                     }
-                    if (diff.Days > 91)
+                    if (diff.Days > 90)
                     {
                         Total_5 = Total_5 + GF.Cdecimal(dt_Invoices.Rows[i]["GrandTotal"]);
                     }
@@ -852,21 +852,21 @@ namespace Cyrofen.Backend.Objects
 
                 case 2:
                     {
-                        start = now.AddDays(-31 + extraDays);
+                        start = now.AddDays(-30 + extraDays);
                         end = now.AddDays(-60 + extraDays);
                         break;
                     }
 
                 case 3:
                     {
-                        start = now.AddDays(-61 + extraDays);
+                        start = now.AddDays(-60 + extraDays);
                         end = now.AddDays(-90 + extraDays);
                         break;
                     }
 
                 case 4:
                     {
-                        start = now.AddDays(-61 + extraDays);
+                        start = now.AddDays(-60 + extraDays);
                         end = now.AddDays(-90 + extraDays);
                         break;
                     }
