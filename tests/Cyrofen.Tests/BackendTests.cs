@@ -251,6 +251,11 @@ namespace Cyrofen.Tests
             Assert.Equal(108m, Convert.ToDecimal(oBills.getAllSupplierInvoices().Rows[0]["InvoiceTotal"]));
             Assert.Equal(5002, Convert.ToInt32(oBills.getAllSuppliersInvoices(supplier).Rows[1]["Invoice_Number"]));
             Assert.Equal(new[] { 108m, 50m, 0m }, new[] { 1, 2, 4 }.Select(period => oBills.getSupplierAgedAccountsReceivableTotals(supplier, period)));
+            // A bill not yet due is current, and one just over 30 days past due falls in 31-60.
+            Guid yard = Supplier("Stone Yard", 0);
+            Bill(yard, 5003, 20m, 0m, -5);
+            Bill(yard, 5004, 30m, 0m, 30);
+            Assert.Equal(new[] { 20m, 0m, 30m }, new[] { 0, 1, 2 }.Select(period => oBills.getSupplierAgedAccountsReceivableTotals(yard, period)));
             objSupplierInvoices bill = oBills.getInvoice(tiles);
             Assert.Equal("Bill 5001", bill.Memo);
             Assert.Equal(bill.Supplier_Invoice_Id_Number, oBills.GetSupplierInvoiceId(supplier, tiles, bill.Bill_Date));
@@ -487,6 +492,11 @@ namespace Cyrofen.Tests
             Assert.Equal(new[] { 1003, 1004 }, sorted(oInvoice.getCustomerWithInvoices(true, now.AddDays(-20), now, dunn, Guid.Empty)));
             Assert.Equal(new[] { 1001, 1003, 1004 }, sorted(oInvoice.getCustomerWithInvoices(false, null, null, dunn, Guid.Empty)));
             Assert.Equal(new[] { 1003, 1004 }, sorted(oInvoice.getCustomerWithInvoices(false, null, null, dunn, porch)));
+
+            // Due on receipt 30 days ago: the 1-30 band, not none.
+            Guid ames = Customer("Ames Co", 0);
+            Invoice(Job(ames, "Deck"), 1006, 1, 25m, 0m, now.AddDays(-30));
+            Assert.Equal(new[] { 0m, 25m, 0m, 0m, 0m }, aged(ames, Guid.Empty));
             NoError();
         }
 

@@ -70,6 +70,9 @@ namespace Cyrofen.Tests
                 Manage_Supplier_Credits list = Opened<Manage_Supplier_Credits>();
                 Label info = FormDriver.Get<DataGridView>(list, "dgvCredits").Controls.OfType<Label>().Single();
                 Assert.Equal("Please Create a Supplier Credit", info.Text);
+                // With no credit listed, Void, Refund and a double-click do nothing.
+                foreach (string handler in new[] { "btnVoid_Click", "btnRefundSupplier_Click", "dgvCredits_DoubleClick" })
+                    FormDriver.Raise(list, handler);
                 FormDriver.Invoke(info, "OnClick", EventArgs.Empty);
                 Supplier_Credit form = Opened<Supplier_Credit>();
                 Assert.Same(main, form.MdiParent);
