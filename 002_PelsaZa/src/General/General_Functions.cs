@@ -33,13 +33,13 @@ namespace PelsaZa.General
         /// The name of the other party of a bank transaction, found from its Referral_Id by its
         /// Referral_Type. An unlisted type yields an empty string.
         /// </summary>
-        public string Get_Transaction_Customer(Guid Referral_Id, int Referral_Type)
+        public string Get_Transaction_Payee(Guid Referral_Id, int Referral_Type)
         {
             string Result = "";
 
             switch (Referral_Type)
             {
-                case 2: // AP_Payment
+                case Cyrofen.Backend.JournalType.AP_Payment:
                     Result = new objAPPayment().getSupplierNamefromAPPaymentID(Referral_Id);
                     break;
                 case 3: // AR_Payment, referring to the paid invoice

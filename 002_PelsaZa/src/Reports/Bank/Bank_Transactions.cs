@@ -136,7 +136,7 @@ namespace PelsaZa.Reports.Bank
             var textStatus = (Telerik.Reporting.Processing.TextBox)section.ChildElements.Find("txtReconcileStatus", false)[0];
 
             // The payee in place of the Referral_Id, as List_Checks shows it.
-            textRef.Value = General_Functions.Get_Transaction_Customer(new Guid(textRef.Text), Convert.ToInt16(textRefType.Text));
+            textRef.Value = General_Functions.Get_Transaction_Payee(new Guid(textRef.Text), Convert.ToInt16(textRefType.Text));
 
             // Transaction_Type 0 is a deposit and 1 a payment; a voided row (Reconcile_Status 2)
             // says so instead.

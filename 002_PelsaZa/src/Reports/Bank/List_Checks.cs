@@ -303,10 +303,10 @@ namespace PelsaZa.Reports.Bank
             // Looks up the processing-time items by the names set in InitializeComponent, so
             // renaming either text box breaks this lookup.
             var textRef = (Telerik.Reporting.Processing.TextBox)section.ChildElements.Find("txtReferral", false)[0];
-            var textType = (Telerik.Reporting.Processing.TextBox)section.ChildElements.Find("txtReferralType", false)[0];
+            var textRefType = (Telerik.Reporting.Processing.TextBox)section.ChildElements.Find("txtReferralType", false)[0];
             // Replaces the shown Referral_Id with the payee name. new Guid throws if the text is
             // not a Guid, and Convert.ToInt16 throws if the hidden type is not a small integer.
-            textRef.Value = General_Functions.Get_Transaction_Customer(new Guid(textRef.Text), Convert.ToInt16(textType.Text));
+            textRef.Value = General_Functions.Get_Transaction_Payee(new Guid(textRef.Text), Convert.ToInt16(textRefType.Text));
         }
     }
 }
