@@ -774,8 +774,8 @@ namespace Cyrofen.Customers.Credits
         /// <summary>
         /// this binds the selected invoice from another invoice
         /// </summary>
-        /// <param name="Invoice_Number"></param>
-        private void Bind_Invoice_Data(Guid Invoice_Number)
+        /// <param name="Invoice_Id"></param>
+        private void Bind_Invoice_Data(Guid Invoice_Id)
         {
             try
             {
@@ -786,7 +786,7 @@ namespace Cyrofen.Customers.Credits
                 BindCustomers();
                 //get the invoice
                 var dtInvoice = new DataTable();
-                dtInvoice = invoice.getInvoiceInformation(Invoice_Number);
+                dtInvoice = invoice.getInvoiceInformation(Invoice_Id);
                 // The customer must be set before BindJobs, because the job list is filtered by
                 // the selected customer. Only then can the stored job be selected.
                 cbxCustomer.SelectedValue = dtInvoice.Rows[0]["Customer_Id_Number"];
@@ -809,14 +809,14 @@ namespace Cyrofen.Customers.Credits
 
                 // The form fields are filled before the rows because the rows' totals are
                 // recalculated at the end of the load.
-                Load_Datagrid(Invoice_Number);
+                Load_Datagrid(Invoice_Id);
 
                 var useCk = new objCustomerCreditUse();
                 // The remaining credit is the invoice amount minus the uses, e.g. 200.00 -
                 // 75.00 gives "Amount left: $125.00". The labels only appear once something
                 // has been used.
-                var useTotal = useCk.GetCreditUsesSUMByInvoiceID(Invoice_Number);
-                var invTotal = invoice.getInvoiceAmount(Invoice_Number);
+                var useTotal = useCk.GetCreditUsesSUMByInvoiceID(Invoice_Id);
+                var invTotal = invoice.getInvoiceAmount(Invoice_Id);
                 lblCreditUsed2.Text = "Amount left: " + (invTotal - useTotal).ToString("C");
                 lblCreditUsed.Visible = useTotal > 0;
                 lblCreditUsed2.Visible = useTotal > 0;
@@ -840,11 +840,11 @@ namespace Cyrofen.Customers.Credits
         /// <summary>
         /// This loads all the items from the invoice
         /// </summary>
-        /// <param name="Invoice_Number"></param>
-        private void Load_Datagrid(Guid Invoice_Number)
+        /// <param name="Invoice_Id"></param>
+        private void Load_Datagrid(Guid Invoice_Id)
         {
             //load the items of the estimate
-            DataTable dt = invoice.getInvoiceItems(Invoice_Number);
+            DataTable dt = invoice.getInvoiceItems(Invoice_Id);
             try
             {
                 for (var i = 0; i < dt.Rows.Count; i++)

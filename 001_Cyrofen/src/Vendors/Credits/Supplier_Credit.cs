@@ -616,7 +616,7 @@ namespace Cyrofen.Vendors.Credits
         /// <summary>
         /// Loads a saved credit into the form for viewing and disables saving it again.
         /// </summary>
-        private void Bind_Invoice_Data(Guid Invoice_Number)
+        private void Bind_Invoice_Data(Guid Invoice_Id)
         {
             try
             {
@@ -628,7 +628,7 @@ namespace Cyrofen.Vendors.Credits
 
                 objSupplierInvoices Supplierinvoice = new objSupplierInvoices();
                 DataTable dtInvoice = new DataTable();
-                dtInvoice = Supplierinvoice.getSupplierInvoiceDetailed(Invoice_Number);
+                dtInvoice = Supplierinvoice.getSupplierInvoiceDetailed(Invoice_Id);
 
                 // This assumes the detail query returns at least one row; an empty result throws
                 // and is reported by the catch.
@@ -645,7 +645,7 @@ namespace Cyrofen.Vendors.Credits
                 cbxSalesTax.SelectedValue = dtInvoice.Rows[0]["Sales_Tax_Group_Id_Number"];
                 this.Text = "Credit: " + txtInvoiceNumber.Text;
 
-                Load_Datagrid(Invoice_Number);
+                Load_Datagrid(Invoice_Id);
                 btnCreateCredit.Enabled = false;
             }
             catch (Exception ex)
@@ -662,9 +662,9 @@ namespace Cyrofen.Vendors.Credits
             }
         }
 
-        private void Load_Datagrid(Guid Invoice_Number)
+        private void Load_Datagrid(Guid Invoice_Id)
         {
-            DataTable dtInvoiceItems = invoice.getInvoiceItems(Invoice_Number);
+            DataTable dtInvoiceItems = invoice.getInvoiceItems(Invoice_Id);
 
             try
             {

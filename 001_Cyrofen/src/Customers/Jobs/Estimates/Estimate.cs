@@ -149,7 +149,7 @@ namespace Cyrofen.Customers.Jobs.Estimates
             dgvPnlItems.DataSource = dtItems;
         }
 
-        private void Bind_Estimate_Data(Guid Estimate_Number)
+        private void Bind_Estimate_Data(Guid Estimate_Id)
         {
             try
             {
@@ -162,7 +162,7 @@ namespace Cyrofen.Customers.Jobs.Estimates
 
                 // Retrieve the estimate information
                 DataTable dt = new DataTable();
-                dt = estimate.getEstimateInformation(Estimate_Number);
+                dt = estimate.getEstimateInformation(Estimate_Id);
 
                 // Customers must be bound before the saved customer can be selected. BindJobs
                 // reads the selected customer, so jobs are bound only after it is set.
@@ -187,7 +187,7 @@ namespace Cyrofen.Customers.Jobs.Estimates
 
                 this.Text = "Estimate: " + txtEstimateNumber.Text;
                 // Rows are loaded last so the totals include them.
-                Load_Datagrid(Estimate_Number);
+                Load_Datagrid(Estimate_Id);
             }
             catch (Exception ex)
             {
@@ -207,10 +207,10 @@ namespace Cyrofen.Customers.Jobs.Estimates
         /// Fills the grid from the stored items, one grid row per item row, then recalculates the
         /// totals.
         /// </summary>
-        private void Load_Datagrid(Guid Estimate_Number)
+        private void Load_Datagrid(Guid Estimate_Id)
         {
             // Load all estimate items
-            DataTable dt = estimateitem.getAllEstimateItems(Estimate_Number);
+            DataTable dt = estimateitem.getAllEstimateItems(Estimate_Id);
 
             try
             {

@@ -189,7 +189,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
 
         }
 
-        private void Bind_Invoice_Data(Guid Invoice_Number)
+        private void Bind_Invoice_Data(Guid Invoice_Id)
         {
             try
             {
@@ -202,7 +202,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
                 BindCustomers();
 
                 DataTable dtEstimates = new DataTable();
-                dtEstimates = invoice.getInvoiceInformation(Invoice_Number);
+                dtEstimates = invoice.getInvoiceInformation(Invoice_Id);
 
                 // Row 0 holds the invoice. An empty result throws here, and the catch reports a
                 // load error.
@@ -228,7 +228,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
 
                 this.Text = "Invoice: " + txtInvoiceNumber.Text;
 
-                Load_Datagrid(Invoice_Number);
+                Load_Datagrid(Invoice_Id);
 
             }
             catch (Exception eO)
@@ -254,9 +254,9 @@ namespace Cyrofen.Customers.Jobs.Invoices
         /// Fills the line grid from stored items. Grid row i is written from data row i, so the
         /// grid must be empty beforehand; Bind_Invoice_Data clears it.
         /// </summary>
-        private void Load_Datagrid(Guid Invoice_Number)
+        private void Load_Datagrid(Guid Invoice_Id)
         {
-            DataTable invoiceitems = invoice.getInvoiceItems(Invoice_Number);
+            DataTable invoiceitems = invoice.getInvoiceItems(Invoice_Id);
 
             string cost, extprice, price, markup, quantity, taxed;
             try
