@@ -53,10 +53,10 @@ namespace Cyrofen.Customers
                 this.dtCustomers = this.oCustomer.Load_All_Customers();
                 objState _state = new objState();
                 this.dgvCustomers.Rows.Clear();
-                Info_Subsystem _WSS = new Info_Subsystem();
+                Info_Subsystem info = new Info_Subsystem();
                 if (this.dtCustomers.Rows.Count > 0)
                 {
-                    _WSS.Remove_Empty_Datagrid_Info(this);
+                    info.Remove_Empty_Datagrid_Info(this);
                     for (int i = 0; i < this.dtCustomers.Rows.Count; i++)
                     {
                         // Adds exactly one row, so grid row i matches table row i after the clear
@@ -90,7 +90,7 @@ namespace Cyrofen.Customers
                 // is removed above once rows exist.
                 if (this.dtCustomers.Rows.Count == 0)
                 {
-                    _WSS.Launch_Empty_Datagrid_Info("Please Create a Customer", this.dgvCustomers, this,
+                    info.Launch_Empty_Datagrid_Info("Please Create a Customer", this.dgvCustomers, this,
                                                    typeof(Create_Customer), false);
                 }
             }
@@ -261,8 +261,8 @@ namespace Cyrofen.Customers
             int TotalWidth = SystemInformation.VerticalScrollBarWidth + dataGrid.Width + 2;
             for (int i = 0; i < dataGrid.ColumnCount; i++)
             {
-                decimal _TempWidth = (((GF.Cdecimal(dataGrid.Columns[i].Width) / GF.Cdecimal(TotalWidth)) * new decimal(100)));
-                this.dgvColumnWidth.Add(Convert.ToString(i), Convert.ToString(_TempWidth));
+                decimal Percent = (((GF.Cdecimal(dataGrid.Columns[i].Width) / GF.Cdecimal(TotalWidth)) * new decimal(100)));
+                this.dgvColumnWidth.Add(Convert.ToString(i), Convert.ToString(Percent));
             }
         }
 

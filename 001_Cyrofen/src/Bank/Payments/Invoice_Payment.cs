@@ -25,7 +25,7 @@ namespace Cyrofen.Bank.Payments
         /// <summary>
         /// This is read only in Calculate_Totals, where false makes every row count.
         /// </summary>
-        Boolean Manuel_Applied;
+        Boolean Manual_Applied;
         /// <summary>
         /// This is set in CellBeginEdit and read in CellEndEdit for the edited cell's row and
         /// column.
@@ -904,10 +904,10 @@ namespace Cyrofen.Bank.Payments
                 {
                     account_balance = account_balance + GF.Cdecimal(dgvInvoices.Rows[x].Cells["InvoiceTotalDue"].Value.ToString());
 
-                    // While Manuel_Applied is false, every row counts here, checked or not. Once
+                    // While Manual_Applied is false, every row counts here, checked or not. Once
                     // it is true, unchecked rows fall to the else branch and have Credit and
                     // Payment set to zero.
-                    if ((Convert.ToBoolean(dgvInvoices.Rows[x].Cells["InvoiceCheckbox"].Value)) || (Manuel_Applied == false))
+                    if ((Convert.ToBoolean(dgvInvoices.Rows[x].Cells["InvoiceCheckbox"].Value)) || (Manual_Applied == false))
                     {
                         decimal amt = 0;
                         decimal Credit = 0;

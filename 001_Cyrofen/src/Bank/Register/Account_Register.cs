@@ -253,9 +253,9 @@ namespace Cyrofen.Bank.Register
 
         public void DatabaseChangeEvent(Object source, System.EventArgs e)
         {
-            DateTime GetDate = gblSystem.LastDatabaseChange;
+            DateTime LastChange = gblSystem.LastDatabaseChange;
 
-            if (DBMonitor != GetDate)
+            if (DBMonitor != LastChange)
             {
                 BindAccount();
                 // BindAccount resets SelectedIndex to -1, so the account is restored here. Because
@@ -267,7 +267,7 @@ namespace Cyrofen.Bank.Register
                 // The stamp is taken only after the refresh, so one change causes one rebind. A
                 // change made after construction but before the timer starts is picked up on the
                 // first tick.
-                DBMonitor = GetDate;
+                DBMonitor = LastChange;
             }
         }
 

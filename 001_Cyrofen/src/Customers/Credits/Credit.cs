@@ -142,10 +142,10 @@ namespace Cyrofen.Customers.Credits
         private void BindItems()
         {
             //load all items
-            var i = new objManageItems();
+            var ManageItems = new objManageItems();
             // dtItems is both the picker's data source and the lookup table LoadItem searches by
             // reference.
-            dtItems = i.GetAllItems();
+            dtItems = ManageItems.GetAllItems();
             for (var j = 0; j < dtItems.Rows.Count; j++)
             {
                 // References are appended, never replaced, so each rebind from DatabaseChangeEvent
@@ -194,7 +194,7 @@ namespace Cyrofen.Customers.Credits
 
         private void CalculateInvoiceTotals()
         {
-            decimal oc = 0;
+            decimal totalCost = 0;
             decimal Markup = 0;
             decimal extTotal = 0;
             decimal taxTotal = 0;
@@ -216,7 +216,7 @@ namespace Cyrofen.Customers.Credits
                             && Convert.ToString(dgvItems.Rows[i].Cells["Quantity"].Value) != "")
                         {
                             //do not change it to Convert.ToDecimal, u keep getting an error for no reason
-                            oc = oc + GF.Cdecimal(dgvItems.Rows[i].Cells["Cost"].Value.ToString())
+                            totalCost = totalCost + GF.Cdecimal(dgvItems.Rows[i].Cells["Cost"].Value.ToString())
                                  * GF.Cdecimal(dgvItems.Rows[i].Cells["Quantity"].Value);
                         }
                         if (Convert.ToString(dgvItems.Rows[i].Cells["ExtPrice"].Value) != "")
@@ -234,8 +234,8 @@ namespace Cyrofen.Customers.Credits
                     Grand = extTotal + taxTotal;
                     // Average markup comes from the summed cost and summed extended price, not
                     // from averaging the per-row markups.
-                    Markup = GF.getCalculate_Markup(oc, extTotal);
-                    txtTotalCost.Text = oc.ToString("C");
+                    Markup = GF.getCalculate_Markup(totalCost, extTotal);
+                    txtTotalCost.Text = totalCost.ToString("C");
                     txtAverageMarkup.Text = Markup + "%";
                     txtTotalWithoutTax.Text = extTotal.ToString("C");
                     txtTax.Text = taxTotal.ToString("C");
@@ -479,7 +479,7 @@ namespace Cyrofen.Customers.Credits
                         var Markup = GF.Cdecimal(dtItems.Rows[i]["GP_Percentage"]);
                         var Price = GF.getCalculate_Markup_Price(Cost, Markup);
                         // Quantity is set to 1 below, so the extended price equals the unit price.
-                        var oldExtPrice = Price;
+                        var ExtPrice = Price;
                         //this loads the item after the user has found it on the lookup
                         dgvItems.Rows[DatagridRow].Cells["Item"].Value = dtItems.Rows[i]["ReferenceNumber"];
                         dgvItems.Rows[DatagridRow].Cells["Description"].Value = dtItems.Rows[i]["ItemName"];
@@ -487,15 +487,15 @@ namespace Cyrofen.Customers.Credits
                         dgvItems.Rows[DatagridRow].Cells["Cost"].Value = Cost.ToString("C");
                         dgvItems.Rows[DatagridRow].Cells["Markup"].Value = Markup + "%";
                         dgvItems.Rows[DatagridRow].Cells["Price"].Value = Price.ToString("C");
-                        dgvItems.Rows[DatagridRow].Cells["ExtPrice"].Value = oldExtPrice.ToString("C");
+                        dgvItems.Rows[DatagridRow].Cells["ExtPrice"].Value = ExtPrice.ToString("C");
                         // IsTaxable is compared as the text "1". A zero-priced item is always
                         // stored untaxed with a tax of 0.
-                        if (dtItems.Rows[i]["IsTaxable"].ToString() == "1" & oldExtPrice > 0)
+                        if (dtItems.Rows[i]["IsTaxable"].ToString() == "1" & ExtPrice > 0)
                         {
                             dgvItems.Rows[DatagridRow].Cells["Taxed"].Value = "true";
                             // TaxRate stays 0 until a tax group is committed, so items loaded
                             // before then carry a tax of 0 until ReCalculateTaxes runs.
-                            dgvItems.Rows[DatagridRow].Cells["TaxAmount"].Value = Math.Round(oldExtPrice*TaxRate, 2);
+                            dgvItems.Rows[DatagridRow].Cells["TaxAmount"].Value = Math.Round(ExtPrice*TaxRate, 2);
                         }
                         else
                         {
@@ -1255,23 +1255,23 @@ namespace Cyrofen.Customers.Credits
         /// </summary>
         private void btnVoidInvoice_Click(object sender, EventArgs e)
         {
-            var oInvoice = new objCustomerCredit();
+            var oCredit = new objCustomerCredit();
             var d = MessageBox.Show("Are you sure you want to void this invoice?", "Void Invoice?!",
                                     MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (d == DialogResult.Yes)
             {
-                var oInvoiceUse = new objCustomerCreditUse();
+                var oCreditUse = new objCustomerCreditUse();
                 // Voiding is refused once any use is recorded against the credit. A zero or
                 // negative sum allows it.
                 // The uses and the void are keyed by the credit's own id, found from its invoice.
-                var Customer_Credit_Id = oInvoice.GetCustomerCreditIdByInvoiceId(inInvoice_Id);
-                var total = oInvoiceUse.GetCreditUsesSUMByCustomerCreditID(Customer_Credit_Id);
+                var Customer_Credit_Id = oCredit.GetCustomerCreditIdByInvoiceId(inInvoice_Id);
+                var total = oCreditUse.GetCreditUsesSUMByCustomerCreditID(Customer_Credit_Id);
                 if (total > 0)
                 {
                     MessageBox.Show("This credit has been used. You cannot void this credit.");
                     return;
                 }
-                oInvoice.VoidCustomerCredit(Customer_Credit_Id);
+                oCredit.VoidCustomerCredit(Customer_Credit_Id);
                 MessageBox.Show("Credit voided successfully!");
             }
         }
@@ -1408,10 +1408,10 @@ namespace Cyrofen.Customers.Credits
 
         public void DatabaseChangeEvent(object source, EventArgs e)
         {
-            var tempDB = gblSystem.LastDatabaseChange;
+            var LastChange = gblSystem.LastDatabaseChange;
             // DBMonitor is captured when the form is built, so a change made before the first tick
             // still triggers a rebind.
-            if (DBMonitor != tempDB)
+            if (DBMonitor != LastChange)
             {
                 // These rebinds clear the customer, job and sales tax selections, so each is
                 // restored after its bind. A list with nothing chosen has a null value and stays
@@ -1426,7 +1426,7 @@ namespace Cyrofen.Customers.Credits
                 BindSalesTax();
                 if (SalesTaxId != null) { cbxSalesTax.SelectedValue = SalesTaxId; }
                 BindItems();
-                DBMonitor = tempDB;
+                DBMonitor = LastChange;
             }
         }
 

@@ -66,9 +66,9 @@ namespace Cyrofen.Vendors.Credits
                     for (int i = 0; i < dtSupplierCreditInvoice.Rows.Count; i++)
                     {
                         Guid gInvoiceID = new Guid(dtSupplierCreditInvoice.Rows[i]["Invoice_Id_Number"].ToString());
-                        Guid PreviousCreditId = new Guid(dtSupplierCreditInvoice.Rows[i]["Supplier_Credit_Id_Number"].ToString());
+                        Guid Supplier_Credit_Id = new Guid(dtSupplierCreditInvoice.Rows[i]["Supplier_Credit_Id_Number"].ToString());
                         // The amount used is summed per credit id, one query for each row.
-                        decimal dAmountUsed = oSupplierCreditUse.GetCreditUsesSUMBySupplierCreditID(PreviousCreditId);
+                        decimal dAmountUsed = oSupplierCreditUse.GetCreditUsesSUMBySupplierCreditID(Supplier_Credit_Id);
                         decimal dAmount = GF.Cdecimal(dtSupplierCreditInvoice.Rows[i]["Amount"]);
                         // For example, a credit of 500.00 with 120.00 used shows a balance of
                         // 380.00, formatted as currency in the current culture.
@@ -138,8 +138,8 @@ namespace Cyrofen.Vendors.Credits
         private void dgvCredits_DoubleClick(object sender, EventArgs e)
         {
             if (dgvCredits.CurrentRow == null) return;
-            Guid CreditID = new Guid(dgvCredits.Rows[dgvCredits.CurrentRow.Index].Cells[7].Value.ToString());
-            Supplier_Credit frmSupplierCredit = new Supplier_Credit("View", CreditID);
+            Guid Invoice_Id = new Guid(dgvCredits.Rows[dgvCredits.CurrentRow.Index].Cells[7].Value.ToString());
+            Supplier_Credit frmSupplierCredit = new Supplier_Credit("View", Invoice_Id);
             // Opens it as a seperate form instead of being a control on the
             // Manage Supplier Credits form
             frmSupplierCredit.MdiParent = MdiParent;
@@ -149,20 +149,20 @@ namespace Cyrofen.Vendors.Credits
         private void btnRefundSupplier_Click(object sender, EventArgs e)
         {
             if (dgvCredits.CurrentRow == null) return;
-            Guid CreditID = new Guid(dgvCredits.Rows[dgvCredits.CurrentRow.Index].Cells[7].Value.ToString());
-            Credit_Supplier cus = new Credit_Supplier(CreditID, true);
+            Guid Invoice_Id = new Guid(dgvCredits.Rows[dgvCredits.CurrentRow.Index].Cells[7].Value.ToString());
+            Credit_Supplier RefundPanel = new Credit_Supplier(Invoice_Id, true);
 
             // This places the control at the form's bottom-right corner, using outer size, so it
             // can overlap the border. A 300x200 control on an 833x394 form lands at (533,194).
-            int xLocation = this.Width - cus.Width;
-            int yLocation = this.Height - cus.Height;
-            cus.Location = new Point(xLocation, yLocation);
+            int xLocation = this.Width - RefundPanel.Width;
+            int yLocation = this.Height - RefundPanel.Height;
+            RefundPanel.Location = new Point(xLocation, yLocation);
 
             // The refund control is added as a child of this form, not as a separate window, and
             // is brought in front of the grid.
-            this.Controls.Add(cus);
-            cus.BringToFront();
-            cus.Visible = true;
+            this.Controls.Add(RefundPanel);
+            RefundPanel.BringToFront();
+            RefundPanel.Visible = true;
         }
         // ---------------------------------------------------------------------------- Monitor Database Changes ///
         //
@@ -206,15 +206,15 @@ namespace Cyrofen.Vendors.Credits
         // ---------------------------------------------------------------------------------------------------- ///
         private void LoadColumnWidth(DataGridView dataGrid)
         {
-            int Width = SystemInformation.VerticalScrollBarWidth + dataGrid.Width + 2;
+            int TotalWidth = SystemInformation.VerticalScrollBarWidth + dataGrid.Width + 2;
             for (int i = 0; i < dataGrid.ColumnCount; i++)
             {
                 // This stores each column's width as a percent of grid width plus scrollbar plus
                 // 2. With a 17-pixel scrollbar, 817 + 17 + 2 = 836, so a 300-pixel column stores
                 // about 35.89.
-                decimal CalculateWidth = GF.Cdecimal(dataGrid.Columns[i].Width) / GF.Cdecimal(Width) * 100;
+                decimal Percent = GF.Cdecimal(dataGrid.Columns[i].Width) / GF.Cdecimal(TotalWidth) * 100;
                 // Add throws on a repeated key, so this must run only once per form.
-                dgvColumnWidth.Add(Convert.ToString(i), Convert.ToString(CalculateWidth));
+                dgvColumnWidth.Add(Convert.ToString(i), Convert.ToString(Percent));
             }
         }
         // ---------------------------------------------------------------------------- Resize Grid ///
@@ -225,7 +225,7 @@ namespace Cyrofen.Vendors.Credits
         // ---------------------------------------------------------------------------------------------------- ///
         private void ResizeGrid(DataGridView dataGrid)
         {
-            int Width = SystemInformation.VerticalScrollBarWidth + dataGrid.Width + 2;
+            int TotalWidth = SystemInformation.VerticalScrollBarWidth + dataGrid.Width + 2;
             // A zero width, as when minimized, would collapse every column, so resizing is
             // skipped. Nothing is stored yet when the form's scaling resizes the grid before Load.
             if (dataGrid.Width != 0 && dgvColumnWidth.Count != 0)
@@ -234,7 +234,7 @@ namespace Cyrofen.Vendors.Credits
                 {
                     // This needs an entry for every column index, and Convert.ToInt16 throws above
                     // 32767. At a width of 836, 35.89 percent gives 300.
-                    dataGrid.Columns[i].Width = (int)Convert.ToInt16(GF.Cdecimal(dgvColumnWidth[Convert.ToString(i)]) / 100 * Width);
+                    dataGrid.Columns[i].Width = (int)Convert.ToInt16(GF.Cdecimal(dgvColumnWidth[Convert.ToString(i)]) / 100 * TotalWidth);
                 }
             }
         }

@@ -150,18 +150,18 @@ namespace Cyrofen.Vendors.Credits
                 // The pick panel is offered only while creating; view mode always hides it.
                 if (Display && Invoice_Mode == "Create")
                 {
-                    int TabPageY = dgvItems.Location.Y;
-                    int TabPageX = dgvItems.Location.X;
-                    int SplitContainerY = xtraTabControl2.Location.Y;
-                    int SplitContainerX = xtraTabControl2.Location.X;
+                    int GridY = dgvItems.Location.Y;
+                    int GridX = dgvItems.Location.X;
+                    int TabControlY = xtraTabControl2.Location.Y;
+                    int TabControlX = xtraTabControl2.Location.X;
                     // This needs a current row, so it relies on being called from a cell click in
                     // dgvItems.
                     Rectangle rectangle = this.dgvItems.GetCellDisplayRectangle(0, this.dgvItems.CurrentRow.Index, false);
                     // pnlItems belongs to the form, so the cell rectangle is shifted by the grid
                     // and tab control offsets into form coordinates. The extra 25 pixels place it
                     // just below the clicked row.
-                    int intPnlItemsY = rectangle.Y + rectangle.Height + TabPageY + SplitContainerY + 25;
-                    int intPnlItemsX = rectangle.X + TabPageX + SplitContainerX;
+                    int intPnlItemsY = rectangle.Y + rectangle.Height + GridY + TabControlY + 25;
+                    int intPnlItemsX = rectangle.X + GridX + TabControlX;
                     // The 347x270 size matches the panel's designer size.
                     pnlItems.SetBounds(intPnlItemsX, intPnlItemsY, 347, 270);
                     pnlItems.Visible = true;
@@ -558,13 +558,13 @@ namespace Cyrofen.Vendors.Credits
             else
             {
                 oSupplier.Supplier_Id_Number = new Guid(cbxCustomer.SelectedValue.ToString());
-                BindCustomerInformation();
+                BindSupplierInformation();
             }
             // Editing is enabled or disabled according to whether a supplier is now selected.
             RefreshControls();
         }
 
-        private void BindCustomerInformation()
+        private void BindSupplierInformation()
         {
             try
             {
@@ -633,7 +633,7 @@ namespace Cyrofen.Vendors.Credits
                 // This assumes the detail query returns at least one row; an empty result throws
                 // and is reported by the catch.
                 cbxCustomer.SelectedValue = dtInvoice.Rows[0]["Supplier_Id_Number"];
-                BindCustomerInformation();
+                BindSupplierInformation();
                 txtInvoiceName.Text = Convert.ToString(dtInvoice.Rows[0]["Description"]);
 
                 txtInvoiceNumber.Text = dtInvoice.Rows[0]["Invoice_Number"].ToString();
@@ -749,61 +749,61 @@ namespace Cyrofen.Vendors.Credits
                 // This calls the private Validate below, which hides ContainerControl.Validate.
                 if (Validate())
                 {
-                    objInvoice Estimate = new objInvoice();
-                    Estimate.invoiceID = Guid.NewGuid();
-                    Estimate.jobID = Guid.Empty;
+                    objInvoice CreditInvoice = new objInvoice();
+                    CreditInvoice.invoiceID = Guid.NewGuid();
+                    CreditInvoice.jobID = Guid.Empty;
                     // The invoice number must fit in a 16-bit integer (up to 32767); a larger
                     // value throws and ends in the catch.
-                    Estimate.invoiceNumber = Convert.ToInt16(txtInvoiceNumber.Text);
-                    Estimate.invoiceName = txtInvoiceName.Text;
-                    Estimate.invoiceCreateDate = Convert.ToDateTime(dtpDate.Text);
-                    Estimate.poNumber = txtPONumber.Text;
-                    Estimate.note = txtNote.Text;
+                    CreditInvoice.invoiceNumber = Convert.ToInt16(txtInvoiceNumber.Text);
+                    CreditInvoice.invoiceName = txtInvoiceName.Text;
+                    CreditInvoice.invoiceCreateDate = Convert.ToDateTime(dtpDate.Text);
+                    CreditInvoice.poNumber = txtPONumber.Text;
+                    CreditInvoice.note = txtNote.Text;
                     // The credit invoice, its bill and its tax record are all written with status
                     // 4.
-                    Estimate.status = 4;
+                    CreditInvoice.status = 4;
                     // The totals are read back from the summary boxes, so CalculateInvoiceTotals
                     // must have run after the last edit.
-                    Estimate.cost = GF.Cdecimal(txtTotalCost.Text);
-                    Estimate.average_gp = GF.Cdecimal(txtAverageMarkup.Text.Replace("%", ""));
-                    Estimate.total = GF.Cdecimal(txtTotalWithoutTax.Text);
-                    Estimate.tax = GF.Cdecimal(txtTax.Text);
-                    Estimate.private_note = txtPrivate_Note.Text;
-                    Estimate.details_note = txtDetails_Note.Text;
-                    Estimate.modifiedDate = DateTime.Now;
-                    Estimate.creationDate = DateTime.Now;
-                    Estimate.User_Id_Number = Current_User.User_Id_Number;
+                    CreditInvoice.cost = GF.Cdecimal(txtTotalCost.Text);
+                    CreditInvoice.average_gp = GF.Cdecimal(txtAverageMarkup.Text.Replace("%", ""));
+                    CreditInvoice.total = GF.Cdecimal(txtTotalWithoutTax.Text);
+                    CreditInvoice.tax = GF.Cdecimal(txtTax.Text);
+                    CreditInvoice.private_note = txtPrivate_Note.Text;
+                    CreditInvoice.details_note = txtDetails_Note.Text;
+                    CreditInvoice.modifiedDate = DateTime.Now;
+                    CreditInvoice.creationDate = DateTime.Now;
+                    CreditInvoice.User_Id_Number = Current_User.User_Id_Number;
                     if (cbxSalesTax.SelectedIndex > -1)
                     {
-                        Estimate.Sales_Tax_Group_Id_Number = new Guid(cbxSalesTax.SelectedValue.ToString());
+                        CreditInvoice.Sales_Tax_Group_Id_Number = new Guid(cbxSalesTax.SelectedValue.ToString());
                     }
                     else
                     {
-                        Estimate.Sales_Tax_Group_Id_Number = Guid.Empty;
+                        CreditInvoice.Sales_Tax_Group_Id_Number = Guid.Empty;
                     }
 
-                    objSupplierInvoices Vendor = new objSupplierInvoices();
-                    Vendor.Supplier_Invoice_Id_Number = Guid.NewGuid();
-                    Vendor.Supplier_Id_Number = new Guid(cbxCustomer.SelectedValue.ToString());
-                    Vendor.Invoice_Id_Number = Estimate.invoiceID;
-                    Vendor.Bill_Date = DateTime.Now;
-                    Vendor.Due_Date = DateTime.Now;
-                    Vendor.Billing_Terms = 0;
-                    Vendor.Memo = "Credit Invoice";
-                    Vendor.Status = 4;
+                    objSupplierInvoices SupplierBill = new objSupplierInvoices();
+                    SupplierBill.Supplier_Invoice_Id_Number = Guid.NewGuid();
+                    SupplierBill.Supplier_Id_Number = new Guid(cbxCustomer.SelectedValue.ToString());
+                    SupplierBill.Invoice_Id_Number = CreditInvoice.invoiceID;
+                    SupplierBill.Bill_Date = DateTime.Now;
+                    SupplierBill.Due_Date = DateTime.Now;
+                    SupplierBill.Billing_Terms = 0;
+                    SupplierBill.Memo = "Credit Invoice";
+                    SupplierBill.Status = 4;
 
                     int ins = 0, insitm = 0;
                     if (Invoice_Mode == "Create")
                     {
-                        ins = Estimate.InsertInvoice(Estimate); // credit invoice
-                        Vendor.InsertBill(Vendor);
+                        ins = CreditInvoice.InsertInvoice(CreditInvoice); // credit invoice
+                        SupplierBill.InsertBill(SupplierBill);
                     }
                     if (Invoice_Mode == "Edit")
                     {
-                        ins = Estimate.UpdateInvoice(Estimate);
+                        ins = CreditInvoice.UpdateInvoice(CreditInvoice);
                         // Editing replaces every item: the old ones are deleted and the grid rows
                         // are inserted again below.
-                        invoiceitem.DeleteInvoiceItems(Estimate.invoiceID);
+                        invoiceitem.DeleteInvoiceItems(CreditInvoice.invoiceID);
                     }
                     if (dgvItems.Rows.Count > 0)
                     {
@@ -821,7 +821,7 @@ namespace Cyrofen.Vendors.Credits
                             // The invoiceitem field is reused for each row, with a new id per
                             // insert.
                             invoiceitem.invoiceItemID = Guid.NewGuid();
-                            invoiceitem.invoiceID = Estimate.invoiceID;
+                            invoiceitem.invoiceID = CreditInvoice.invoiceID;
                             invoiceitem.item = Convert.ToString(dgvItems.Rows[i].Cells["Description"].Value);
                             invoiceitem.reference = Convert.ToString(dgvItems.Rows[i].Cells["Item"].Value);
                             invoiceitem.price = dPrice;
@@ -835,12 +835,12 @@ namespace Cyrofen.Vendors.Credits
                         }
                     }
                     // A tax record is written only when a tax group was chosen.
-                    if (Estimate.Sales_Tax_Group_Id_Number != Guid.Empty)
+                    if (CreditInvoice.Sales_Tax_Group_Id_Number != Guid.Empty)
                     {
                         objSalesTaxInvoice SalesTax = new objSalesTaxInvoice();
                         SalesTax.Sales_Tax_Invoice_Id_Number = Guid.NewGuid();
-                        SalesTax.Invoice_Id_Number = Estimate.invoiceID;
-                        SalesTax.Date = Estimate.creationDate;
+                        SalesTax.Invoice_Id_Number = CreditInvoice.invoiceID;
+                        SalesTax.Date = CreditInvoice.creationDate;
                         SalesTax.Status = 4;
                         SalesTax.Sales_Tax_Group_Id_Number = new Guid(cbxSalesTax.SelectedValue.ToString());
                         SalesTax.InsertTaxInvoiceInfo(SalesTax);
@@ -858,7 +858,7 @@ namespace Cyrofen.Vendors.Credits
 
                     // The new id becomes the form's current invoice, so the refund panel, printing
                     // and voiding act on this credit.
-                    inInvoice_Id = Estimate.invoiceID;
+                    inInvoice_Id = CreditInvoice.invoiceID;
                     LaunchRefundDialog();
                     btnCreateCredit.Enabled = false;
                 }

@@ -1159,11 +1159,11 @@ namespace Cyrofen.Customers.Jobs.Estimates
             if (System.Convert.ToString(cbxJobName.SelectedValue) == System.Guid.Empty.ToString())
             {
                 // go ahead and call the create guy.
-                Cyrofen.Jobs.Jobs_Customer cust = new Cyrofen.Jobs.Jobs_Customer();
+                Cyrofen.Jobs.Jobs_Customer create_job = new Cyrofen.Jobs.Jobs_Customer();
                 // The Guid.Empty entry opens the job form, and the selection is cleared so it does
                 // not stay selected.
-                cust.MdiParent = this.MdiParent;
-                cust.Show();
+                create_job.MdiParent = this.MdiParent;
+                create_job.Show();
                 cbxJobName.SelectedIndex = -1;
             }
             RefreshControls();

@@ -160,9 +160,9 @@ namespace Cyrofen.Customers.Jobs.Invoices
                     Check_Invoice_Payment();
                 }
             }
-            catch (Exception eI)
+            catch (Exception ex)
             {
-                MessageBox.Show("There was an error try to open the Invoice Screen! " + eI.Message);
+                MessageBox.Show("There was an error try to open the Invoice Screen! " + ex.Message);
             }
 
         }
@@ -201,49 +201,49 @@ namespace Cyrofen.Customers.Jobs.Invoices
 
                 BindCustomers();
 
-                DataTable dtEstimates = new DataTable();
-                dtEstimates = invoice.getInvoiceInformation(Invoice_Id);
+                DataTable dtInvoice = new DataTable();
+                dtInvoice = invoice.getInvoiceInformation(Invoice_Id);
 
                 // Row 0 holds the invoice. An empty result throws here, and the catch reports a
                 // load error.
-                cbxCustomerName.SelectedValue = dtEstimates.Rows[0]["Customer_Id_Number"];
+                cbxCustomerName.SelectedValue = dtInvoice.Rows[0]["Customer_Id_Number"];
 
                 BindCustomerInformation();
 
                 // Jobs are listed per customer, so they are bound after the customer is set and
                 // before the job is set.
                 BindJobs();
-                cbxJobName.SelectedValue = dtEstimates.Rows[0]["Job_Id_Number"];
+                cbxJobName.SelectedValue = dtInvoice.Rows[0]["Job_Id_Number"];
 
-                txtInvoiceName.Text = Convert.ToString(dtEstimates.Rows[0]["Description"]);
-                txtInvoiceNumber.Text = Convert.ToString(dtEstimates.Rows[0]["Invoice_Number"]);
-                txtPONumber.Text = Convert.ToString(dtEstimates.Rows[0]["PONumber"]);
-                dtpInvoiceDate.Text = Convert.ToDateTime(dtEstimates.Rows[0]["Creation_Date"]).ToShortDateString();
+                txtInvoiceName.Text = Convert.ToString(dtInvoice.Rows[0]["Description"]);
+                txtInvoiceNumber.Text = Convert.ToString(dtInvoice.Rows[0]["Invoice_Number"]);
+                txtPONumber.Text = Convert.ToString(dtInvoice.Rows[0]["PONumber"]);
+                dtpInvoiceDate.Text = Convert.ToDateTime(dtInvoice.Rows[0]["Creation_Date"]).ToShortDateString();
 
-                txtNote.Text = Convert.ToString(dtEstimates.Rows[0]["Note"]);
-                txtPrivate_Note.Text = Convert.ToString(dtEstimates.Rows[0]["Private_Note"]);
-                txtDetails_Note.Text = Convert.ToString(dtEstimates.Rows[0]["Details_Note"]);
+                txtNote.Text = Convert.ToString(dtInvoice.Rows[0]["Note"]);
+                txtPrivate_Note.Text = Convert.ToString(dtInvoice.Rows[0]["Private_Note"]);
+                txtDetails_Note.Text = Convert.ToString(dtInvoice.Rows[0]["Details_Note"]);
 
-                cbxSalesTax.SelectedValue = dtEstimates.Rows[0]["Sales_Tax_Group_Id_Number"];
+                cbxSalesTax.SelectedValue = dtInvoice.Rows[0]["Sales_Tax_Group_Id_Number"];
 
                 this.Text = "Invoice: " + txtInvoiceNumber.Text;
 
                 Load_Datagrid(Invoice_Id);
 
             }
-            catch (Exception eO)
+            catch (Exception ex)
             {
 
-                objError Bi = new objError();
-                Bi.Function = "Bind_Invoice_Data()";
-                Bi.ExceptionMessage = eO.Message;
-                Bi.ExceptionSource = eO.Source;
-                Bi.ExceptionStackTrace = eO.StackTrace;
-                Bi.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "Bind_Invoice_Data()";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Bi, "There was an error loading the invoice.",false,true);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error loading the invoice.",false,true);
             }
 
 
@@ -258,7 +258,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
         {
             DataTable invoiceitems = invoice.getInvoiceItems(Invoice_Id);
 
-            string cost, extprice, price, markup, quantity, taxed;
+            string cost, extprice, price, markup, quantity, tax;
             try
             {
                 for (int i = 0; i < invoiceitems.Rows.Count; i++)
@@ -268,7 +268,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
                     price = "";
                     markup = "";
                     quantity = "";
-                    taxed = "";
+                    tax = "";
 
                     if (Convert.ToString(invoiceitems.Rows[i]["Cost"]) != "")
                     {
@@ -292,7 +292,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
 
                     if (Convert.ToString(invoiceitems.Rows[i]["Tax"]) != "")
                     {
-                        taxed = Convert.ToString(invoiceitems.Rows[i]["Tax"]);
+                        tax = Convert.ToString(invoiceitems.Rows[i]["Tax"]);
                     }
 
 
@@ -324,11 +324,11 @@ namespace Cyrofen.Customers.Jobs.Invoices
                     customDataGridView1.Rows[i].Cells["Price"].Value = price;
                     customDataGridView1.Rows[i].Cells["ExtPrice"].Value = extprice;
                     customDataGridView1.Rows[i].Cells["Markup"].Value = markup;
-                    customDataGridView1.Rows[i].Cells["TaxAmount"].Value = taxed;
+                    customDataGridView1.Rows[i].Cells["TaxAmount"].Value = tax;
 
                     // Any stored tax text other than "0" marks the line as taxed, which later tax
                     // recalculation reads.
-                    if (taxed != "0")
+                    if (tax != "0")
                     {
                         customDataGridView1.Rows[i].Cells["Taxed"].Value = 1;
                     }
@@ -336,17 +336,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
 
                 CalculateInvoiceTotals();
             }
-            catch (Exception eO)
+            catch (Exception ex)
             {
-                objError Id = new objError();
-                Id.Function = "Load_Datagrid() - Invoice.cs";
-                Id.ExceptionMessage = eO.Message;
-                Id.ExceptionSource = eO.Source;
-                Id.ExceptionStackTrace = eO.StackTrace;
-                Id.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "Load_Datagrid() - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Id, "There was an error loading the datagrid!",false,true);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error loading the datagrid!",false,true);
             }
 
         }
@@ -371,17 +371,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
                 }
 
             }
-            catch (Exception b)
+            catch (Exception ex)
             {
-                objError Fr = new objError();
-                Fr.Function = "BindCustomers() - Invoice.cs";
-                Fr.ExceptionMessage = b.Message;
-                Fr.ExceptionSource = b.Source;
-                Fr.ExceptionStackTrace = b.StackTrace;
-                Fr.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "BindCustomers() - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Fr, "There was an error loading customers.",false,true);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error loading customers.",false,true);
             }
 
         }
@@ -401,17 +401,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
                 // No tax group starts selected, so TaxRate is unchanged until the user picks one.
                 cbxSalesTax.SelectedIndex = -1;
             }
-            catch (Exception Eg)
+            catch (Exception ex)
             {
-                objError Ee = new objError();
-                Ee.Function = "BindSalesTax() - Invoice.cs";
-                Ee.ExceptionMessage = Eg.Message;
-                Ee.ExceptionSource = Eg.Source;
-                Ee.ExceptionStackTrace = Eg.StackTrace;
-                Ee.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "BindSalesTax() - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Ee, "There was an error loading Sales Tax.",false,true);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error loading Sales Tax.",false,true);
             }
         }
 
@@ -431,17 +431,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
                     cbxState.SelectedValue = oC.State;
                 }
             }
-            catch (Exception e)
+            catch (Exception ex)
             {
-                objError DD = new objError();
-                DD.Function = "BindCustomerInformation() - Invoice.cs";
-                DD.ExceptionMessage = e.Message;
-                DD.ExceptionSource = e.Source;
-                DD.ExceptionStackTrace = e.StackTrace;
-                DD.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "BindCustomerInformation() - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(DD, "There was an error loading customer information.",false,true);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error loading customer information.",false,true);
             }
 
         }
@@ -485,17 +485,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
                     tb.AutoCompleteCustomSource = ACSCItems;
                 }
             }
-            catch (Exception t)
+            catch (Exception ex)
             {
-                objError Er = new objError();
-                Er.Function = "dataGridView1_EditingControlShowing - Invoice.cs";
-                Er.ExceptionMessage = t.Message;
-                Er.ExceptionSource = t.Source;
-                Er.ExceptionStackTrace = t.StackTrace;
-                Er.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "dataGridView1_EditingControlShowing - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Er, "There was an error loading the autocomplete.",false,true);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error loading the autocomplete.",false,true);
             }
         }
 
@@ -507,10 +507,10 @@ namespace Cyrofen.Customers.Jobs.Invoices
             if (Display & Invoice_Mode == "Create")
             {
 
-                int cloT = customDataGridView1.Location.Y;
-                int cloL = customDataGridView1.Location.X;
-                int pneT = xtraTabControl1.Location.Y;
-                int pneL = xtraTabControl1.Location.X;
+                int gridTop = customDataGridView1.Location.Y;
+                int gridLeft = customDataGridView1.Location.X;
+                int tabTop = xtraTabControl1.Location.Y;
+                int tabLeft = xtraTabControl1.Location.X;
 
                 //Set location relating to DataGrid and "panel"
                 Rectangle rectangle = customDataGridView1.GetCellDisplayRectangle(0,
@@ -519,8 +519,8 @@ namespace Cyrofen.Customers.Jobs.Invoices
                 // The cell rectangle is relative to the grid, so the grid's and tab control's
                 // offsets are added, plus 25 pixels more. Example: cell Y 44, height 22, grid Y
                 // 15, tab Y 259 gives a top of 365.
-                int panelTop = rectangle.Y + rectangle.Height + cloT + pneT + 25;
-                int panelLeft = rectangle.X + cloL + pneL;
+                int panelTop = rectangle.Y + rectangle.Height + gridTop + tabTop + 25;
+                int panelLeft = rectangle.X + gridLeft + tabLeft;
 
                 // 347 × 270 matches the panel's size in the designer.
                 pnlItems.SetBounds(panelLeft, panelTop, 347, 270);
@@ -587,17 +587,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
                 CalculateInvoiceTotals();
 
             }
-            catch (Exception eD)
+            catch (Exception ex)
             {
-                objError En = new objError();
-                En.Function = "LoadItem() - Invoice.cs";
-                En.ExceptionMessage = eD.Message;
-                En.ExceptionSource = eD.Source;
-                En.ExceptionStackTrace = eD.StackTrace;
-                En.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "LoadItem() - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(En, "There was an error loading invoice item.",false,true);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error loading invoice item.",false,true);
             }
 
 
@@ -768,17 +768,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
                 CalculateInvoiceTotals();
 
             }
-            catch (Exception t)
+            catch (Exception ex)
             {
-                objError Ea = new objError();
-                Ea.Function = "DataGridView1_CellEndEdit - Invoice.cs";
-                Ea.ExceptionMessage = t.Message;
-                Ea.ExceptionSource = t.Source;
-                Ea.ExceptionStackTrace = t.StackTrace;
-                Ea.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "DataGridView1_CellEndEdit - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Ea, "There was an error modifying the item.",false,false);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error modifying the item.",false,false);
 
                 MessageBox.Show("There was an error modifying the item.");
             }
@@ -845,17 +845,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
                 }
 
             }
-            catch (Exception T)
+            catch (Exception ex)
             {
-                objError Ca = new objError();
-                Ca.Function = "CalculateInvoiceTotals() - Invoice.cs";
-                Ca.ExceptionMessage = T.Message;
-                Ca.ExceptionSource = T.Source;
-                Ca.ExceptionStackTrace = T.StackTrace;
-                Ca.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "CalculateInvoiceTotals() - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Ca, "There was an error calculating invoice totals!",false,false);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error calculating invoice totals!",false,false);
 
                 MessageBox.Show("There was an error calculating invoice totals! ");
             }
@@ -922,17 +922,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
                 }
 
             }
-            catch (Exception T)
+            catch (Exception ex)
             {
-                objError Ca = new objError();
-                Ca.Function = "ValidateForm() - Invoice.cs";
-                Ca.ExceptionMessage = T.Message;
-                Ca.ExceptionSource = T.Source;
-                Ca.ExceptionStackTrace = T.StackTrace;
-                Ca.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "ValidateForm() - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Ca, "There was an error calculating invoice totals!",false,false);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error calculating invoice totals!",false,false);
             }
 
             return true;
@@ -1084,17 +1084,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
                     btnDeliverEstimate.Enabled = true;
                 }
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
-                objError Ce = new objError();
-                Ce.Function = "btnSaveChanges_Click - Invoice.cs";
-                Ce.ExceptionMessage = E.Message;
-                Ce.ExceptionSource = E.Source;
-                Ce.ExceptionStackTrace = E.StackTrace;
-                Ce.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "btnSaveChanges_Click - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Ce, "There was an error saving changes to the invoice!",false,false);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error saving changes to the invoice!",false,false);
 
                 MessageBox.Show("There was an error saving changes to the invoice!");
             }
@@ -1169,17 +1169,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
 
                 RefreshControls();
             }
-            catch (Exception H)
+            catch (Exception ex)
             {
-                objError Cg = new objError();
-                Cg.Function = "cbxCustomerName_SelectionChangeCommitted - Invoice.cs";
-                Cg.ExceptionMessage = H.Message;
-                Cg.ExceptionSource = H.Source;
-                Cg.ExceptionStackTrace = H.StackTrace;
-                Cg.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "cbxCustomerName_SelectionChangeCommitted - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Cg, "There was an error loading Jobs and Customer information.",false,false);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error loading Jobs and Customer information.",false,false);
 
                 MessageBox.Show("There was an error loading Jobs and Customer information.");
             }
@@ -1224,17 +1224,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
                     this.Close();
                 }
             }
-            catch (Exception F)
+            catch (Exception ex)
             {
-                objError Cf = new objError();
-                Cf.Function = "btnVoidInvoice_Click - Invoice.cs";
-                Cf.ExceptionMessage = F.Message;
-                Cf.ExceptionSource = F.Source;
-                Cf.ExceptionStackTrace = F.StackTrace;
-                Cf.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "btnVoidInvoice_Click - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Cf, "There was an error void the invoice!",false,false);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error void the invoice!",false,false);
 
                 MessageBox.Show("There was an error void the invoice!");
             }
@@ -1340,17 +1340,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
 
                 }
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
-                objError Ik = new objError();
-                Ik.Function = "Load_Billable_Items - Invoice.cs";
-                Ik.ExceptionMessage = E.Message;
-                Ik.ExceptionSource = E.Source;
-                Ik.ExceptionStackTrace = E.StackTrace;
-                Ik.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "Load_Billable_Items - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Ik, "There was an error loading billable items.",false,false);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error loading billable items.",false,false);
 
                 MessageBox.Show("There was an error loading billable items. ");
             }
@@ -1428,17 +1428,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
                 CalculateInvoiceTotals();
 
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
-                objError Ih = new objError();
-                Ih.Function = "btnAddItems_Click - Invoice.cs";
-                Ih.ExceptionMessage = E.Message;
-                Ih.ExceptionSource = E.Source;
-                Ih.ExceptionStackTrace = E.StackTrace;
-                Ih.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "btnAddItems_Click - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Ih, "There was an error adding your billable items.",false,false);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error adding your billable items.",false,false);
                 
                 MessageBox.Show("There was an error adding your billable items. ");
             }
@@ -1478,17 +1478,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
                 }
 
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
-                objError Hf = new objError();
-                Hf.Function = "UpdateBillableItems - Invoice.cs";
-                Hf.ExceptionMessage = E.Message;
-                Hf.ExceptionSource = E.Source;
-                Hf.ExceptionStackTrace = E.StackTrace;
-                Hf.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "UpdateBillableItems - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Hf, "There was an error saving information on the billable items.",false,false);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error saving information on the billable items.",false,false);
 
                 MessageBox.Show("There was an error saving information on the billable items.");
             }
@@ -1527,7 +1527,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
             objInvoicePayment IP = new objInvoicePayment();
             DataTable dt = IP.getInvoicePaymentInformation(inInvoice_Id);
 
-            decimal Total_Payment = GF.Cdecimal(txtTotal.Text);
+            decimal Invoice_Total = GF.Cdecimal(txtTotal.Text);
             decimal Total_Paid = 0;
 
             if (dt.Rows.Count > 0)
@@ -1537,7 +1537,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
                     Total_Paid += GF.Cdecimal(dt.Rows[i]["Amount"]);
                 }
 
-                if (Total_Paid < Total_Payment)
+                if (Total_Paid < Invoice_Total)
                 {
                     btnInvoicePayment.Enabled = true;
                 }
@@ -1578,17 +1578,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
                     ReCalculateTaxes();
                 }
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
-                objError Bk = new objError();
-                Bk.Function = "SalesTaxChanged() - Invoice.cs";
-                Bk.ExceptionMessage = E.Message;
-                Bk.ExceptionSource = E.Source;
-                Bk.ExceptionStackTrace = E.StackTrace;
-                Bk.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "SalesTaxChanged() - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Bk, "There was an error changing the tax group.",false,false);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error changing the tax group.",false,false);
 
                 MessageBox.Show("There was an error changing the tax group.");
             }
@@ -1624,17 +1624,17 @@ namespace Cyrofen.Customers.Jobs.Invoices
                     CalculateInvoiceTotals();
                 }
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
-                objError Hk = new objError();
-                Hk.Function = "ReCalculateTaxes() - Invoice.cs";
-                Hk.ExceptionMessage = E.Message;
-                Hk.ExceptionSource = E.Source;
-                Hk.ExceptionStackTrace = E.StackTrace;
-                Hk.GetScreenShot();
+                objError oError = new objError();
+                oError.Function = "ReCalculateTaxes() - Invoice.cs";
+                oError.ExceptionMessage = ex.Message;
+                oError.ExceptionSource = ex.Source;
+                oError.ExceptionStackTrace = ex.StackTrace;
+                oError.GetScreenShot();
 
-                ErrorManager EX = new ErrorManager();
-                EX.DisplayError(Hk, "There was an error recalculating the taxes.",false,false);
+                ErrorManager oErrorManager = new ErrorManager();
+                oErrorManager.DisplayError(oError, "There was an error recalculating the taxes.",false,false);
 
                 MessageBox.Show("There was an error recalculating the taxes.");
             }
@@ -1683,9 +1683,9 @@ namespace Cyrofen.Customers.Jobs.Invoices
 
         public void DatabaseChangeEvent(Object source, EventArgs e)
         {
-            DateTime currentTime = gblSystem.LastDatabaseChange;
+            DateTime LastChange = gblSystem.LastDatabaseChange;
 
-            if (DBMonitor != currentTime)
+            if (DBMonitor != LastChange)
             {
                 // The binds clear the chosen customer, job and tax group, so each is restored
                 // after its bind. A list with nothing chosen has a null value and stays cleared.
@@ -1702,7 +1702,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
                 BindItems();
 
                 // Stored after rebinding so each change triggers one rebind.
-                DBMonitor = currentTime;
+                DBMonitor = LastChange;
             }
         }
 
