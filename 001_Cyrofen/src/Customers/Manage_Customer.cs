@@ -306,7 +306,7 @@ namespace Cyrofen.Customers
                 for (int i = 0; i < dataGrid.ColumnCount; i++)
                 {
                     // Convert.ToInt16 rounds to the nearest whole pixel and throws above 32767.
-                    dataGrid.Columns[i].Width = ((int)Convert.ToInt16(
+                    dataGrid.Columns[i].Width = (Convert.ToInt16(
                         ((GF.Cdecimal(this.dgvColumnWidth[i.ToString()]) / new decimal(100)) * TotalWidth)));
                 }
             }

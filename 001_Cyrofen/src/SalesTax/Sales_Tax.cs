@@ -203,7 +203,7 @@ namespace Cyrofen.SalesTax
                 {
                     // Convert.ToInt16 throws above 32767 px. For example, 30.15 percent of 1016
                     // gives about 306.
-                    dataGrid.Columns[i].Width = (int)Convert.ToInt16((GF.Cdecimal(dgvColumnWidth[Convert.ToString(i)]) / 100) * totalWidth);
+                    dataGrid.Columns[i].Width = Convert.ToInt16((GF.Cdecimal(dgvColumnWidth[Convert.ToString(i)]) / 100) * totalWidth);
                 }
             }
         }

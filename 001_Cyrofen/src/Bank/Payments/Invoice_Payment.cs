@@ -697,8 +697,8 @@ namespace Cyrofen.Bank.Payments
             {
                 // The position comes from the cell saved in CellBeginEdit, not from the event
                 // arguments.
-                int col = Convert.ToInt32(dgvcell.ColumnIndex);
-                int row = Convert.ToInt32(dgvcell.RowIndex);
+                int col = dgvcell.ColumnIndex;
+                int row = dgvcell.RowIndex;
 
 
                 if (Convert.ToBoolean(dgvInvoices.Rows[row].Cells["InvoiceCheckbox"].Value))

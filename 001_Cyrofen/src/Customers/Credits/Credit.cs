@@ -116,7 +116,7 @@ namespace Cyrofen.Customers.Credits
                         // Bind_Invoice_Data and fills the whole form from the stored credit. It
                         // must come after BindCreditInvoices so the lookup has a data source to
                         // match the id against.
-                        lueInvoice.EditValue = new Guid(inInvoice_Id.ToString());
+                        lueInvoice.EditValue = inInvoice_Id;
                     }
                 }
             }
@@ -244,10 +244,10 @@ namespace Cyrofen.Customers.Credits
                 else
                 {
                     txtAverageMarkup.Text = "0%";
-                    txtTotalCost.Text = GF.Cdecimal((object)0).ToString("c");
-                    txtTotal.Text = GF.Cdecimal((object)0).ToString("c");
-                    txtTax.Text = GF.Cdecimal((object)0).ToString("c");
-                    txtTotalWithoutTax.Text = GF.Cdecimal((object)0).ToString("c");
+                    txtTotalCost.Text = GF.Cdecimal(0).ToString("c");
+                    txtTotal.Text = GF.Cdecimal(0).ToString("c");
+                    txtTax.Text = GF.Cdecimal(0).ToString("c");
+                    txtTotalWithoutTax.Text = GF.Cdecimal(0).ToString("c");
                 }
             }
             catch (Exception ex)
@@ -272,8 +272,8 @@ namespace Cyrofen.Customers.Credits
                 // The row and column come from the cell saved in CellBeginEdit, not from e. If an
                 // edit ends without a matching begin, dgvcell is null and the catch reports the
                 // error.
-                var curColIndex = Convert.ToInt32(dgvcell.ColumnIndex);
-                var curRowIndex = Convert.ToInt32(dgvcell.RowIndex);
+                var curColIndex = dgvcell.ColumnIndex;
+                var curRowIndex = dgvcell.RowIndex;
 
                 //validations
                 if (curColIndex == 0)

@@ -234,7 +234,7 @@ namespace Cyrofen.Vendors.Credits
                 {
                     // This needs an entry for every column index, and Convert.ToInt16 throws above
                     // 32767. At a width of 836, 35.89 percent gives 300.
-                    dataGrid.Columns[i].Width = (int)Convert.ToInt16(GF.Cdecimal(dgvColumnWidth[Convert.ToString(i)]) / 100 * TotalWidth);
+                    dataGrid.Columns[i].Width = Convert.ToInt16(GF.Cdecimal(dgvColumnWidth[Convert.ToString(i)]) / 100 * TotalWidth);
                 }
             }
         }

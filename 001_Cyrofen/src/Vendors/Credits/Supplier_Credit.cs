@@ -111,7 +111,7 @@ namespace Cyrofen.Vendors.Credits
                     // in the lookup.
                     if (inInvoice_Id != Guid.Empty)
                     {
-                        lueInvoice.EditValue = new Guid(inInvoice_Id.ToString());
+                        lueInvoice.EditValue = inInvoice_Id;
                     }
                 }
             }
@@ -355,8 +355,8 @@ namespace Cyrofen.Vendors.Credits
                 // Column indexes follow the designer order: 0 Item, 1 Description, 2 Quantity, 3
                 // Cost, 4 Price, 5 ExtPrice, 6 Markup. Reordering the columns changes which branch
                 // below runs.
-                int columnIndex = Convert.ToInt32(dgvcell.ColumnIndex);
-                int RowIndex = Convert.ToInt32(dgvcell.RowIndex);
+                int columnIndex = dgvcell.ColumnIndex;
+                int RowIndex = dgvcell.RowIndex;
 
                 if (columnIndex == 0)
                 {
@@ -545,10 +545,9 @@ namespace Cyrofen.Vendors.Credits
         private void cbxCustomer_SelectionChangeCommitted(object sender, EventArgs e)
         {
             String value = Convert.ToString(cbxCustomer.SelectedValue);
-            Guid Check = Guid.Empty;
             // A list entry whose value is Guid.Empty opens the new-supplier form instead of
             // selecting a supplier. The selection is then cleared, so editing stays disabled.
-            if (value == Check.ToString())
+            if (value == Guid.Empty.ToString())
             {
                 Create_Vendor CreateVendor = new Create_Vendor();
                 CreateVendor.MdiParent = MdiParent;

@@ -489,8 +489,8 @@ namespace Cyrofen.Customers.Jobs.Estimates
             try
             {
                 Validation validate = new Validation();
-                int ColIndex = System.Convert.ToInt32(dgvcell.ColumnIndex);
-                int RowIndex = System.Convert.ToInt32(dgvcell.RowIndex);
+                int ColIndex = dgvcell.ColumnIndex;
+                int RowIndex = dgvcell.RowIndex;
 
                 if (ColIndex == 0)
                 {

@@ -615,8 +615,8 @@ namespace Cyrofen.Customers.Jobs.Invoices
                 // The edited cell comes from dgvcell, which CellBeginEdit captures, not from e.
                 // The two handlers must stay paired. An edit that never raised CellBeginEdit
                 // leaves dgvcell null, and the catch below reports it.
-                int colIndex = Convert.ToInt32(dgvcell.ColumnIndex);
-                int rowIndex = Convert.ToInt32(dgvcell.RowIndex);
+                int colIndex = dgvcell.ColumnIndex;
+                int rowIndex = dgvcell.RowIndex;
 
                 // Column numbers follow the designer order: 0 Item, 1 Description, 2 Quantity, 3
                 // Cost, 4 Price, 5 ExtPrice, 6 Markup, 7 TaxAmount, 8 Taxed, 9 BillableId, 10
