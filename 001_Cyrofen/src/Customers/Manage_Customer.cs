@@ -74,7 +74,7 @@ namespace Cyrofen.Customers
                         }
                         else
                         {
-                            this.dgvCustomers.Rows[i].Cells["Address"].Value = string.Concat(new object[] { this.dtCustomers.Rows[i]["Address"], " ", this.dtCustomers.Rows[i]["City"], ", ", this.dtCustomers.Rows[i]["State"], " ", this.dtCustomers.Rows[i]["Zip"] });
+                            this.dgvCustomers.Rows[i].Cells["Address"].Value = string.Concat(this.dtCustomers.Rows[i]["Address"], " ", this.dtCustomers.Rows[i]["City"], ", ", this.dtCustomers.Rows[i]["State"], " ", this.dtCustomers.Rows[i]["Zip"]);
                         }
                         this.dgvCustomers.Rows[i].Cells["Office_Phone"].Value =
                             this.dtCustomers.Rows[i]["Office_Phone"];
@@ -167,7 +167,7 @@ namespace Cyrofen.Customers
             this.dgvCustomers.AllowUserToAddRows = false;
             this.dgvCustomers.AllowUserToDeleteRows = false;
             this.dgvCustomers.AllowUserToOrderColumns = true;
-            style.BackColor = System.Drawing.Color.FromArgb(235, 240, 0xf4);
+            style.BackColor = System.Drawing.Color.FromArgb(235, 240, 244);
             this.dgvCustomers.AlternatingRowsDefaultCellStyle = style;
             this.dgvCustomers.BackgroundColor = System.Drawing.Color.White;
             this.dgvCustomers.BorderStyle = BorderStyle.None;
@@ -177,7 +177,7 @@ namespace Cyrofen.Customers
             style2.BackColor = System.Drawing.SystemColors.Window;
             style2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             style2.ForeColor = System.Drawing.SystemColors.ControlText;
-            style2.SelectionBackColor = System.Drawing.Color.FromArgb(0xfd, 0xfd, 0xd4);
+            style2.SelectionBackColor = System.Drawing.Color.FromArgb(253, 253, 212);
             style2.SelectionForeColor = System.Drawing.Color.Black;
             style2.WrapMode = DataGridViewTriState.False;
             this.dgvCustomers.DefaultCellStyle = style2;
@@ -188,21 +188,21 @@ namespace Cyrofen.Customers
             this.dgvCustomers.RowHeadersWidth = 20;
             this.dgvCustomers.ScrollBars = ScrollBars.Vertical;
             this.dgvCustomers.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            this.dgvCustomers.Size = new System.Drawing.Size(0x32e, 0x127);
-            this.dgvCustomers.TabIndex = 0x11;
+            this.dgvCustomers.Size = new System.Drawing.Size(814, 295);
+            this.dgvCustomers.TabIndex = 17;
             this.dgvCustomers.DoubleClick += new EventHandler(this.dgvCustomers_DoubleClick);
             this.dgvCustomers.Resize += new EventHandler(this.dgvCustomers_Resize);
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 0x12d);
+            this.label1.Location = new System.Drawing.Point(12, 301);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(0xcf, 13);
-            this.label1.TabIndex = 0x12;
+            this.label1.Size = new System.Drawing.Size(207, 13);
+            this.label1.TabIndex = 18;
             this.label1.Text = "Double click customer for more information";
             this.btnCreate.Anchor = ((AnchorStyles.Top | AnchorStyles.Right));
             this.btnCreate.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
-            this.btnCreate.Location = new System.Drawing.Point(0x27b, 0x12d);
+            this.btnCreate.Location = new System.Drawing.Point(635, 301);
             this.btnCreate.Name = "btnCreate";
-            this.btnCreate.Size = new System.Drawing.Size(0xa7, 0x25);
+            this.btnCreate.Size = new System.Drawing.Size(167, 37);
             this.btnCreate.TabIndex = 20;
             this.btnCreate.Text = "Create Customer";
             this.btnCreate.UseVisualStyleBackColor = true;
@@ -216,12 +216,12 @@ namespace Cyrofen.Customers
             this.Company_Name.HeaderText = "Customer";
             this.Company_Name.Name = "Company_Name";
             this.Company_Name.ReadOnly = true;
-            this.Company_Name.Width = 0x91;
+            this.Company_Name.Width = 145;
             this.Address.DataPropertyName = "Address";
             this.Address.HeaderText = "Address";
             this.Address.Name = "Address";
             this.Address.ReadOnly = true;
-            this.Address.Width = 0x159;
+            this.Address.Width = 345;
             this.Office_Phone.DataPropertyName = "Office_Phone";
             this.Office_Phone.HeaderText = "Office Phone";
             this.Office_Phone.Name = "Office_Phone";
@@ -237,7 +237,7 @@ namespace Cyrofen.Customers
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.AutoScroll = true;
-            base.ClientSize = new System.Drawing.Size(0x32e, 350);
+            base.ClientSize = new System.Drawing.Size(814, 350);
             base.Controls.Add(this.btnCreate);
             base.Controls.Add(this.label1);
             base.Controls.Add(this.dgvCustomers);
@@ -261,7 +261,7 @@ namespace Cyrofen.Customers
             int TotalWidth = SystemInformation.VerticalScrollBarWidth + dataGrid.Width + 2;
             for (int i = 0; i < dataGrid.ColumnCount; i++)
             {
-                decimal Percent = (((GF.Cdecimal(dataGrid.Columns[i].Width) / GF.Cdecimal(TotalWidth)) * new decimal(100)));
+                decimal Percent = (((GF.Cdecimal(dataGrid.Columns[i].Width) / GF.Cdecimal(TotalWidth)) * 100m));
                 this.dgvColumnWidth.Add(Convert.ToString(i), Convert.ToString(Percent));
             }
         }
@@ -287,7 +287,7 @@ namespace Cyrofen.Customers
         {
             Timer _Timer = new Timer();
             _Timer.Tick += new EventHandler(this.DatabaseChangeEvent);
-            _Timer.Interval = 0x3e8;
+            _Timer.Interval = 1000;
             _Timer.Start();
             base.FormClosed += delegate { _Timer.Stop(); _Timer.Dispose(); };
         }
@@ -307,7 +307,7 @@ namespace Cyrofen.Customers
                 {
                     // Convert.ToInt16 rounds to the nearest whole pixel and throws above 32767.
                     dataGrid.Columns[i].Width = (Convert.ToInt16(
-                        ((GF.Cdecimal(this.dgvColumnWidth[i.ToString()]) / new decimal(100)) * TotalWidth)));
+                        ((GF.Cdecimal(this.dgvColumnWidth[i.ToString()]) / 100m) * TotalWidth)));
                 }
             }
         }
