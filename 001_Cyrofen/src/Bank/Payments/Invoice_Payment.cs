@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
+using Cyrofen.Backend;
 using Cyrofen.Backend.General;
 using Cyrofen.Helpers.Help.MessageSystem;
 using Cyrofen.Backend.Objects;
@@ -558,7 +559,7 @@ namespace Cyrofen.Bank.Payments
                         inv.invoiceCreateDate = Convert.ToDateTime(dtpDate.Text);
                         inv.poNumber = "";
                         inv.note = "Customer over paid on payment " + PMT.Payment_Number + ".";
-                        inv.status = 4;
+                        inv.status = (int)InvoiceStatus.Credit;
                         inv.cost = InvoicePayment;
                         inv.average_gp = 0;
                         inv.total = InvoicePayment;
@@ -597,7 +598,7 @@ namespace Cyrofen.Bank.Payments
                         CC.CreationDate = System.DateTime.Now;
                         CC.ModifiedDate = System.DateTime.Now;
                         CC.User_Id_Number = Current_User.User_Id_Number;
-                        CC.Status = 10;
+                        CC.Status = (int)CreditStatus.Unknown;
                         CC.InsertCustomerCredit(CC);
 
 

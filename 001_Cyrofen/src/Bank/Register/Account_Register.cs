@@ -6,6 +6,7 @@ using System.Data;
 using System.Threading;
 using System.Collections.Generic;
 
+using Cyrofen.Backend;
 using Cyrofen.Backend.Database;
 using Cyrofen.Backend.Objects;
 using Cyrofen.Backend.General;
@@ -201,7 +202,7 @@ namespace Cyrofen.Bank.Register
                 Result = GetCustomer.Company_Name;
             }
 
-            if (Convert.ToInt16(Reference_Type) == 2) // AP_Payment
+            if (Convert.ToInt16(Reference_Type) == JournalType.AP_Payment) // AP_Payment
             {
                 objAPPayment getpayment = new objAPPayment();
                 Result = getpayment.getSupplierNamefromAPPaymentID(Reference_Id);

@@ -4,6 +4,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using Cyrofen.Backend;
 using Cyrofen.Backend.Database;
 using Cyrofen.Backend.General;
 using Cyrofen.Backend.Objects;
@@ -1039,7 +1040,7 @@ namespace Cyrofen.Customers.Credits
                     objInvoice.invoiceCreateDate = Convert.ToDateTime(dtpDate.Text);
                     objInvoice.poNumber = txtPONumber.Text;
                     objInvoice.note = txtNote.Text;
-                    objInvoice.status = 4;
+                    objInvoice.status = (int)InvoiceStatus.Credit;
                     // Totals are read back from the formatted text boxes, so
                     // CalculateInvoiceTotals must have run since the last grid change for the
                     // saved header to match the lines.
@@ -1133,7 +1134,7 @@ namespace Cyrofen.Customers.Credits
                         oST.Sales_Tax_Invoice_Id_Number = Guid.NewGuid();
                         oST.Invoice_Id_Number = objInvoice.invoiceID;
                         oST.Date = objInvoice.creationDate;
-                        oST.Status = 4;
+                        oST.Status = (int)InvoiceStatus.Credit;
                         oST.Sales_Tax_Group_Id_Number = new Guid(cbxSalesTax.SelectedValue.ToString());
                         oST.InsertTaxInvoiceInfo(oST);
                     }

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using Cyrofen.Backend;
 using Cyrofen.Backend.General;
 using Cyrofen.Backend.Objects;
 using Cyrofen.Backend.Database;
@@ -760,7 +761,7 @@ namespace Cyrofen.Vendors.Credits
                     CreditInvoice.note = txtNote.Text;
                     // The credit invoice, its bill and its tax record are all written with status
                     // 4.
-                    CreditInvoice.status = 4;
+                    CreditInvoice.status = (int)InvoiceStatus.Credit;
                     // The totals are read back from the summary boxes, so CalculateInvoiceTotals
                     // must have run after the last edit.
                     CreditInvoice.cost = GF.Cdecimal(txtTotalCost.Text);
@@ -789,7 +790,7 @@ namespace Cyrofen.Vendors.Credits
                     SupplierBill.Due_Date = DateTime.Now;
                     SupplierBill.Billing_Terms = 0;
                     SupplierBill.Memo = "Credit Invoice";
-                    SupplierBill.Status = 4;
+                    SupplierBill.Status = (int)InvoiceStatus.Credit;
 
                     int ins = 0, insitm = 0;
                     if (Invoice_Mode == "Create")
@@ -840,7 +841,7 @@ namespace Cyrofen.Vendors.Credits
                         SalesTax.Sales_Tax_Invoice_Id_Number = Guid.NewGuid();
                         SalesTax.Invoice_Id_Number = CreditInvoice.invoiceID;
                         SalesTax.Date = CreditInvoice.creationDate;
-                        SalesTax.Status = 4;
+                        SalesTax.Status = (int)InvoiceStatus.Credit;
                         SalesTax.Sales_Tax_Group_Id_Number = new Guid(cbxSalesTax.SelectedValue.ToString());
                         SalesTax.InsertTaxInvoiceInfo(SalesTax);
                     }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using DevExpress.XtraTab;
+using Cyrofen.Backend;
 using Cyrofen.Backend.Objects;
 using DevExpress.XtraEditors.Controls;
 using System.Runtime.InteropServices;
@@ -966,7 +967,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
                     NewInvoice.invoiceCreateDate = Convert.ToDateTime(dtpInvoiceDate.Text);
                     NewInvoice.poNumber = txtPONumber.Text;
                     NewInvoice.note = txtNote.Text;
-                    NewInvoice.status = 1;
+                    NewInvoice.status = (int)InvoiceStatus.Unpaid;
                     // Totals are read back from the summary text boxes, so CalculateInvoiceTotals
                     // must have run after the last grid change.
                     NewInvoice.cost = GF.Cdecimal(txtTotalCost.Text);
@@ -1056,7 +1057,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
                             oSTI.Sales_Tax_Invoice_Id_Number = Guid.NewGuid();
                             oSTI.Invoice_Id_Number = NewInvoice.invoiceID;
                             oSTI.Date = NewInvoice.creationDate;
-                            oSTI.Status = 1;
+                            oSTI.Status = (int)InvoiceStatus.Unpaid;
                             oSTI.Sales_Tax_Group_Id_Number = new Guid(cbxSalesTax.SelectedValue.ToString());
                             oSTI.InsertTaxInvoiceInfo(oSTI);
                     }
