@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
+using Cyrofen.Backend;
 using Cyrofen.Backend.General;
 using Cyrofen.Helpers.Help.MessageSystem;
 using Cyrofen.Backend.Objects;
@@ -25,7 +26,7 @@ namespace Cyrofen.Bank.Payments
         /// <summary>
         /// This is read only in Calculate_Totals, where false makes every row count.
         /// </summary>
-        Boolean Manuel_Applied;
+        Boolean Manual_Applied;
         /// <summary>
         /// This is set in CellBeginEdit and read in CellEndEdit for the edited cell's row and
         /// column.
@@ -558,7 +559,7 @@ namespace Cyrofen.Bank.Payments
                         inv.invoiceCreateDate = Convert.ToDateTime(dtpDate.Text);
                         inv.poNumber = "";
                         inv.note = "Customer over paid on payment " + PMT.Payment_Number + ".";
-                        inv.status = 4;
+                        inv.status = (int)InvoiceStatus.Credit;
                         inv.cost = InvoicePayment;
                         inv.average_gp = 0;
                         inv.total = InvoicePayment;
@@ -597,7 +598,7 @@ namespace Cyrofen.Bank.Payments
                         CC.CreationDate = System.DateTime.Now;
                         CC.ModifiedDate = System.DateTime.Now;
                         CC.User_Id_Number = Current_User.User_Id_Number;
-                        CC.Status = 10;
+                        CC.Status = (int)CreditStatus.Unknown;
                         CC.InsertCustomerCredit(CC);
 
 
@@ -697,8 +698,8 @@ namespace Cyrofen.Bank.Payments
             {
                 // The position comes from the cell saved in CellBeginEdit, not from the event
                 // arguments.
-                int col = Convert.ToInt32(dgvcell.ColumnIndex);
-                int row = Convert.ToInt32(dgvcell.RowIndex);
+                int col = dgvcell.ColumnIndex;
+                int row = dgvcell.RowIndex;
 
 
                 if (Convert.ToBoolean(dgvInvoices.Rows[row].Cells["InvoiceCheckbox"].Value))
@@ -904,10 +905,10 @@ namespace Cyrofen.Bank.Payments
                 {
                     account_balance = account_balance + GF.Cdecimal(dgvInvoices.Rows[x].Cells["InvoiceTotalDue"].Value.ToString());
 
-                    // While Manuel_Applied is false, every row counts here, checked or not. Once
+                    // While Manual_Applied is false, every row counts here, checked or not. Once
                     // it is true, unchecked rows fall to the else branch and have Credit and
                     // Payment set to zero.
-                    if ((Convert.ToBoolean(dgvInvoices.Rows[x].Cells["InvoiceCheckbox"].Value)) || (Manuel_Applied == false))
+                    if ((Convert.ToBoolean(dgvInvoices.Rows[x].Cells["InvoiceCheckbox"].Value)) || (Manual_Applied == false))
                     {
                         decimal amt = 0;
                         decimal Credit = 0;

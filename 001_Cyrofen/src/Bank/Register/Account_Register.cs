@@ -6,6 +6,7 @@ using System.Data;
 using System.Threading;
 using System.Collections.Generic;
 
+using Cyrofen.Backend;
 using Cyrofen.Backend.Database;
 using Cyrofen.Backend.Objects;
 using Cyrofen.Backend.General;
@@ -201,7 +202,7 @@ namespace Cyrofen.Bank.Register
                 Result = GetCustomer.Company_Name;
             }
 
-            if (Convert.ToInt16(Reference_Type) == 2) // AP_Payment
+            if (Convert.ToInt16(Reference_Type) == JournalType.AP_Payment) // AP_Payment
             {
                 objAPPayment getpayment = new objAPPayment();
                 Result = getpayment.getSupplierNamefromAPPaymentID(Reference_Id);
@@ -253,9 +254,9 @@ namespace Cyrofen.Bank.Register
 
         public void DatabaseChangeEvent(Object source, System.EventArgs e)
         {
-            DateTime GetDate = gblSystem.LastDatabaseChange;
+            DateTime LastChange = gblSystem.LastDatabaseChange;
 
-            if (DBMonitor != GetDate)
+            if (DBMonitor != LastChange)
             {
                 BindAccount();
                 // BindAccount resets SelectedIndex to -1, so the account is restored here. Because
@@ -267,7 +268,7 @@ namespace Cyrofen.Bank.Register
                 // The stamp is taken only after the refresh, so one change causes one rebind. A
                 // change made after construction but before the timer starts is picked up on the
                 // first tick.
-                DBMonitor = GetDate;
+                DBMonitor = LastChange;
             }
         }
 

@@ -4,6 +4,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using Cyrofen.Backend;
 using Cyrofen.Backend.Database;
 using Cyrofen.Backend.General;
 using Cyrofen.Backend.Objects;
@@ -116,7 +117,7 @@ namespace Cyrofen.Customers.Credits
                         // Bind_Invoice_Data and fills the whole form from the stored credit. It
                         // must come after BindCreditInvoices so the lookup has a data source to
                         // match the id against.
-                        lueInvoice.EditValue = new Guid(inInvoice_Id.ToString());
+                        lueInvoice.EditValue = inInvoice_Id;
                     }
                 }
             }
@@ -142,10 +143,10 @@ namespace Cyrofen.Customers.Credits
         private void BindItems()
         {
             //load all items
-            var i = new objManageItems();
+            var ManageItems = new objManageItems();
             // dtItems is both the picker's data source and the lookup table LoadItem searches by
             // reference.
-            dtItems = i.GetAllItems();
+            dtItems = ManageItems.GetAllItems();
             for (var j = 0; j < dtItems.Rows.Count; j++)
             {
                 // References are appended, never replaced, so each rebind from DatabaseChangeEvent
@@ -194,7 +195,7 @@ namespace Cyrofen.Customers.Credits
 
         private void CalculateInvoiceTotals()
         {
-            decimal oc = 0;
+            decimal totalCost = 0;
             decimal Markup = 0;
             decimal extTotal = 0;
             decimal taxTotal = 0;
@@ -216,7 +217,7 @@ namespace Cyrofen.Customers.Credits
                             && Convert.ToString(dgvItems.Rows[i].Cells["Quantity"].Value) != "")
                         {
                             //do not change it to Convert.ToDecimal, u keep getting an error for no reason
-                            oc = oc + GF.Cdecimal(dgvItems.Rows[i].Cells["Cost"].Value.ToString())
+                            totalCost = totalCost + GF.Cdecimal(dgvItems.Rows[i].Cells["Cost"].Value.ToString())
                                  * GF.Cdecimal(dgvItems.Rows[i].Cells["Quantity"].Value);
                         }
                         if (Convert.ToString(dgvItems.Rows[i].Cells["ExtPrice"].Value) != "")
@@ -234,8 +235,8 @@ namespace Cyrofen.Customers.Credits
                     Grand = extTotal + taxTotal;
                     // Average markup comes from the summed cost and summed extended price, not
                     // from averaging the per-row markups.
-                    Markup = GF.getCalculate_Markup(oc, extTotal);
-                    txtTotalCost.Text = oc.ToString("C");
+                    Markup = GF.getCalculate_Markup(totalCost, extTotal);
+                    txtTotalCost.Text = totalCost.ToString("C");
                     txtAverageMarkup.Text = Markup + "%";
                     txtTotalWithoutTax.Text = extTotal.ToString("C");
                     txtTax.Text = taxTotal.ToString("C");
@@ -244,10 +245,10 @@ namespace Cyrofen.Customers.Credits
                 else
                 {
                     txtAverageMarkup.Text = "0%";
-                    txtTotalCost.Text = GF.Cdecimal((object)0).ToString("c");
-                    txtTotal.Text = GF.Cdecimal((object)0).ToString("c");
-                    txtTax.Text = GF.Cdecimal((object)0).ToString("c");
-                    txtTotalWithoutTax.Text = GF.Cdecimal((object)0).ToString("c");
+                    txtTotalCost.Text = GF.Cdecimal(0).ToString("c");
+                    txtTotal.Text = GF.Cdecimal(0).ToString("c");
+                    txtTax.Text = GF.Cdecimal(0).ToString("c");
+                    txtTotalWithoutTax.Text = GF.Cdecimal(0).ToString("c");
                 }
             }
             catch (Exception ex)
@@ -272,8 +273,8 @@ namespace Cyrofen.Customers.Credits
                 // The row and column come from the cell saved in CellBeginEdit, not from e. If an
                 // edit ends without a matching begin, dgvcell is null and the catch reports the
                 // error.
-                var curColIndex = Convert.ToInt32(dgvcell.ColumnIndex);
-                var curRowIndex = Convert.ToInt32(dgvcell.RowIndex);
+                var curColIndex = dgvcell.ColumnIndex;
+                var curRowIndex = dgvcell.RowIndex;
 
                 //validations
                 if (curColIndex == 0)
@@ -479,7 +480,7 @@ namespace Cyrofen.Customers.Credits
                         var Markup = GF.Cdecimal(dtItems.Rows[i]["GP_Percentage"]);
                         var Price = GF.getCalculate_Markup_Price(Cost, Markup);
                         // Quantity is set to 1 below, so the extended price equals the unit price.
-                        var oldExtPrice = Price;
+                        var ExtPrice = Price;
                         //this loads the item after the user has found it on the lookup
                         dgvItems.Rows[DatagridRow].Cells["Item"].Value = dtItems.Rows[i]["ReferenceNumber"];
                         dgvItems.Rows[DatagridRow].Cells["Description"].Value = dtItems.Rows[i]["ItemName"];
@@ -487,15 +488,15 @@ namespace Cyrofen.Customers.Credits
                         dgvItems.Rows[DatagridRow].Cells["Cost"].Value = Cost.ToString("C");
                         dgvItems.Rows[DatagridRow].Cells["Markup"].Value = Markup + "%";
                         dgvItems.Rows[DatagridRow].Cells["Price"].Value = Price.ToString("C");
-                        dgvItems.Rows[DatagridRow].Cells["ExtPrice"].Value = oldExtPrice.ToString("C");
+                        dgvItems.Rows[DatagridRow].Cells["ExtPrice"].Value = ExtPrice.ToString("C");
                         // IsTaxable is compared as the text "1". A zero-priced item is always
                         // stored untaxed with a tax of 0.
-                        if (dtItems.Rows[i]["IsTaxable"].ToString() == "1" & oldExtPrice > 0)
+                        if (dtItems.Rows[i]["IsTaxable"].ToString() == "1" & ExtPrice > 0)
                         {
                             dgvItems.Rows[DatagridRow].Cells["Taxed"].Value = "true";
                             // TaxRate stays 0 until a tax group is committed, so items loaded
                             // before then carry a tax of 0 until ReCalculateTaxes runs.
-                            dgvItems.Rows[DatagridRow].Cells["TaxAmount"].Value = Math.Round(oldExtPrice*TaxRate, 2);
+                            dgvItems.Rows[DatagridRow].Cells["TaxAmount"].Value = Math.Round(ExtPrice*TaxRate, 2);
                         }
                         else
                         {
@@ -774,8 +775,8 @@ namespace Cyrofen.Customers.Credits
         /// <summary>
         /// this binds the selected invoice from another invoice
         /// </summary>
-        /// <param name="Invoice_Number"></param>
-        private void Bind_Invoice_Data(Guid Invoice_Number)
+        /// <param name="Invoice_Id"></param>
+        private void Bind_Invoice_Data(Guid Invoice_Id)
         {
             try
             {
@@ -786,7 +787,7 @@ namespace Cyrofen.Customers.Credits
                 BindCustomers();
                 //get the invoice
                 var dtInvoice = new DataTable();
-                dtInvoice = invoice.getInvoiceInformation(Invoice_Number);
+                dtInvoice = invoice.getInvoiceInformation(Invoice_Id);
                 // The customer must be set before BindJobs, because the job list is filtered by
                 // the selected customer. Only then can the stored job be selected.
                 cbxCustomer.SelectedValue = dtInvoice.Rows[0]["Customer_Id_Number"];
@@ -809,14 +810,14 @@ namespace Cyrofen.Customers.Credits
 
                 // The form fields are filled before the rows because the rows' totals are
                 // recalculated at the end of the load.
-                Load_Datagrid(Invoice_Number);
+                Load_Datagrid(Invoice_Id);
 
                 var useCk = new objCustomerCreditUse();
                 // The remaining credit is the invoice amount minus the uses, e.g. 200.00 -
                 // 75.00 gives "Amount left: $125.00". The labels only appear once something
                 // has been used.
-                var useTotal = useCk.GetCreditUsesSUMByInvoiceID(Invoice_Number);
-                var invTotal = invoice.getInvoiceAmount(Invoice_Number);
+                var useTotal = useCk.GetCreditUsesSUMByInvoiceID(Invoice_Id);
+                var invTotal = invoice.getInvoiceAmount(Invoice_Id);
                 lblCreditUsed2.Text = "Amount left: " + (invTotal - useTotal).ToString("C");
                 lblCreditUsed.Visible = useTotal > 0;
                 lblCreditUsed2.Visible = useTotal > 0;
@@ -840,11 +841,11 @@ namespace Cyrofen.Customers.Credits
         /// <summary>
         /// This loads all the items from the invoice
         /// </summary>
-        /// <param name="Invoice_Number"></param>
-        private void Load_Datagrid(Guid Invoice_Number)
+        /// <param name="Invoice_Id"></param>
+        private void Load_Datagrid(Guid Invoice_Id)
         {
             //load the items of the estimate
-            DataTable dt = invoice.getInvoiceItems(Invoice_Number);
+            DataTable dt = invoice.getInvoiceItems(Invoice_Id);
             try
             {
                 for (var i = 0; i < dt.Rows.Count; i++)
@@ -1039,7 +1040,7 @@ namespace Cyrofen.Customers.Credits
                     objInvoice.invoiceCreateDate = Convert.ToDateTime(dtpDate.Text);
                     objInvoice.poNumber = txtPONumber.Text;
                     objInvoice.note = txtNote.Text;
-                    objInvoice.status = 4;
+                    objInvoice.status = (int)InvoiceStatus.Credit;
                     // Totals are read back from the formatted text boxes, so
                     // CalculateInvoiceTotals must have run since the last grid change for the
                     // saved header to match the lines.
@@ -1133,7 +1134,7 @@ namespace Cyrofen.Customers.Credits
                         oST.Sales_Tax_Invoice_Id_Number = Guid.NewGuid();
                         oST.Invoice_Id_Number = objInvoice.invoiceID;
                         oST.Date = objInvoice.creationDate;
-                        oST.Status = 4;
+                        oST.Status = (int)InvoiceStatus.Credit;
                         oST.Sales_Tax_Group_Id_Number = new Guid(cbxSalesTax.SelectedValue.ToString());
                         oST.InsertTaxInvoiceInfo(oST);
                     }
@@ -1255,23 +1256,23 @@ namespace Cyrofen.Customers.Credits
         /// </summary>
         private void btnVoidInvoice_Click(object sender, EventArgs e)
         {
-            var oInvoice = new objCustomerCredit();
+            var oCredit = new objCustomerCredit();
             var d = MessageBox.Show("Are you sure you want to void this invoice?", "Void Invoice?!",
                                     MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (d == DialogResult.Yes)
             {
-                var oInvoiceUse = new objCustomerCreditUse();
+                var oCreditUse = new objCustomerCreditUse();
                 // Voiding is refused once any use is recorded against the credit. A zero or
                 // negative sum allows it.
                 // The uses and the void are keyed by the credit's own id, found from its invoice.
-                var Customer_Credit_Id = oInvoice.GetCustomerCreditIdByInvoiceId(inInvoice_Id);
-                var total = oInvoiceUse.GetCreditUsesSUMByCustomerCreditID(Customer_Credit_Id);
+                var Customer_Credit_Id = oCredit.GetCustomerCreditIdByInvoiceId(inInvoice_Id);
+                var total = oCreditUse.GetCreditUsesSUMByCustomerCreditID(Customer_Credit_Id);
                 if (total > 0)
                 {
                     MessageBox.Show("This credit has been used. You cannot void this credit.");
                     return;
                 }
-                oInvoice.VoidCustomerCredit(Customer_Credit_Id);
+                oCredit.VoidCustomerCredit(Customer_Credit_Id);
                 MessageBox.Show("Credit voided successfully!");
             }
         }
@@ -1408,10 +1409,10 @@ namespace Cyrofen.Customers.Credits
 
         public void DatabaseChangeEvent(object source, EventArgs e)
         {
-            var tempDB = gblSystem.LastDatabaseChange;
+            var LastChange = gblSystem.LastDatabaseChange;
             // DBMonitor is captured when the form is built, so a change made before the first tick
             // still triggers a rebind.
-            if (DBMonitor != tempDB)
+            if (DBMonitor != LastChange)
             {
                 // These rebinds clear the customer, job and sales tax selections, so each is
                 // restored after its bind. A list with nothing chosen has a null value and stays
@@ -1426,7 +1427,7 @@ namespace Cyrofen.Customers.Credits
                 BindSalesTax();
                 if (SalesTaxId != null) { cbxSalesTax.SelectedValue = SalesTaxId; }
                 BindItems();
-                DBMonitor = tempDB;
+                DBMonitor = LastChange;
             }
         }
 

@@ -149,7 +149,7 @@ namespace Cyrofen.Customers.Jobs.Estimates
             dgvPnlItems.DataSource = dtItems;
         }
 
-        private void Bind_Estimate_Data(Guid Estimate_Number)
+        private void Bind_Estimate_Data(Guid Estimate_Id)
         {
             try
             {
@@ -162,7 +162,7 @@ namespace Cyrofen.Customers.Jobs.Estimates
 
                 // Retrieve the estimate information
                 DataTable dt = new DataTable();
-                dt = estimate.getEstimateInformation(Estimate_Number);
+                dt = estimate.getEstimateInformation(Estimate_Id);
 
                 // Customers must be bound before the saved customer can be selected. BindJobs
                 // reads the selected customer, so jobs are bound only after it is set.
@@ -187,7 +187,7 @@ namespace Cyrofen.Customers.Jobs.Estimates
 
                 this.Text = "Estimate: " + txtEstimateNumber.Text;
                 // Rows are loaded last so the totals include them.
-                Load_Datagrid(Estimate_Number);
+                Load_Datagrid(Estimate_Id);
             }
             catch (Exception ex)
             {
@@ -207,10 +207,10 @@ namespace Cyrofen.Customers.Jobs.Estimates
         /// Fills the grid from the stored items, one grid row per item row, then recalculates the
         /// totals.
         /// </summary>
-        private void Load_Datagrid(Guid Estimate_Number)
+        private void Load_Datagrid(Guid Estimate_Id)
         {
             // Load all estimate items
-            DataTable dt = estimateitem.getAllEstimateItems(Estimate_Number);
+            DataTable dt = estimateitem.getAllEstimateItems(Estimate_Id);
 
             try
             {
@@ -489,8 +489,8 @@ namespace Cyrofen.Customers.Jobs.Estimates
             try
             {
                 Validation validate = new Validation();
-                int ColIndex = System.Convert.ToInt32(dgvcell.ColumnIndex);
-                int RowIndex = System.Convert.ToInt32(dgvcell.RowIndex);
+                int ColIndex = dgvcell.ColumnIndex;
+                int RowIndex = dgvcell.RowIndex;
 
                 if (ColIndex == 0)
                 {
@@ -1159,11 +1159,11 @@ namespace Cyrofen.Customers.Jobs.Estimates
             if (System.Convert.ToString(cbxJobName.SelectedValue) == System.Guid.Empty.ToString())
             {
                 // go ahead and call the create guy.
-                Cyrofen.Jobs.Jobs_Customer cust = new Cyrofen.Jobs.Jobs_Customer();
+                Cyrofen.Jobs.Jobs_Customer create_job = new Cyrofen.Jobs.Jobs_Customer();
                 // The Guid.Empty entry opens the job form, and the selection is cleared so it does
                 // not stay selected.
-                cust.MdiParent = this.MdiParent;
-                cust.Show();
+                create_job.MdiParent = this.MdiParent;
+                create_job.Show();
                 cbxJobName.SelectedIndex = -1;
             }
             RefreshControls();
