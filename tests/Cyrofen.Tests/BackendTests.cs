@@ -278,7 +278,7 @@ namespace Cyrofen.Tests
             Assert.Equal(paid, payment.getAPPaymentID(grout));
             Assert.Equal(1, Count(payment.getAPPaymentsOnInvoice(grout)));
             Assert.Equal(50m, payment.getAnyPayments(grout));
-            Assert.Equal(grout, payment.getInvoiceNumberFromAPPaymentId(paid));
+            Assert.Equal(grout, payment.getInvoiceIdFromAPPaymentId(paid));
             Assert.Equal("Tile Depot Inc", payment.getSupplierNamefromAPPaymentID(paid));
             Assert.Equal("Grout", One(payment.getSupplierPayments(supplier))["Memo"]);
             Assert.Equal(50m, Dec(payment.getAllSupplierPayments(), "Amount"));

@@ -621,25 +621,25 @@ namespace Cyrofen.Backend.General
                 // A single cents digit is padded on the right, so ".5" means 50 cents.
                 string cents = input.Substring(input.IndexOf('.') + 1).PadRight(2, '0').Substring(0, 2);
                 if (cents == "00") cents = "0";
-                int inObj;
-                int inObj2Million;
-                int inObj3;
-                int inObj4;
-                inObj = Convert.ToInt32(dollars.Substring(0, 3));
-                string upperMillion = convertHundreds(inObj);
+                int intMillions;
+                int intThousands;
+                int intUnits;
+                int intCents;
+                intMillions = Convert.ToInt32(dollars.Substring(0, 3));
+                string millionsText = convertHundreds(intMillions);
 
-                inObj2Million = Convert.ToInt32(dollars.Substring(3, 3));
-                string hundredThousands = convertHundreds(inObj2Million);
+                intThousands = Convert.ToInt32(dollars.Substring(3, 3));
+                string thousandsText = convertHundreds(intThousands);
 
-                inObj3 = Convert.ToInt32(dollars.Substring(6, 3));
-                string thousands = convertHundreds(inObj3);
+                intUnits = Convert.ToInt32(dollars.Substring(6, 3));
+                string unitsText = convertHundreds(intUnits);
 
-                inObj4 = Convert.ToInt32(cents);
-                cents = convertHundreds(inObj4);
+                intCents = Convert.ToInt32(cents);
+                cents = convertHundreds(intCents);
                 // Zero groups are skipped, so 1000005 reads "One Million Five".
-                retval = upperMillion.Trim() == "" ? "" : upperMillion + " Million ";
-                retval += hundredThousands.Trim() == "" ? "" : hundredThousands + " Thousand ";
-                retval += thousands.Trim() == "" ? "" : thousands;
+                retval = millionsText.Trim() == "" ? "" : millionsText + " Million ";
+                retval += thousandsText.Trim() == "" ? "" : thousandsText + " Thousand ";
+                retval += unitsText.Trim() == "" ? "" : unitsText;
 
                 retval = retval.Length == 0 ? "Zero Dollars and " : retval + " Dollars and ";
                 // Singular only when the whole dollar part is one. "One Thousand One Dollars"

@@ -302,7 +302,7 @@ namespace Cyrofen.Backend.Objects
 
             return total;
         }
-        public System.Guid getInvoiceNumberFromAPPaymentId(System.Guid AP_Payment_Id)
+        public System.Guid getInvoiceIdFromAPPaymentId(System.Guid AP_Payment_Id)
         {
             Database.Database dba = new Database.Database();
 
@@ -426,7 +426,7 @@ namespace Cyrofen.Backend.Objects
                 dba.SQL_UPDATE(sql, ssc);
 
                 //[Update Invoice]
-                System.Guid Invoice_Id_Number = getInvoiceNumberFromAPPaymentId(AP_Payment_Id);
+                System.Guid Invoice_Id_Number = getInvoiceIdFromAPPaymentId(AP_Payment_Id);
                 // The invoice id is read back from the payment row. The update above changes only
                 // status, date and user, so the lookup still finds it.
                 sql = "";

@@ -261,17 +261,17 @@ namespace Cyrofen.Backend.Objects
         /// </summary>
         public DataTable Load_Accounts()
         {
-            DataTable Categories = new DataTable();
+            DataTable dtAccounts = new DataTable();
 
-                DataColumn CategoryIdNo = new DataColumn();
-                CategoryIdNo.DataType = System.Type.GetType("System.Guid");
-                CategoryIdNo.ColumnName = "Account_Id_Number";
-                Categories.Columns.Add(CategoryIdNo);
+                DataColumn AccountIdColumn = new DataColumn();
+                AccountIdColumn.DataType = System.Type.GetType("System.Guid");
+                AccountIdColumn.ColumnName = "Account_Id_Number";
+                dtAccounts.Columns.Add(AccountIdColumn);
 
-                DataColumn CategoryColumn = new DataColumn();
-                CategoryColumn.DataType = System.Type.GetType("System.String");
-                CategoryColumn.ColumnName = "Account_Name";
-                Categories.Columns.Add(CategoryColumn);
+                DataColumn AccountNameColumn = new DataColumn();
+                AccountNameColumn.DataType = System.Type.GetType("System.String");
+                AccountNameColumn.ColumnName = "Account_Name";
+                dtAccounts.Columns.Add(AccountNameColumn);
                 
                 Database.Database DB = new Database.Database();
                 string sqlCommand = "";
@@ -298,16 +298,16 @@ namespace Cyrofen.Backend.Objects
                             //Parent category found !!! 
                             //Adding the parent category to the new table.
 
-                            DataRow dr = Categories.NewRow();
+                            DataRow dr = dtAccounts.NewRow();
                             dr["Account_Id_Number"] = dtTemp.Rows[iRowCount]["Account_Id_Number"];
                             dr["Account_Name"] = dtTemp.Rows[iRowCount]["Account_Name"];
-                            Categories.Rows.Add(dr);
+                            dtAccounts.Rows.Add(dr);
 
                             Guid Account_Id = new Guid(Convert.ToString(dtTemp.Rows[iRowCount]["Account_Id_Number"]));
 
                             //FindAnyChildren() method finds all the 
                             //children of the parent category.
-                            FindAnyChildren(dtTemp, Categories, Account_Id);
+                            FindAnyChildren(dtTemp, dtAccounts, Account_Id);
                             // FindAnyChildren already restores the depth when it returns. The
                             // reset still makes sure the next root's children start at one level
                             // of indent.
@@ -316,7 +316,7 @@ namespace Cyrofen.Backend.Objects
                     }
                 }
 
-                return Categories;
+                return dtAccounts;
         }
 
         /// <summary>
@@ -325,7 +325,7 @@ namespace Cyrofen.Backend.Objects
         /// squared row checks. This assumes the Parent_Id links form a tree: a cycle among active
         /// accounts would recurse without end.
         /// </summary>
-        private DataTable FindAnyChildren(DataTable dtTemp, DataTable Categories, Guid Parent_Id)
+        private DataTable FindAnyChildren(DataTable dtTemp, DataTable dtAccounts, Guid Parent_Id)
         {
             try
             {
@@ -341,15 +341,15 @@ namespace Cyrofen.Backend.Objects
                     // Siblings keep the row order of dtTemp, because the query has no ORDER BY.
                     if (Parentid == Parent_Id)
                     {
-                        DataRow dr = Categories.NewRow();
+                        DataRow dr = dtAccounts.NewRow();
                         dr["Account_Id_Number"] = dtTemp.Rows[iRowCount]["Account_Id_Number"];
                         dr["Account_Name"] = sWhiteSpace + dtTemp.Rows[iRowCount]["Account_Name"];
-                        Categories.Rows.Add(dr);
+                        dtAccounts.Rows.Add(dr);
 
                         Guid Account_Id = new Guid(Convert.ToString(dtTemp.Rows[iRowCount]["Account_Id_Number"]));
 
                         //Recursive call to the function
-                        FindAnyChildren(dtTemp, Categories, Account_Id);
+                        FindAnyChildren(dtTemp, dtAccounts, Account_Id);
                     }
                 }
                
@@ -363,7 +363,7 @@ namespace Cyrofen.Backend.Objects
             // This also runs after the catch, so the depth is lowered once for every raise even
             // when a row fails to parse.
             WhiteSpaceCount--;
-            return Categories;
+            return dtAccounts;
         }
 
 

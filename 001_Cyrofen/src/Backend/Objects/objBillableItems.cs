@@ -135,7 +135,7 @@ namespace Cyrofen.Backend.Objects
             // replaced by the returned object, so the parameters below read the returned copy.
             oItemBillable = (objBillableItems)oValid.CleanDataForSQL(oItemBillable);
 
-            Database.Database oItem = new Database.Database();
+            Database.Database oDataBase = new Database.Database();
             try
             {
                 String sSQL = String.Empty;
@@ -167,7 +167,7 @@ namespace Cyrofen.Backend.Objects
                 oCommText.Parameters.Add(new SqlCeParameter("@User_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = oItemBillable.User_Id_Number;
                 
 
-                oItem.SQL_INSERT(sSQL, oCommText);
+                oDataBase.SQL_INSERT(sSQL, oCommText);
 
 
                 return 1;
@@ -185,7 +185,7 @@ namespace Cyrofen.Backend.Objects
         {
             try
             {
-                Database.Database oItem = new Database.Database();
+                Database.Database oDataBase = new Database.Database();
 
                 string sSQL = "";
                 sSQL += "DELETE FROM tbl_Billable_Items  WHERE Invoice_Id_Number=@Invoice_Id_Number;";
@@ -193,7 +193,7 @@ namespace Cyrofen.Backend.Objects
                 SqlCeCommand oComm = new SqlCeCommand();
                 oComm.Parameters.Add(new SqlCeParameter("@Invoice_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = Invoice_Id_Number;
 
-                oItem.SQL_DELETE(sSQL, oComm);
+                oDataBase.SQL_DELETE(sSQL, oComm);
                 return 1;
             }
             catch (Exception)
@@ -209,7 +209,7 @@ namespace Cyrofen.Backend.Objects
         public DataTable getAllBillableItemsbyJob(Guid Job_Id_Number)
         {
 
-            Database.Database oItem = new Backend.Database.Database();
+            Database.Database oDataBase = new Backend.Database.Database();
             string sSQL = "";
             sSQL += "SELECT Billable_Items_Id_Number, Supplier_Invoice_Id_Number, Invoice_Id_Number, Reference_Number, Item_Name, Quantity, GP_Percentage, Price, Cost, Tax, Billable, Status, Job_Id_Number FROM tbl_Billable_Items AS TBI WHERE Job_Id_Number=@Job_Id_Number AND Status=@Status AND Billable=@Billable";
 
@@ -218,7 +218,7 @@ namespace Cyrofen.Backend.Objects
             oComm.Parameters.Add(new SqlCeParameter("@Status", System.Data.SqlDbType.Int)).Value = 0;
             oComm.Parameters.Add(new SqlCeParameter("@Billable", System.Data.SqlDbType.Int)).Value = 1;
 
-            return oItem.SQL_SELECT(sSQL, oComm);
+            return oDataBase.SQL_SELECT(sSQL, oComm);
         }
 
         /// <summary>
@@ -228,7 +228,7 @@ namespace Cyrofen.Backend.Objects
         public DataTable getAllBillableItemsbyJobWithSupplierInfo(Guid Job_Id_Number)
         {
 
-            Database.Database oItem = new Backend.Database.Database();
+            Database.Database oDataBase = new Backend.Database.Database();
             string sSQL = "";
             sSQL = "SELECT TS.Name, TSI.Bill_Date, TBI.Item_Name, TBI.Billable, TBI.Status, TBI.Job_Id_Number ";
             sSQL += "FROM tbl_Supplier AS TS INNER JOIN ";
@@ -239,7 +239,7 @@ namespace Cyrofen.Backend.Objects
             SqlCeCommand oComm = new SqlCeCommand();
             oComm.Parameters.Add(new SqlCeParameter("@Job_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = Job_Id_Number;
 
-            return oItem.SQL_SELECT(sSQL, oComm);
+            return oDataBase.SQL_SELECT(sSQL, oComm);
         }
 
         /// <summary>
@@ -249,7 +249,7 @@ namespace Cyrofen.Backend.Objects
         public DataTable getAllBillableItemsbyCustomerWithSupplierInfo(Guid Customer_Id_Number)
         {
 
-            Database.Database oItem = new Backend.Database.Database();
+            Database.Database oDataBase = new Backend.Database.Database();
             string sSQL = "";
             sSQL = "SELECT TS.Name, TSI.Bill_Date, TBI.Billable_Items_Id_Number, TBI.Item_Name, TBI.Billable, TBI.Status ";
             sSQL += "FROM tbl_Supplier AS TS INNER JOIN ";
@@ -262,7 +262,7 @@ namespace Cyrofen.Backend.Objects
             SqlCeCommand oComm = new SqlCeCommand();
             oComm.Parameters.Add(new SqlCeParameter("@Customer_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = Customer_Id_Number;
 
-            return oItem.SQL_SELECT(sSQL, oComm);
+            return oDataBase.SQL_SELECT(sSQL, oComm);
         }
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace Cyrofen.Backend.Objects
         public DataTable getAllBillableItemsbySupplier(Guid Supplier_Id_Number)
         {
 
-            Database.Database oItem = new Backend.Database.Database();
+            Database.Database oDataBase = new Backend.Database.Database();
             string sSQL = "";
             sSQL = "SELECT TS.Name, TSI.Bill_Date, TBI.Item_Name, TBI.Status, TBI.Quantity, TBI.Cost, TBI.Tax, TC.Company_Name, TJ.JobName, TBI.Invoice_Id_Number ";
             sSQL += "FROM tbl_Supplier AS TS INNER JOIN ";
@@ -285,7 +285,7 @@ namespace Cyrofen.Backend.Objects
             SqlCeCommand oComm = new SqlCeCommand();
             oComm.Parameters.Add(new SqlCeParameter("@Supplier_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = Supplier_Id_Number;
 
-            return oItem.SQL_SELECT(sSQL, oComm);
+            return oDataBase.SQL_SELECT(sSQL, oComm);
         }
 
         /// <summary>
@@ -360,7 +360,7 @@ namespace Cyrofen.Backend.Objects
         public DataTable getAllBillableItemsbyCustomerWithSupplierInfo2(Guid Supplier_Id)
         {
 
-            Database.Database oItem = new Backend.Database.Database();
+            Database.Database oDataBase = new Backend.Database.Database();
             string sSQL = "";
             sSQL = "SELECT TS.Name, TSI.Bill_Date, TBI.Item_Name, TBI.Billable, TBI.Status, TC.Customer_Id_Number, TC.Company_Name ";
             sSQL += "FROM tbl_Supplier AS TS INNER JOIN ";
@@ -377,7 +377,7 @@ namespace Cyrofen.Backend.Objects
             oComm.Parameters.Add(new SqlCeParameter("@Supplier_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = Supplier_Id;
             oComm.Parameters.Add(new SqlCeParameter("@Billable", System.Data.SqlDbType.TinyInt)).Value = 1;
 
-            return oItem.SQL_SELECT(sSQL, oComm);
+            return oDataBase.SQL_SELECT(sSQL, oComm);
         }
 
         /// <summary>

@@ -219,7 +219,7 @@ namespace Cyrofen.Backend.Objects
         /// The argument is matched against the credit id. SUM over no matching uses gives NULL,
         /// which becomes 0; a failed query also returns 0.
         /// </summary>
-        public decimal GetCreditUsesSUMByCustomerCreditID(Guid Invoice_Id)
+        public decimal GetCreditUsesSUMByCustomerCreditID(Guid Customer_Credit_Id)
         {
             Database.Database db = new Database.Database();
             try
@@ -230,7 +230,7 @@ namespace Cyrofen.Backend.Objects
                 SqlString += "WHERE TCCU.Customer_Credit_Id_Number=@Customer_Credit_Id_Number;";
 
                 SqlCeCommand Command = new SqlCeCommand();
-                Command.Parameters.Add(new SqlCeParameter("@Customer_Credit_Id_Number", SqlDbType.UniqueIdentifier)).Value = Invoice_Id;
+                Command.Parameters.Add(new SqlCeParameter("@Customer_Credit_Id_Number", SqlDbType.UniqueIdentifier)).Value = Customer_Credit_Id;
                 DataTable DS = db.SQL_SELECT(SqlString, Command);
 
                 Decimal AmountUsed = 0;

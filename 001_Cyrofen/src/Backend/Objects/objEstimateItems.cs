@@ -80,7 +80,7 @@ namespace Cyrofen.Backend.Objects
         /// </summary>
         public int InsertEstimateItem(objEstimateItems item)
         {
-            Database.Database oItem = new Database.Database();
+            Database.Database oDatabase = new Database.Database();
             try
             {
                 String sSQL = String.Empty;
@@ -100,7 +100,7 @@ namespace Cyrofen.Backend.Objects
                 oCommText.Parameters.Add(new SqlCeParameter("@Quantity", System.Data.SqlDbType.Decimal)).Value = item.quantity;
                 oCommText.Parameters.Add(new SqlCeParameter("@CreationDate", System.Data.SqlDbType.DateTime)).Value = item.creationDate;
                 
-                oItem.SQL_INSERT(sSQL, oCommText);
+                oDatabase.SQL_INSERT(sSQL, oCommText);
                 return 1;
             }
             catch (Exception ex)
@@ -121,7 +121,7 @@ namespace Cyrofen.Backend.Objects
         {
             try
             {
-                Database.Database oItem = new Database.Database();
+                Database.Database oDatabase = new Database.Database();
 
                 string sSQL = "";
                 sSQL += "UPDATE tbl_Estimate_Items SET Estimate_Id_Number=@estimateID, Item_Name=@item, Reference_Number=@reference, GP_Percentage=@gpPercentage, Quantity=@quantity, Price=@price, Cost=@cost, " +
@@ -139,7 +139,7 @@ namespace Cyrofen.Backend.Objects
                 oComm.Parameters.Add(new SqlCeParameter("@creationDate", System.Data.SqlDbType.DateTime)).Value = item.creationDate;
                 oComm.Parameters.Add(new SqlCeParameter("@estimateItemID", System.Data.SqlDbType.UniqueIdentifier)).Value = item.estimateItemID;
 
-                oItem.SQL_UPDATE(sSQL, oComm);
+                oDatabase.SQL_UPDATE(sSQL, oComm);
 
                 return 1;
             }
@@ -157,7 +157,7 @@ namespace Cyrofen.Backend.Objects
         {
             try
             {
-                Database.Database oItem = new Database.Database();
+                Database.Database oDatabase = new Database.Database();
 
                 string sSQL = "";
                 sSQL += "DELETE FROM tbl_Estimate_Items  WHERE Estimate_Items_Id_Number=@Estimate_Items_Id_Number;";
@@ -165,7 +165,7 @@ namespace Cyrofen.Backend.Objects
                 SqlCeCommand oComm = new SqlCeCommand();
                 oComm.Parameters.Add(new SqlCeParameter("@Estimate_Items_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = Estimate_Item_Id;
 
-                oItem.SQL_DELETE(sSQL, oComm);
+                oDatabase.SQL_DELETE(sSQL, oComm);
                 return 1;
             }
             catch (Exception)
@@ -181,7 +181,7 @@ namespace Cyrofen.Backend.Objects
         {
             try
             {
-                Database.Database oItem = new Database.Database();
+                Database.Database oDatabase = new Database.Database();
 
                 string sSQL = "";
                 sSQL += "DELETE FROM tbl_Estimate_Items  WHERE Estimate_Id_Number=@Estimate_Id_Number;";
@@ -189,7 +189,7 @@ namespace Cyrofen.Backend.Objects
                 SqlCeCommand oComm = new SqlCeCommand();
                 oComm.Parameters.Add(new SqlCeParameter("@Estimate_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = Estimate_Id;
 
-                oItem.SQL_DELETE(sSQL, oComm);
+                oDatabase.SQL_DELETE(sSQL, oComm);
                 return 1;
             }
             catch (Exception)
@@ -204,7 +204,7 @@ namespace Cyrofen.Backend.Objects
         /// </summary>
         public DataTable getAllEstimateItems(Guid estimateID)
         {
-            Database.Database oItemTypes = new Database.Database();
+            Database.Database oDatabase = new Database.Database();
             string sSQL = "";
 
             sSQL += "SELECT TE.Estimate_Id_Number, TEI.Item_Name, TEI.Reference_Number, TEI.Quantity, TEI.GP_Percentage, TEI.Price, TEI.Cost, TEI.Tax, TEI.CreationDate ";
@@ -214,7 +214,7 @@ namespace Cyrofen.Backend.Objects
             SqlCeCommand oComm = new SqlCeCommand();
             oComm.Parameters.Add(new SqlCeParameter("@Estimate_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = estimateID;
 
-            return oItemTypes.SQL_SELECT(sSQL, oComm);
+            return oDatabase.SQL_SELECT(sSQL, oComm);
         }
 
     }

@@ -468,7 +468,7 @@ namespace Cyrofen.Backend.Objects
         /// Returns the Invoice_Id_Number of the first row matching all four values, or Guid.Empty
         /// when none match. Creation_Date and Cost must equal the stored values exactly.
         /// </summary>
-        public System.Guid getInsertedInvoiceNumber(System.Guid inJob_Id_Number, string inDescription, DateTime inCreation_Date, float inCost)
+        public System.Guid getInsertedInvoiceId(System.Guid inJob_Id_Number, string inDescription, DateTime inCreation_Date, float inCost)
         {
             Cyrofen.Backend.Database.Database db = new Backend.Database.Database();
             string query = "";
@@ -682,7 +682,7 @@ namespace Cyrofen.Backend.Objects
             Objects.objCustomer O_Customer = new Objects.objCustomer();
             // Billing terms are read from Customer_Id alone and then applied to every invoice
             // returned, so pass the customer even when filtering by job.
-            int DueDate = O_Customer.GetCustomerBillingTerms(Customer_Id);
+            int BillingTerms = O_Customer.GetCustomerBillingTerms(Customer_Id);
             System.Data.DataTable dt = new System.Data.DataTable();
             System.Data.DataColumn Column = new System.Data.DataColumn("Amount");
             dt.Columns.Add(Column);
@@ -732,7 +732,7 @@ namespace Cyrofen.Backend.Objects
                     // billing terms. diff.Days counts whole days since that due date, truncated
                     // toward zero, so it is negative only when the due date is at least one full
                     // day ahead.
-                    System.DateTime _DueDate = GF.getDueDate(Convert.ToDateTime(dt_Invoices.Rows[i]["Creation_Date"]), DueDate);
+                    System.DateTime _DueDate = GF.getDueDate(Convert.ToDateTime(dt_Invoices.Rows[i]["Creation_Date"]), BillingTerms);
                     DateTime current = DateTime.Now;
                     TimeSpan diff = current.Subtract(_DueDate);
                     if (diff.Days < 0)
@@ -780,12 +780,12 @@ namespace Cyrofen.Backend.Objects
             DateTime start = now;
             DateTime end = now;
 
-            int DueDate = O_Supplier.GetSupplierBillingTerms(Supplier_Id);
+            int BillingTerms = O_Supplier.GetSupplierBillingTerms(Supplier_Id);
             int extraDays = 0;
             // Turns the supplier's billing-terms code into a day offset that pushes every aging
             // window further into the past. Code 1 gives -10, 2 gives -20, 3 gives -30 and 4 gives
             // -60. Code 0 and any other code give 0.
-            switch (DueDate)
+            switch (BillingTerms)
             {
                 case 0:
                     {

@@ -130,8 +130,8 @@ namespace Cyrofen.Backend.Objects
             {
                 // The SQL text and the parameter-only command go to the database helper
                 // separately, so every placeholder in the text needs a matching parameter below.
-                string parameters = String.Empty;
-                parameters = "INSERT INTO tbl_Job (Job_Id_Number, Customer_Id_Number, Supervisor_Name, Supervisor_Phone, Address, Status, ModifiedDate, CreationDate, JobStartDate, JobEndDate, Notes, JobName, User_Id_Number ) Values (@Job_Id_Number, @Customer_Id_Number, @Supervisor_Name, @Supervisor_Phone, @Address, @Status, @ModifiedDate, @CreationDate, @JobStartDate, @JobEndDate, @Notes, @JobName, @User_Id_Number );";
+                string strSQL = String.Empty;
+                strSQL = "INSERT INTO tbl_Job (Job_Id_Number, Customer_Id_Number, Supervisor_Name, Supervisor_Phone, Address, Status, ModifiedDate, CreationDate, JobStartDate, JobEndDate, Notes, JobName, User_Id_Number ) Values (@Job_Id_Number, @Customer_Id_Number, @Supervisor_Name, @Supervisor_Phone, @Address, @Status, @ModifiedDate, @CreationDate, @JobStartDate, @JobEndDate, @Notes, @JobName, @User_Id_Number );";
 
                 // Job Table
                 SqlCeCommand jobCommand = new SqlCeCommand();
@@ -150,7 +150,7 @@ namespace Cyrofen.Backend.Objects
                 jobCommand.Parameters.Add(new SqlCeParameter("@JobName", SqlDbType.NVarChar)).Value = job.jobName;
                 jobCommand.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier)).Value = job.User_Id_Number;
 
-                dbase.SQL_INSERT(parameters, jobCommand);
+                dbase.SQL_INSERT(strSQL, jobCommand);
                 return 1;
             }
             catch (Exception)
@@ -177,8 +177,8 @@ namespace Cyrofen.Backend.Objects
 
                 #region "Job"
                 // Job Table
-                string parameters = "";
-                parameters += "UPDATE tbl_Job SET Customer_Id_Number=@customerID, JobName=@jobName, Supervisor_Name=@supervisorName, Supervisor_Phone=@supervisorPhone, Address=@streetAddress, Status=@status, ModifiedDate=@modifiedDate, CreationDate=@creationDate, JobStartDate=@jobStartDate, JobEndDate=@jobEndDate, Notes=@notes, User_Id_Number=@User_Id_Number WHERE Job_Id_Number=@jobID;";
+                string strSQL = "";
+                strSQL += "UPDATE tbl_Job SET Customer_Id_Number=@customerID, JobName=@jobName, Supervisor_Name=@supervisorName, Supervisor_Phone=@supervisorPhone, Address=@streetAddress, Status=@status, ModifiedDate=@modifiedDate, CreationDate=@creationDate, JobStartDate=@jobStartDate, JobEndDate=@jobEndDate, Notes=@notes, User_Id_Number=@User_Id_Number WHERE Job_Id_Number=@jobID;";
                 SqlCeCommand jobCommand = new SqlCeCommand();
                 jobCommand.Parameters.Add(new SqlCeParameter("@customerID", SqlDbType.UniqueIdentifier)).Value = job.customerID;
                 jobCommand.Parameters.Add(new SqlCeParameter("@jobName", SqlDbType.NVarChar)).Value = job.jobName;
@@ -193,7 +193,7 @@ namespace Cyrofen.Backend.Objects
                 jobCommand.Parameters.Add(new SqlCeParameter("@notes", SqlDbType.NVarChar)).Value = job.notes;
                 jobCommand.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier)).Value = job.User_Id_Number;
                 jobCommand.Parameters.Add(new SqlCeParameter("@jobID", SqlDbType.UniqueIdentifier)).Value = jobID;
-                dbase.SQL_UPDATE(parameters, jobCommand);
+                dbase.SQL_UPDATE(strSQL, jobCommand);
 
                 #endregion
 
@@ -216,11 +216,11 @@ namespace Cyrofen.Backend.Objects
         {
             Database.Database dbase = new Database.Database();
 
-            string parameters = "";
-            parameters += "SELECT TC.Company_Name, TJ.JobName, TJ.Customer_Id_Number, TJ.Job_Id_Number, TC.Company_Id_Number FROM tbl_Job AS TJ INNER JOIN tbl_Customer AS TC ON TJ.Customer_Id_Number = TC.Customer_Id_Number WHERE TC.Company_Id_Number=@Company_Id_Number";
+            string strSQL = "";
+            strSQL += "SELECT TC.Company_Name, TJ.JobName, TJ.Customer_Id_Number, TJ.Job_Id_Number, TC.Company_Id_Number FROM tbl_Job AS TJ INNER JOIN tbl_Customer AS TC ON TJ.Customer_Id_Number = TC.Customer_Id_Number WHERE TC.Company_Id_Number=@Company_Id_Number";
             SqlCeCommand jobCommand = new SqlCeCommand();
             jobCommand.Parameters.Add(new SqlCeParameter("@Company_Id_Number", SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
-            DataTable result = dbase.SQL_SELECT(parameters, jobCommand);
+            DataTable result = dbase.SQL_SELECT(strSQL, jobCommand);
             return result;
         }
 
@@ -231,11 +231,11 @@ namespace Cyrofen.Backend.Objects
         {
             Database.Database dbase = new Database.Database();
 
-            string parameters = "";
-            parameters += "SELECT TJ.Job_Id_Number, TJ.JobName, TC.Company_Id_Number, TC.Company_Name FROM tbl_Job AS TJ INNER JOIN tbl_Customer AS TC ON TJ.Customer_Id_Number = TC.Customer_Id_Number WHERE TC.Company_Id_Number=@Company_Id_Number";
+            string strSQL = "";
+            strSQL += "SELECT TJ.Job_Id_Number, TJ.JobName, TC.Company_Id_Number, TC.Company_Name FROM tbl_Job AS TJ INNER JOIN tbl_Customer AS TC ON TJ.Customer_Id_Number = TC.Customer_Id_Number WHERE TC.Company_Id_Number=@Company_Id_Number";
             SqlCeCommand jobCommand = new SqlCeCommand();
             jobCommand.Parameters.Add(new SqlCeParameter("@Company_Id_Number", SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
-            DataTable result = dbase.SQL_SELECT(parameters, jobCommand);
+            DataTable result = dbase.SQL_SELECT(strSQL, jobCommand);
             return result;
         }
 
@@ -248,11 +248,11 @@ namespace Cyrofen.Backend.Objects
             objJob job = new objJob();
 
             Database.Database dbase = new Database.Database();
-            string parameters = "";
-            parameters += "SELECT * FROM tbl_Job WHERE Job_Id_Number=@Job_Id_Number;";
+            string strSQL = "";
+            strSQL += "SELECT * FROM tbl_Job WHERE Job_Id_Number=@Job_Id_Number;";
             SqlCeCommand jobCommand = new SqlCeCommand();
             jobCommand.Parameters.Add(new SqlCeParameter("@Job_Id_Number", SqlDbType.UniqueIdentifier)).Value = jobID;
-            DataTable results = dbase.SQL_SELECT(parameters, jobCommand);
+            DataTable results = dbase.SQL_SELECT(strSQL, jobCommand);
 
             job.Job_Id_Number = new Guid(results.Rows[0]["Job_Id_Number"].ToString());
             job.customerID = new Guid(results.Rows[0]["Customer_Id_Number"].ToString());
@@ -290,11 +290,11 @@ namespace Cyrofen.Backend.Objects
         {
             objJob job = new objJob();
             Database.Database dbase = new Database.Database();
-            string parameters = "";
-            parameters += "SELECT * FROM tbl_Job WHERE Customer_Id_Number=@Customer_Id_Number;";
+            string strSQL = "";
+            strSQL += "SELECT * FROM tbl_Job WHERE Customer_Id_Number=@Customer_Id_Number;";
             SqlCeCommand jobCommand = new SqlCeCommand();
             jobCommand.Parameters.Add(new SqlCeParameter("@Customer_Id_Number", SqlDbType.UniqueIdentifier)).Value = customerID;
-            DataTable results = dbase.SQL_SELECT(parameters, jobCommand);
+            DataTable results = dbase.SQL_SELECT(strSQL, jobCommand);
 
             return results;
         }
@@ -308,11 +308,11 @@ namespace Cyrofen.Backend.Objects
         {
             objJob job = new objJob();
             Database.Database dbase = new Database.Database();
-            string parameters = "";
-            parameters += "SELECT TCom.Company_Id_Number, TCus.Company_Name, TJ.JobName, TJ.Job_Id_Number, TJ.Supervisor_Phone, TJ.Address, TJ.City, TJ.State, TJ.Zip FROM tbl_Job AS TJ INNER JOIN tbl_Customer AS TCus ON TJ.Customer_Id_Number = TCus.Customer_Id_Number INNER JOIN tbl_Company AS TCom ON TCus.Company_Id_Number = TCom.Company_Id_Number WHERE TCom.Company_Id_Number=@Company_Id_Number";
+            string strSQL = "";
+            strSQL += "SELECT TCom.Company_Id_Number, TCus.Company_Name, TJ.JobName, TJ.Job_Id_Number, TJ.Supervisor_Phone, TJ.Address, TJ.City, TJ.State, TJ.Zip FROM tbl_Job AS TJ INNER JOIN tbl_Customer AS TCus ON TJ.Customer_Id_Number = TCus.Customer_Id_Number INNER JOIN tbl_Company AS TCom ON TCus.Company_Id_Number = TCom.Company_Id_Number WHERE TCom.Company_Id_Number=@Company_Id_Number";
             SqlCeCommand jobCommand = new SqlCeCommand();
             jobCommand.Parameters.Add(new SqlCeParameter("@Company_Id_Number", SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
-            DataTable results = dbase.SQL_SELECT(parameters, jobCommand);
+            DataTable results = dbase.SQL_SELECT(strSQL, jobCommand);
 
             return results;
         }
@@ -326,13 +326,13 @@ namespace Cyrofen.Backend.Objects
             //Grab all invoices with the Job_Id_Number
             Database.Database dbase = new Database.Database();
             decimal jobBalance = 0;
-            string parameters = "";
-            parameters += "SELECT SUM(TI.Total + TI.Tax) AS InvoiceTotals FROM tbl_Job AS TJ INNER JOIN tbl_Invoice AS TI ON TJ.Job_Id_Number = TI.Job_Id_Number WHERE TJ.Job_Id_Number=@Job_Id_Number AND TI.Status=@Status";
+            string strSQL = "";
+            strSQL += "SELECT SUM(TI.Total + TI.Tax) AS InvoiceTotals FROM tbl_Job AS TJ INNER JOIN tbl_Invoice AS TI ON TJ.Job_Id_Number = TI.Job_Id_Number WHERE TJ.Job_Id_Number=@Job_Id_Number AND TI.Status=@Status";
             SqlCeCommand jobCommand = new SqlCeCommand();
             jobCommand.Parameters.Add(new SqlCeParameter("@Job_Id_Number", SqlDbType.UniqueIdentifier)).Value = Job_Id_Number;
             // Only invoices whose Status equals 1 are counted.
             jobCommand.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = 1;
-            DataTable results = dbase.SQL_SELECT(parameters, jobCommand);
+            DataTable results = dbase.SQL_SELECT(strSQL, jobCommand);
 
             // SUM over no matching invoices still yields one row, but its value is NULL. That is
             // why DBNull is checked here and not just the row count.

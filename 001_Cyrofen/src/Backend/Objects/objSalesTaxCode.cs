@@ -149,7 +149,7 @@ namespace Cyrofen.Backend.Objects
 
         public Cyrofen.Backend.Objects.objSalesTaxCode Load_TaxCode(Guid Sales_Tax_Code_Id_Number)
         {
-            Cyrofen.Backend.Objects.objSalesTaxCode msg = new Cyrofen.Backend.Objects.objSalesTaxCode();
+            Cyrofen.Backend.Objects.objSalesTaxCode TaxCode = new Cyrofen.Backend.Objects.objSalesTaxCode();
             Cyrofen.Backend.Database.Database db = new Cyrofen.Backend.Database.Database();
 
             string SQL_Query2 = "";
@@ -160,17 +160,17 @@ namespace Cyrofen.Backend.Objects
 
             cmd2.Parameters.Add(new SqlCeParameter("@Sales_Tax_Code_Id_Number", SqlDbType.UniqueIdentifier)).Value = Sales_Tax_Code_Id_Number;
            
-            DataTable Subscription_Table = db.SQL_SELECT(SQL_Query2, cmd2);
+            DataTable dt = db.SQL_SELECT(SQL_Query2, cmd2);
 
-            msg.Sales_Tax_Agency_Id_Number = new Guid(Subscription_Table.Rows[0]["Sales_Tax_Agency_Id_Number"].ToString());
+            TaxCode.Sales_Tax_Agency_Id_Number = new Guid(dt.Rows[0]["Sales_Tax_Agency_Id_Number"].ToString());
 
-            msg.Code_Name = Subscription_Table.Rows[0]["Code_Name"].ToString();
-            msg.Percentage = GF.Cdecimal(Subscription_Table.Rows[0]["Percentage"]);
-            msg.Note =  Subscription_Table.Rows[0]["Note"].ToString();
-            msg.Date =Convert.ToDateTime( Subscription_Table.Rows[0]["Date"]);
-            msg.Status = Convert.ToInt16( Subscription_Table.Rows[0]["Status"]);          
+            TaxCode.Code_Name = dt.Rows[0]["Code_Name"].ToString();
+            TaxCode.Percentage = GF.Cdecimal(dt.Rows[0]["Percentage"]);
+            TaxCode.Note =  dt.Rows[0]["Note"].ToString();
+            TaxCode.Date =Convert.ToDateTime( dt.Rows[0]["Date"]);
+            TaxCode.Status = Convert.ToInt16( dt.Rows[0]["Status"]);          
 
-            return msg;
+            return TaxCode;
         }
 
 
