@@ -86,7 +86,7 @@ namespace Cyrofen.Backend.General
         public System.DateTime getDueDate(DateTime Creation_Date, int Billing_Term)
         {
             int intDaysToAdd = 0;
-            switch ((int)Billing_Term)
+            switch (Billing_Term)
             {
                 case (int)BillingTerm.DueOnReceipt:
                     intDaysToAdd = 0;

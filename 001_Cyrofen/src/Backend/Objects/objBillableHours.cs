@@ -201,22 +201,22 @@ namespace Cyrofen.Backend.Objects
 
                 // Any Guid property left unset is written as Guid.Empty, not NULL.
                 SqlCeCommand objCommand = new SqlCeCommand();
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Billable_Hours_Id_Number", SqlDbType.UniqueIdentifier))).Value = oBillableHours.Billable_Hours_Id_Number;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Employee_Job_Hours_Id_Number", SqlDbType.UniqueIdentifier))).Value = oBillableHours.Employee_Job_Hours_Id_Number;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Invoice_Id_Number", SqlDbType.UniqueIdentifier))).Value = oBillableHours.Invoice_Id_Number;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Job_Id_Number", SqlDbType.UniqueIdentifier))).Value = oBillableHours.Job_Id_Number;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Item_Name", SqlDbType.NVarChar))).Value = oBillableHours.Item_Name;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Reference_Number", SqlDbType.NVarChar))).Value = oBillableHours.Reference_Number;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Quantity", SqlDbType.Decimal))).Value = oBillableHours.Quantity;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@GP_Percentage", SqlDbType.Decimal))).Value = oBillableHours.GP_Percentage;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Price", SqlDbType.Money))).Value = oBillableHours.Price;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Cost", SqlDbType.Money))).Value = oBillableHours.Cost;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Tax", SqlDbType.Money))).Value = oBillableHours.Tax;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Billable", SqlDbType.TinyInt))).Value = oBillableHours.Billable;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int))).Value = oBillableHours.Status;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@CreationDate", SqlDbType.DateTime))).Value = oBillableHours.CreationDate;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@ModifiedDate", SqlDbType.DateTime))).Value = oBillableHours.ModifiedDate;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier))).Value = oBillableHours.User_Id_Number;
+                objCommand.Parameters.Add(new SqlCeParameter("@Billable_Hours_Id_Number", SqlDbType.UniqueIdentifier)).Value = oBillableHours.Billable_Hours_Id_Number;
+                objCommand.Parameters.Add(new SqlCeParameter("@Employee_Job_Hours_Id_Number", SqlDbType.UniqueIdentifier)).Value = oBillableHours.Employee_Job_Hours_Id_Number;
+                objCommand.Parameters.Add(new SqlCeParameter("@Invoice_Id_Number", SqlDbType.UniqueIdentifier)).Value = oBillableHours.Invoice_Id_Number;
+                objCommand.Parameters.Add(new SqlCeParameter("@Job_Id_Number", SqlDbType.UniqueIdentifier)).Value = oBillableHours.Job_Id_Number;
+                objCommand.Parameters.Add(new SqlCeParameter("@Item_Name", SqlDbType.NVarChar)).Value = oBillableHours.Item_Name;
+                objCommand.Parameters.Add(new SqlCeParameter("@Reference_Number", SqlDbType.NVarChar)).Value = oBillableHours.Reference_Number;
+                objCommand.Parameters.Add(new SqlCeParameter("@Quantity", SqlDbType.Decimal)).Value = oBillableHours.Quantity;
+                objCommand.Parameters.Add(new SqlCeParameter("@GP_Percentage", SqlDbType.Decimal)).Value = oBillableHours.GP_Percentage;
+                objCommand.Parameters.Add(new SqlCeParameter("@Price", SqlDbType.Money)).Value = oBillableHours.Price;
+                objCommand.Parameters.Add(new SqlCeParameter("@Cost", SqlDbType.Money)).Value = oBillableHours.Cost;
+                objCommand.Parameters.Add(new SqlCeParameter("@Tax", SqlDbType.Money)).Value = oBillableHours.Tax;
+                objCommand.Parameters.Add(new SqlCeParameter("@Billable", SqlDbType.TinyInt)).Value = oBillableHours.Billable;
+                objCommand.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = oBillableHours.Status;
+                objCommand.Parameters.Add(new SqlCeParameter("@CreationDate", SqlDbType.DateTime)).Value = oBillableHours.CreationDate;
+                objCommand.Parameters.Add(new SqlCeParameter("@ModifiedDate", SqlDbType.DateTime)).Value = oBillableHours.ModifiedDate;
+                objCommand.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier)).Value = oBillableHours.User_Id_Number;
 
                 database.SQL_INSERT(SQL, objCommand);
 
@@ -270,7 +270,7 @@ namespace Cyrofen.Backend.Objects
                     "WHERE TBH.Employee_Job_Hours_Id_Number=@Employee_Job_Hours_Id_Number";
 
             SqlCeCommand objCommand = new SqlCeCommand();
-            ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Employee_Job_Hours_Id_Number", SqlDbType.UniqueIdentifier))).Value = Employee_Job_Hours_Id;
+            objCommand.Parameters.Add(new SqlCeParameter("@Employee_Job_Hours_Id_Number", SqlDbType.UniqueIdentifier)).Value = Employee_Job_Hours_Id;
 
             return database.SQL_SELECT(SQL, objCommand);
 
@@ -286,10 +286,10 @@ namespace Cyrofen.Backend.Objects
             String SQL = "";
             SQL += "SELECT * FROM tbl_Billable_Hours WHERE Job_Id_Number=@Job_Id_Number AND Status=@Status AND Billable=@Billable";
             SqlCeCommand objCommand = new SqlCeCommand();
-            ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Job_Id_Number", SqlDbType.UniqueIdentifier))).Value = Job_Id_Number;
+            objCommand.Parameters.Add(new SqlCeParameter("@Job_Id_Number", SqlDbType.UniqueIdentifier)).Value = Job_Id_Number;
             //To calculate Revenue on Job based on if the item is to be included to Job Revenue
-            ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int))).Value = 0;            
-            ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Billable", SqlDbType.Int))).Value = 1;            
+            objCommand.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = 0;            
+            objCommand.Parameters.Add(new SqlCeParameter("@Billable", SqlDbType.Int)).Value = 1;            
             return database.SQL_SELECT(SQL, objCommand);
         }
 
@@ -303,7 +303,7 @@ namespace Cyrofen.Backend.Objects
             String SQL = "";
             SQL += "DELETE FROM tbl_Billable_Hours WHERE Employee_Job_Hours_Id_Number=@Employee_Job_Hours_Id_Number";
             SqlCeCommand objCommand = new SqlCeCommand();
-            ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Employee_Job_Hours_Id_Number", SqlDbType.UniqueIdentifier))).Value = EmployeeJobHoursId;
+            objCommand.Parameters.Add(new SqlCeParameter("@Employee_Job_Hours_Id_Number", SqlDbType.UniqueIdentifier)).Value = EmployeeJobHoursId;
             database.SQL_DELETE(SQL, objCommand);
         }
 
@@ -330,7 +330,7 @@ namespace Cyrofen.Backend.Objects
                     "WHERE TBH.Job_Id_Number=@Job_Id_Number";
 
             SqlCeCommand objCommand = new SqlCeCommand();
-            ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Job_Id_Number", SqlDbType.UniqueIdentifier))).Value = Job_Id_Number;
+            objCommand.Parameters.Add(new SqlCeParameter("@Job_Id_Number", SqlDbType.UniqueIdentifier)).Value = Job_Id_Number;
 
             return database.SQL_SELECT(SQL, objCommand);
         }
@@ -352,7 +352,7 @@ namespace Cyrofen.Backend.Objects
                    "WHERE TC.Customer_Id_Number=@Customer_Id_Number";
 
             SqlCeCommand objCommand = new SqlCeCommand();
-            ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Customer_Id_Number", SqlDbType.UniqueIdentifier))).Value = Customer_Id_Number;
+            objCommand.Parameters.Add(new SqlCeParameter("@Customer_Id_Number", SqlDbType.UniqueIdentifier)).Value = Customer_Id_Number;
 
             return database.SQL_SELECT(SQL, objCommand);
         }
@@ -371,11 +371,11 @@ namespace Cyrofen.Backend.Objects
                 String SQL = "";
                 SQL += "UPDATE tbl_Billable_Hours SET Status=@Status, ModifiedDate=@ModifiedDate, User_Id_Number=@User_Id_Number, BilledInvoice=@BilledInvoice WHERE Billable_Hours_Id_Number=@Billable_Hours_Id_Number";
                 SqlCeCommand objCommand = new SqlCeCommand();
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int))).Value = Status;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@ModifiedDate", SqlDbType.DateTime))).Value = DateTime.Now;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier))).Value = Current_User.User_Id_Number;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Billable_Hours_Id_Number", SqlDbType.UniqueIdentifier))).Value = inBill_Hours_Id_Number;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@BilledInvoice", SqlDbType.UniqueIdentifier))).Value = BilledInvoice;
+                objCommand.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = Status;
+                objCommand.Parameters.Add(new SqlCeParameter("@ModifiedDate", SqlDbType.DateTime)).Value = DateTime.Now;
+                objCommand.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier)).Value = Current_User.User_Id_Number;
+                objCommand.Parameters.Add(new SqlCeParameter("@Billable_Hours_Id_Number", SqlDbType.UniqueIdentifier)).Value = inBill_Hours_Id_Number;
+                objCommand.Parameters.Add(new SqlCeParameter("@BilledInvoice", SqlDbType.UniqueIdentifier)).Value = BilledInvoice;
                 database.SQL_UPDATE(SQL, objCommand);
 
                 return 1;
@@ -407,10 +407,10 @@ namespace Cyrofen.Backend.Objects
                 // Status, time and user.
                 SQL += "UPDATE tbl_Billable_Hours SET Status=@Status, ModifiedDate=@ModifiedDate, User_Id_Number=@User_Id_Number WHERE BilledInvoice=@BilledInvoice";
                 SqlCeCommand objCommand = new SqlCeCommand();
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int))).Value = Status;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@ModifiedDate", SqlDbType.DateTime))).Value = DateTime.Now;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier))).Value = Current_User.User_Id_Number;
-                ((SqlCeParameter)objCommand.Parameters.Add(new SqlCeParameter("@BilledInvoice", SqlDbType.UniqueIdentifier))).Value = inBilledInvoice;
+                objCommand.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = Status;
+                objCommand.Parameters.Add(new SqlCeParameter("@ModifiedDate", SqlDbType.DateTime)).Value = DateTime.Now;
+                objCommand.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier)).Value = Current_User.User_Id_Number;
+                objCommand.Parameters.Add(new SqlCeParameter("@BilledInvoice", SqlDbType.UniqueIdentifier)).Value = inBilledInvoice;
                 database.SQL_UPDATE(SQL, objCommand);
 
                 return 1;

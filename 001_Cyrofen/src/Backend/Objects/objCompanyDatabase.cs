@@ -43,9 +43,7 @@ namespace Cyrofen.Backend.Objects {
         public static string Database_Base64_Database_Name() {
             General_Functions General_Functions = new General_Functions();
 
-            string strBase64_Database_Name = General_Functions.Base64Encode(Database_Name);
-
-            return strBase64_Database_Name;
+            return General_Functions.Base64Encode(Database_Name);
         }
 
         public static string Connection_String() {
@@ -81,10 +79,7 @@ namespace Cyrofen.Backend.Objects {
                         "tbl_States ";
 
             SqlCeCommand objSQLCommand = new SqlCeCommand();
-            DataTable intStates = new DataTable();
-            intStates = Database.SQL_SELECT(strSQL, objSQLCommand);
-
-            return intStates;
+            return Database.SQL_SELECT(strSQL, objSQLCommand);
         }
         #endregion
 
@@ -110,10 +105,7 @@ namespace Cyrofen.Backend.Objects {
 
             SqlCeCommand objSQLCommand = new SqlCeCommand();
             objSQLCommand.Parameters.Add(new SqlCeParameter("@Company_Id_Number", SqlDbType.UniqueIdentifier)).Value = "00000000-0000-0000-0000-000000000000";
-            DataTable intCompany_Details = new DataTable();
-            intCompany_Details = Database.SQL_SELECT(strSQL, objSQLCommand);
-
-            return intCompany_Details;
+            return Database.SQL_SELECT(strSQL, objSQLCommand);
         }
 
         /// <summary>

@@ -268,8 +268,7 @@ namespace Cyrofen.Backend.Objects
                 // there should only be 1 return - ....get thereturn transaction..
                 Guid Customer_Credit_Id_Number = new Guid(Convert.ToString(DS.Rows[0]["Customer_Credit_Id_Number"]));
 
-                Decimal AmountUsed = GetCreditUsesSUMByCustomerCreditID(Customer_Credit_Id_Number);
-                return AmountUsed;
+                return GetCreditUsesSUMByCustomerCreditID(Customer_Credit_Id_Number);
 
             }
             catch (Exception ex)

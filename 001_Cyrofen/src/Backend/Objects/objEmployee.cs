@@ -77,8 +77,7 @@ namespace Cyrofen.Backend.Objects
                 System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand();
                 cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@Job_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = Job_Id;
 
-                System.Data.DataTable table = DB.SQL_SELECT(sqlString, cmd);
-                return table;
+                return DB.SQL_SELECT(sqlString, cmd);
             }
             catch (Exception)
             {
@@ -569,8 +568,7 @@ namespace Cyrofen.Backend.Objects
             cmd.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = 0;
             cmd.Parameters.Add(new SqlCeParameter("@Company_Id_Number", SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
 
-            System.Data.DataTable table = DB.SQL_SELECT(sqlString, cmd);
-            return table;
+            return DB.SQL_SELECT(sqlString, cmd);
         }
 
         /// <summary>
@@ -585,8 +583,7 @@ namespace Cyrofen.Backend.Objects
             System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand();
             cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@Company_Id_Number", SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
 
-            System.Data.DataTable table = DB.SQL_SELECT(sqlString, cmd);
-            return table;
+            return DB.SQL_SELECT(sqlString, cmd);
         }
 
         /// <summary>
@@ -603,8 +600,7 @@ namespace Cyrofen.Backend.Objects
             cmd.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = 0;
             cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@Company_Id_Number", SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
 
-            System.Data.DataTable table = DB.SQL_SELECT(sqlString, cmd);
-            return table;
+            return DB.SQL_SELECT(sqlString, cmd);
         }
 
         /// <summary>

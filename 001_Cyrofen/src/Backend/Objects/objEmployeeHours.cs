@@ -110,8 +110,7 @@ namespace Cyrofen.Backend.Objects
             sSQL += "SELECT * FROM tbl_Employee_Job_Hours WHERE Employee_Id_Number=@Employee_Id_Number;";
             SqlCeCommand SqlCmd = new SqlCeCommand();
             SqlCmd.Parameters.Add(new SqlCeParameter("@Employee_Id_Number", SqlDbType.UniqueIdentifier)).Value = inEmployee_Id;
-            DataTable dt = Database.SQL_SELECT(sSQL, SqlCmd);
-            return dt;
+            return Database.SQL_SELECT(sSQL, SqlCmd);
         }
 
         public void DeleteEmployeeHoursEntry(Guid inEmployeeJobHoursId)

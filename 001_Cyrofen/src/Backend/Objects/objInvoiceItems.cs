@@ -113,7 +113,7 @@ namespace Cyrofen.Backend.Objects
                 Validation V = new Validation();
                 // The parameters below are read from the object CleanDataForSQL returns, so any
                 // changes it makes are what gets stored.
-                item = (objInvoiceItems) V.CleanDataForSQL((objInvoiceItems)item);
+                item = (objInvoiceItems) V.CleanDataForSQL(item);
 
                 String query = string.Empty;
                 query = "INSERT INTO tbl_Invoice_Items (Invoice_Items_Id_Number, Invoice_Id_Number, Item_Name, Reference_Number, GP_Percentage, Price, Cost, Tax, Quantity, ModifiedDate, CreationDate ) Values (@Invoice_Items_Id_Number, @Invoice_Id_Number, @Item_Name, @Reference_Number, @GP_Percentage, @Price, @Cost, @Tax, @Quantity, @ModifiedDate, @CreationDate );";

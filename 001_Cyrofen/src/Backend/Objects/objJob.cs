@@ -220,8 +220,7 @@ namespace Cyrofen.Backend.Objects
             strSQL += "SELECT TC.Company_Name, TJ.JobName, TJ.Customer_Id_Number, TJ.Job_Id_Number, TC.Company_Id_Number FROM tbl_Job AS TJ INNER JOIN tbl_Customer AS TC ON TJ.Customer_Id_Number = TC.Customer_Id_Number WHERE TC.Company_Id_Number=@Company_Id_Number";
             SqlCeCommand jobCommand = new SqlCeCommand();
             jobCommand.Parameters.Add(new SqlCeParameter("@Company_Id_Number", SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
-            DataTable result = dbase.SQL_SELECT(strSQL, jobCommand);
-            return result;
+            return dbase.SQL_SELECT(strSQL, jobCommand);
         }
 
         /// <summary>
@@ -235,8 +234,7 @@ namespace Cyrofen.Backend.Objects
             strSQL += "SELECT TJ.Job_Id_Number, TJ.JobName, TC.Company_Id_Number, TC.Company_Name FROM tbl_Job AS TJ INNER JOIN tbl_Customer AS TC ON TJ.Customer_Id_Number = TC.Customer_Id_Number WHERE TC.Company_Id_Number=@Company_Id_Number";
             SqlCeCommand jobCommand = new SqlCeCommand();
             jobCommand.Parameters.Add(new SqlCeParameter("@Company_Id_Number", SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
-            DataTable result = dbase.SQL_SELECT(strSQL, jobCommand);
-            return result;
+            return dbase.SQL_SELECT(strSQL, jobCommand);
         }
 
         /// <summary>
@@ -294,9 +292,7 @@ namespace Cyrofen.Backend.Objects
             strSQL += "SELECT * FROM tbl_Job WHERE Customer_Id_Number=@Customer_Id_Number;";
             SqlCeCommand jobCommand = new SqlCeCommand();
             jobCommand.Parameters.Add(new SqlCeParameter("@Customer_Id_Number", SqlDbType.UniqueIdentifier)).Value = customerID;
-            DataTable results = dbase.SQL_SELECT(strSQL, jobCommand);
-
-            return results;
+            return dbase.SQL_SELECT(strSQL, jobCommand);
         }
 
         /// <summary>
@@ -312,9 +308,7 @@ namespace Cyrofen.Backend.Objects
             strSQL += "SELECT TCom.Company_Id_Number, TCus.Company_Name, TJ.JobName, TJ.Job_Id_Number, TJ.Supervisor_Phone, TJ.Address, TJ.City, TJ.State, TJ.Zip FROM tbl_Job AS TJ INNER JOIN tbl_Customer AS TCus ON TJ.Customer_Id_Number = TCus.Customer_Id_Number INNER JOIN tbl_Company AS TCom ON TCus.Company_Id_Number = TCom.Company_Id_Number WHERE TCom.Company_Id_Number=@Company_Id_Number";
             SqlCeCommand jobCommand = new SqlCeCommand();
             jobCommand.Parameters.Add(new SqlCeParameter("@Company_Id_Number", SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
-            DataTable results = dbase.SQL_SELECT(strSQL, jobCommand);
-
-            return results;
+            return dbase.SQL_SELECT(strSQL, jobCommand);
         }
 
         /// <summary>

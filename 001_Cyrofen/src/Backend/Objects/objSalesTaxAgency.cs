@@ -124,24 +124,24 @@ namespace Cyrofen.Backend.Objects
                 // command text itself is passed separately to the Database call.
                 SqlCeCommand cmd = new SqlCeCommand();
                 // The caller supplies the key. This method never generates one.
-                cmd.Parameters.Add(new SqlCeParameter("@Sales_Tax_Agency_Id_Number", SqlDbType.UniqueIdentifier)).Value = (object)Agency.Sales_Tax_Agency_Id_Number;
-                cmd.Parameters.Add(new SqlCeParameter("@Account_Id_Number", SqlDbType.UniqueIdentifier)).Value = (object)Agency.Account_Id_Number;
-                cmd.Parameters.Add(new SqlCeParameter("@Agency_Name", SqlDbType.NVarChar)).Value = (object)Agency.Agency_Name;
-                cmd.Parameters.Add(new SqlCeParameter("@Address", SqlDbType.NVarChar)).Value = (object)Agency.Address;
-                cmd.Parameters.Add(new SqlCeParameter("@City", SqlDbType.NVarChar)).Value = (object)Agency.City;
-                cmd.Parameters.Add(new SqlCeParameter("@State", SqlDbType.Int)).Value = (object)Agency.State;
-                cmd.Parameters.Add(new SqlCeParameter("@Zip", SqlDbType.NVarChar)).Value = (object)Agency.Zip;
-                cmd.Parameters.Add(new SqlCeParameter("@Office_Phone", SqlDbType.NVarChar)).Value = (object)Agency.Office_Phone;
-                cmd.Parameters.Add(new SqlCeParameter("@Office_Fax", SqlDbType.NVarChar)).Value = (object)Agency.Office_Fax;
-                cmd.Parameters.Add(new SqlCeParameter("@Email", SqlDbType.NVarChar)).Value = (object)Agency.Email;
-                cmd.Parameters.Add(new SqlCeParameter("@Payment_Term", SqlDbType.Int)).Value = (object)Agency.Payment_Term;
-                cmd.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = (object)Agency.Status;
+                cmd.Parameters.Add(new SqlCeParameter("@Sales_Tax_Agency_Id_Number", SqlDbType.UniqueIdentifier)).Value = Agency.Sales_Tax_Agency_Id_Number;
+                cmd.Parameters.Add(new SqlCeParameter("@Account_Id_Number", SqlDbType.UniqueIdentifier)).Value = Agency.Account_Id_Number;
+                cmd.Parameters.Add(new SqlCeParameter("@Agency_Name", SqlDbType.NVarChar)).Value = Agency.Agency_Name;
+                cmd.Parameters.Add(new SqlCeParameter("@Address", SqlDbType.NVarChar)).Value = Agency.Address;
+                cmd.Parameters.Add(new SqlCeParameter("@City", SqlDbType.NVarChar)).Value = Agency.City;
+                cmd.Parameters.Add(new SqlCeParameter("@State", SqlDbType.Int)).Value = Agency.State;
+                cmd.Parameters.Add(new SqlCeParameter("@Zip", SqlDbType.NVarChar)).Value = Agency.Zip;
+                cmd.Parameters.Add(new SqlCeParameter("@Office_Phone", SqlDbType.NVarChar)).Value = Agency.Office_Phone;
+                cmd.Parameters.Add(new SqlCeParameter("@Office_Fax", SqlDbType.NVarChar)).Value = Agency.Office_Fax;
+                cmd.Parameters.Add(new SqlCeParameter("@Email", SqlDbType.NVarChar)).Value = Agency.Email;
+                cmd.Parameters.Add(new SqlCeParameter("@Payment_Term", SqlDbType.Int)).Value = Agency.Payment_Term;
+                cmd.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = Agency.Status;
                 // Both dates are taken from the object as given and are not filled in here. An
                 // unset DateTime is year 1, which is below the datetime range that starts in 1753,
                 // so the insert fails and returns -1.
-                cmd.Parameters.Add(new SqlCeParameter("@CreationDate", SqlDbType.DateTime)).Value = (object)Agency.CreationDate;
-                cmd.Parameters.Add(new SqlCeParameter("@ModifiedDate", SqlDbType.DateTime)).Value = (object)Agency.ModifiedDate;
-                cmd.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier)).Value = (object)Agency.User_Id_Number;                
+                cmd.Parameters.Add(new SqlCeParameter("@CreationDate", SqlDbType.DateTime)).Value = Agency.CreationDate;
+                cmd.Parameters.Add(new SqlCeParameter("@ModifiedDate", SqlDbType.DateTime)).Value = Agency.ModifiedDate;
+                cmd.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier)).Value = Agency.User_Id_Number;                
 
                 a.SQL_INSERT(CmdText, cmd);
 
@@ -173,22 +173,22 @@ namespace Cyrofen.Backend.Objects
                           "WHERE Sales_Tax_Agency_Id_Number=@AgencyID;";
 
                 SqlCeCommand cmd = new SqlCeCommand();
-                cmd.Parameters.Add(new SqlCeParameter("@Agency_Name", SqlDbType.NVarChar)).Value = (object)Agency.Agency_Name;
-                cmd.Parameters.Add(new SqlCeParameter("@Address", SqlDbType.NVarChar)).Value = (object)Agency.Address;
-                cmd.Parameters.Add(new SqlCeParameter("@City", SqlDbType.NVarChar)).Value = (object)Agency.City;
-                cmd.Parameters.Add(new SqlCeParameter("@State", SqlDbType.Int)).Value = (object)Agency.State;
-                cmd.Parameters.Add(new SqlCeParameter("@Zip", SqlDbType.NVarChar)).Value = (object)Agency.Zip;
-                cmd.Parameters.Add(new SqlCeParameter("@Office_Phone", SqlDbType.NVarChar)).Value = (object)Agency.Office_Phone;
-                cmd.Parameters.Add(new SqlCeParameter("@Office_Fax", SqlDbType.NVarChar)).Value = (object)Agency.Office_Fax;
-                cmd.Parameters.Add(new SqlCeParameter("@Email", SqlDbType.NVarChar)).Value = (object)Agency.Email;
-                cmd.Parameters.Add(new SqlCeParameter("@Payment_Term", SqlDbType.Int)).Value = (object)Agency.Payment_Term;
-                cmd.Parameters.Add(new SqlCeParameter("@Account_Id_Number", SqlDbType.UniqueIdentifier)).Value = (object)Agency.Account_Id_Number;
-                cmd.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = (object)Agency.Status;
+                cmd.Parameters.Add(new SqlCeParameter("@Agency_Name", SqlDbType.NVarChar)).Value = Agency.Agency_Name;
+                cmd.Parameters.Add(new SqlCeParameter("@Address", SqlDbType.NVarChar)).Value = Agency.Address;
+                cmd.Parameters.Add(new SqlCeParameter("@City", SqlDbType.NVarChar)).Value = Agency.City;
+                cmd.Parameters.Add(new SqlCeParameter("@State", SqlDbType.Int)).Value = Agency.State;
+                cmd.Parameters.Add(new SqlCeParameter("@Zip", SqlDbType.NVarChar)).Value = Agency.Zip;
+                cmd.Parameters.Add(new SqlCeParameter("@Office_Phone", SqlDbType.NVarChar)).Value = Agency.Office_Phone;
+                cmd.Parameters.Add(new SqlCeParameter("@Office_Fax", SqlDbType.NVarChar)).Value = Agency.Office_Fax;
+                cmd.Parameters.Add(new SqlCeParameter("@Email", SqlDbType.NVarChar)).Value = Agency.Email;
+                cmd.Parameters.Add(new SqlCeParameter("@Payment_Term", SqlDbType.Int)).Value = Agency.Payment_Term;
+                cmd.Parameters.Add(new SqlCeParameter("@Account_Id_Number", SqlDbType.UniqueIdentifier)).Value = Agency.Account_Id_Number;
+                cmd.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = Agency.Status;
                 // The stored modified time is always the local clock at the time of the update.
                 // Agency.ModifiedDate is ignored.
-                cmd.Parameters.Add(new SqlCeParameter("@ModifiedDate", SqlDbType.DateTime)).Value = (object)DateTime.Now;
-                cmd.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier)).Value = (object)Agency.User_Id_Number;
-                cmd.Parameters.Add(new SqlCeParameter("@AgencyID", SqlDbType.UniqueIdentifier)).Value = (object)AgencyID;                
+                cmd.Parameters.Add(new SqlCeParameter("@ModifiedDate", SqlDbType.DateTime)).Value = DateTime.Now;
+                cmd.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier)).Value = Agency.User_Id_Number;
+                cmd.Parameters.Add(new SqlCeParameter("@AgencyID", SqlDbType.UniqueIdentifier)).Value = AgencyID;                
 
                 a.SQL_UPDATE(CmdText, cmd);
                 return (1);
@@ -214,11 +214,11 @@ namespace Cyrofen.Backend.Objects
 
             SqlCeCommand cmd = new SqlCeCommand();
             // Disabling always writes the fixed status value 2.
-            cmd.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = (object)2;
-            cmd.Parameters.Add(new SqlCeParameter("@ModifiedDate", SqlDbType.DateTime)).Value = (object)DateTime.Now;
+            cmd.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = 2;
+            cmd.Parameters.Add(new SqlCeParameter("@ModifiedDate", SqlDbType.DateTime)).Value = DateTime.Now;
             // The user stamped on the row comes from Current_User, not from a parameter.
-            cmd.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier)).Value = (object)Current_User.User_Id_Number;
-            cmd.Parameters.Add(new SqlCeParameter("@Sales_Tax_Agency_Id_Number", SqlDbType.UniqueIdentifier)).Value = (object)AgencyID;
+            cmd.Parameters.Add(new SqlCeParameter("@User_Id_Number", SqlDbType.UniqueIdentifier)).Value = Current_User.User_Id_Number;
+            cmd.Parameters.Add(new SqlCeParameter("@Sales_Tax_Agency_Id_Number", SqlDbType.UniqueIdentifier)).Value = AgencyID;
             
             a.SQL_UPDATE(CmdText, cmd);            
         }
@@ -231,7 +231,7 @@ namespace Cyrofen.Backend.Objects
             String CmdText = "";
             CmdText = CmdText + "SELECT * FROM tbl_Sales_Tax_Agency WHERE Sales_Tax_Agency_Id_Number=@Sales_Tax_Agency_Id_Number;";
             SqlCeCommand cmd = new SqlCeCommand();
-            cmd.Parameters.Add(new SqlCeParameter("@Sales_Tax_Agency_Id_Number", SqlDbType.UniqueIdentifier)).Value = (object)Sales_Tax_Agency_Id_Number;
+            cmd.Parameters.Add(new SqlCeParameter("@Sales_Tax_Agency_Id_Number", SqlDbType.UniqueIdentifier)).Value = Sales_Tax_Agency_Id_Number;
             // There is no check for an empty result. If the id matches no row, Rows[0] throws
             // IndexOutOfRangeException.
             DataTable Agency_Detail = a.SQL_SELECT (CmdText,cmd);
@@ -282,7 +282,7 @@ namespace Cyrofen.Backend.Objects
             // null.
             CmdText = CmdText + "SELECT Agency_Name FROM tbl_Sales_Tax_Agency WHERE Sales_Tax_Agency_Id_Number=@Sales_Tax_Agency_Id_Number";
             SqlCeCommand cmd = new SqlCeCommand();
-            cmd.Parameters.Add(new SqlCeParameter("@Sales_Tax_Agency_Id_Number", SqlDbType.UniqueIdentifier)).Value = (object)AgencyId;
+            cmd.Parameters.Add(new SqlCeParameter("@Sales_Tax_Agency_Id_Number", SqlDbType.UniqueIdentifier)).Value = AgencyId;
             return (a.SQL_SELECT(CmdText , cmd));
         }
     }

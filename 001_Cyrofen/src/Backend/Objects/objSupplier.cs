@@ -126,8 +126,7 @@ namespace Cyrofen.Backend.Objects
             SqlCeCommand cmd = new SqlCeCommand();
             // Suppliers of other companies never appear, even though they live in the same table.
             cmd.Parameters.Add(new SqlCeParameter("@Company_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
-            DataTable dt = DA.SQL_SELECT(str, cmd);
-            return dt;
+            return DA.SQL_SELECT(str, cmd);
         }
 
         /// <summary>
@@ -144,8 +143,7 @@ namespace Cyrofen.Backend.Objects
 
             SqlCeCommand cmd = new SqlCeCommand();
             cmd.Parameters.Add(new SqlCeParameter("@Company_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
-            DataTable dt = DA.SQL_SELECT(str, cmd);
-            return dt;
+            return DA.SQL_SELECT(str, cmd);
         }
 
         /// <summary>

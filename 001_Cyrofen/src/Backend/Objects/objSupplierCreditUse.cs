@@ -126,9 +126,7 @@ namespace Cyrofen.Backend.Objects
                 SqlCeCommand cmd = new SqlCeCommand();
                 cmd.Parameters.Add(new SqlCeParameter("@Supplier_Credit_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = Supplier_Credit_Id_Number;
                 
-                DataTable oSupplierCreditUse = oDatabase.SQL_SELECT(SQL, cmd);
-
-                return oSupplierCreditUse;
+                return oDatabase.SQL_SELECT(SQL, cmd);
             }
             catch (Exception X)
             {
