@@ -605,8 +605,8 @@ namespace Cyrofen.Backend.Objects
 
 
                 SqlCeCommand SQLCommand = new SqlCeCommand();
-                SQLCommand.Parameters.Add(new SqlCeParameter("@Account_Type1", SqlDbType.Int)).Value = 2;
-                SQLCommand.Parameters.Add(new SqlCeParameter("@Account_Type2", SqlDbType.Int)).Value = 1;
+                SQLCommand.Parameters.Add(new SqlCeParameter("@Account_Type1", SqlDbType.Int)).Value = (int)AccountType.Expense;
+                SQLCommand.Parameters.Add(new SqlCeParameter("@Account_Type2", SqlDbType.Int)).Value = (int)AccountType.Income;
                 SQLCommand.Parameters.Add(new SqlCeParameter("@Company_Id_Number", SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
 
                 return DB.SQL_SELECT(sqlCommand, SQLCommand);

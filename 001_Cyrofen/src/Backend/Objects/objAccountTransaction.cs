@@ -208,7 +208,7 @@ namespace Cyrofen.Backend.Objects
             SqlCeCommand cmd = new SqlCeCommand();
             cmd.Parameters.Add(new SqlCeParameter("@Transaction_Type", SqlDbType.Int)).Value = 1;
             cmd.Parameters.Add(new SqlCeParameter("@Referral_Id", SqlDbType.UniqueIdentifier)).Value = AP_Payment_Id_Number;
-            cmd.Parameters.Add(new SqlCeParameter("@Referral_Type", SqlDbType.Int)).Value = 2; //Referral to AP Payment
+            cmd.Parameters.Add(new SqlCeParameter("@Referral_Type", SqlDbType.Int)).Value = JournalType.AP_Payment; //Referral to AP Payment
             cmd.Parameters.Add(new SqlCeParameter("@Company_Id_Number", SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
             return db.SQL_SELECT(sql, cmd);
         }

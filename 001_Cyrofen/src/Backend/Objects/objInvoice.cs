@@ -589,7 +589,7 @@ namespace Cyrofen.Backend.Objects
             query += "ORDER BY TI.CreationDate DESC";
             System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand();
             cmd.Parameters.Add("@Company_Id_Number", System.Data.SqlDbType.UniqueIdentifier).Value = objCompany.Company_Id_Number;
-            cmd.Parameters.Add("@Status", System.Data.SqlDbType.Int).Value = 1;
+            cmd.Parameters.Add("@Status", System.Data.SqlDbType.Int).Value = (int)InvoiceStatus.Unpaid;
             return db.SQL_SELECT(query, cmd);
         }
 

@@ -325,7 +325,7 @@ namespace Cyrofen.Backend.Objects
             SqlCeCommand jobCommand = new SqlCeCommand();
             jobCommand.Parameters.Add(new SqlCeParameter("@Job_Id_Number", SqlDbType.UniqueIdentifier)).Value = Job_Id_Number;
             // Only invoices whose Status equals 1 are counted.
-            jobCommand.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = 1;
+            jobCommand.Parameters.Add(new SqlCeParameter("@Status", SqlDbType.Int)).Value = (int)InvoiceStatus.Unpaid;
             DataTable results = dbase.SQL_SELECT(strSQL, jobCommand);
 
             // SUM over no matching invoices still yields one row, but its value is NULL. That is

@@ -223,7 +223,7 @@ namespace Cyrofen.Backend.Objects
            cmd.Parameters.Add(new SqlCeParameter("@Company_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = objCompany.Company_Id_Number;
            // Excludes rows by the parent invoice's status in tbl_Invoice, not by the tax record's
            // own status.
-           cmd.Parameters.Add(new SqlCeParameter("@Status", System.Data.SqlDbType.Int)).Value = 2;
+           cmd.Parameters.Add(new SqlCeParameter("@Status", System.Data.SqlDbType.Int)).Value = (int)InvoiceStatus.Voided;
 
            return DB.SQL_SELECT(sCmd, cmd);
 
