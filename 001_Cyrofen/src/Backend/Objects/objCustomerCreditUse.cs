@@ -219,7 +219,7 @@ namespace Cyrofen.Backend.Objects
         /// The argument is matched against the credit id. SUM over no matching uses gives NULL,
         /// which becomes 0; a failed query also returns 0.
         /// </summary>
-        public decimal GetCreditUsesSUMByCustomerCreditID(Guid Invoice_Id)
+        public decimal GetCreditUsesSUMByCustomerCreditID(Guid Customer_Credit_Id)
         {
             Database.Database db = new Database.Database();
             try
@@ -230,7 +230,7 @@ namespace Cyrofen.Backend.Objects
                 SqlString += "WHERE TCCU.Customer_Credit_Id_Number=@Customer_Credit_Id_Number;";
 
                 SqlCeCommand Command = new SqlCeCommand();
-                Command.Parameters.Add(new SqlCeParameter("@Customer_Credit_Id_Number", SqlDbType.UniqueIdentifier)).Value = Invoice_Id;
+                Command.Parameters.Add(new SqlCeParameter("@Customer_Credit_Id_Number", SqlDbType.UniqueIdentifier)).Value = Customer_Credit_Id;
                 DataTable DS = db.SQL_SELECT(SqlString, Command);
 
                 Decimal AmountUsed = 0;
@@ -268,8 +268,7 @@ namespace Cyrofen.Backend.Objects
                 // there should only be 1 return - ....get thereturn transaction..
                 Guid Customer_Credit_Id_Number = new Guid(Convert.ToString(DS.Rows[0]["Customer_Credit_Id_Number"]));
 
-                Decimal AmountUsed = GetCreditUsesSUMByCustomerCreditID(Customer_Credit_Id_Number);
-                return AmountUsed;
+                return GetCreditUsesSUMByCustomerCreditID(Customer_Credit_Id_Number);
 
             }
             catch (Exception ex)
