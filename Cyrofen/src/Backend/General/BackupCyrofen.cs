@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Net.Security;
 using Cyrofen.Backend.Objects;
 using System.IO;
@@ -28,7 +29,7 @@ namespace Cyrofen.Backend.General
             FtpWebRequest reqFTP;
             reqFTP = (FtpWebRequest)WebRequest.Create(new Uri("ftp://files.example/cyrofenbackups/" + FolderName));
             reqFTP.Method = WebRequestMethods.Ftp.MakeDirectory;
-            reqFTP.Credentials = new NetworkCredential("FTP_USERNAME", "FTP_PASSWORD");
+            reqFTP.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["BackupFtpUsername"], ConfigurationManager.AppSettings["BackupFtpPassword"]);
             reqFTP.EnableSsl = true;
             // MakeDirectory fails when the folder already exists, so a WebException here is
             // ignored and the upload goes ahead.
@@ -46,7 +47,7 @@ namespace Cyrofen.Backend.General
             reqFTP.Method = WebRequestMethods.Ftp.UploadFile;
 
             //specify the login credentials
-            reqFTP.Credentials = new NetworkCredential("FTP_USERNAME", "FTP_PASSWORD");
+            reqFTP.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["BackupFtpUsername"], ConfigurationManager.AppSettings["BackupFtpPassword"]);
             reqFTP.EnableSsl = true;
 
             // open file to upload... 

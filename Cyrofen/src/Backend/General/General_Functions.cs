@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.Net;
 using System.IO;
@@ -309,8 +310,8 @@ namespace Cyrofen.Backend.General
                     }
 
                     NetworkCredential mailAuthentication = new NetworkCredential(
-                        "postmaster@company.example",
-                        "SMTP_PASSWORD");
+                        ConfigurationManager.AppSettings["MailUsername"],
+                        ConfigurationManager.AppSettings["MailPassword"]);
 
                     // Renames the caller's report object, so the attachment is named "Report" plus
                     // the extension the renderer returns.
@@ -393,8 +394,8 @@ namespace Cyrofen.Backend.General
                     }
 
                     NetworkCredential mailAuthentication = new NetworkCredential(
-                        "postmaster@company.example",
-                        "SMTP_PASSWORD");
+                        ConfigurationManager.AppSettings["MailUsername"],
+                        ConfigurationManager.AppSettings["MailPassword"]);
 
 
                     // The caller's stream may have been left at its end after writing the
@@ -454,8 +455,8 @@ namespace Cyrofen.Backend.General
                     }
 
                     NetworkCredential mailAuthentication = new NetworkCredential(
-                        "postmaster@company.example",
-                        "SMTP_PASSWORD");
+                        ConfigurationManager.AppSettings["MailUsername"],
+                        ConfigurationManager.AppSettings["MailPassword"]);
 
                     /*Create the mail message*/
                     MailMessage message = new MailMessage(

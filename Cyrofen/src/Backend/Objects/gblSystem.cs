@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Windows.Forms;
 using Cyrofen;
@@ -26,8 +27,8 @@ namespace Cyrofen.Backend.Objects
         /// </summary>
         public static string DatabaseName = ProductKey;
         public static string DatabaseUsername = ProductKey;
-        public static string DatabasePassword = "<database-password>";
-        public static string LocalDatabasePassword = "<database-password>";
+        public static string DatabasePassword = ConfigurationManager.AppSettings["DatabasePassword"];
+        public static string LocalDatabasePassword = ConfigurationManager.AppSettings["LocalDatabasePassword"];
 
         public static string RemoteDatabaseLocation = "ws1.dataservice.example";
 
@@ -83,7 +84,7 @@ namespace Cyrofen.Backend.Objects
        public static String getReportingDatabaseConnectionString()
        {
            string Server = "";
-           Server = "Server=reporting.dataservice.example;Database=<reporting-database>;User=<reporting-user>;Password=<reporting-password>;";
+           Server = "Server=reporting.dataservice.example;Database=<reporting-database>;User=" + ConfigurationManager.AppSettings["ReportingDatabaseUser"] + ";Password=" + ConfigurationManager.AppSettings["ReportingDatabasePassword"] + ";";
 
            return Server;
        }
@@ -95,7 +96,7 @@ namespace Cyrofen.Backend.Objects
        public static String getRemoteDatabaseConnectionString()
        {
            string Server = "";
-           Server = "Data Source=ws1.dataservice.example; Initial Catalog=" + DatabaseName + "; Persist Security Info=True;User ID=CyrofenClient;Password=<remote-database-password>;";
+           Server = "Data Source=ws1.dataservice.example; Initial Catalog=" + DatabaseName + "; Persist Security Info=True;User ID=" + ConfigurationManager.AppSettings["RemoteDatabaseUser"] + ";Password=" + ConfigurationManager.AppSettings["RemoteDatabasePassword"] + ";";
            return Server;
        }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Net;
 
@@ -16,7 +17,7 @@ namespace Cyrofen.Backend.Services
             {
                 FtpWebRequest request = (FtpWebRequest)FtpWebRequest.Create("ftp://docs.example/" + DocumentName + ".pdf");
 
-                request.Credentials = new NetworkCredential("docftp.docs.example", "<FTP_PASSWORD>");
+                request.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["DocumentFtpUsername"], ConfigurationManager.AppSettings["DocumentFtpPassword"]);
                 request.UsePassive = true;
                 request.KeepAlive = true;
                 request.UseBinary = true;
