@@ -479,6 +479,7 @@ namespace Cyrofen.Tests
             Bill(supplier, 5001, 40m, 0m, 3);
             Assert.Equal(5001, Int(oInvoice.getAllInvoicesBySupplier(supplier), "Invoice_Number"));
             Assert.Equal(dunn, oInvoice.getCustomerIdFromInvoice(old));
+            Assert.Equal(old, oInvoice.getInsertedInvoiceId(kitchen, "Invoice 1001", now.AddDays(-45), 0f));
 
             // Aged receivables: not yet due, 1-30, 31-60, 61-90 and 91+ days past due.
             Func<Guid, Guid, decimal[]> aged = (customer, job) => oInvoice.getCustomerAgedAccountsReceivableTotals(customer, job).Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["Amount"])).ToArray();
@@ -517,6 +518,7 @@ namespace Cyrofen.Tests
             Exec("INSERT INTO tbl_Bank_Transaction (Bank_Transaction_Category_Id, Amount) VALUES (1, 40), (1, 60), (2, 10)");
             objCustomerCredit credit = Stamp(new objCustomerCredit { Customer_Credit_Id_Number = Guid.NewGuid(), Customer_Id_Number = dunn, Invoice_Id_Number = refund, Amount = 20m, Status = 10 });
             credit.InsertCustomerCredit(credit);
+            Assert.Equal(Guid.Empty, credit.GetCustomerCreditIdByInvoiceId(open));   // an invoice with no credit
             objCustomerCreditUse used = Stamp(new objCustomerCreditUse { Customer_Credit_Use_Id_Number = Guid.NewGuid(), Customer_Credit_Id_Number = credit.Customer_Credit_Id_Number, Invoice_Id_Number = open, Memo = "Credit", Amount = 20m });
             used.InsertCustomerCreditUse(used);
             Entry(bank, 0, 20m, open, 3, 2);

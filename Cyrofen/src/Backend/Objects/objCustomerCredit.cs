@@ -335,13 +335,13 @@ namespace Cyrofen.Backend.Objects
         }
 
         /// <summary>
-        /// The result starts as a new random Guid. It is returned unchanged when no row matches or
-        /// the lookup throws. If several credits share the invoice, the first row returned is used.
+        /// The result starts as Guid.Empty. It is returned unchanged when no row matches or the
+        /// lookup throws. If several credits share the invoice, the first row returned is used.
         /// </summary>
         public Guid GetCustomerCreditIdByInvoiceId(Guid Invoice_Id_Number)
         {
             Database.Database cyrofenDb = new Database.Database();
-            Guid Customer_Credit_Id_Number = Guid.NewGuid();
+            Guid Customer_Credit_Id_Number = Guid.Empty;
             try
             {
                 string strSql = string.Empty;

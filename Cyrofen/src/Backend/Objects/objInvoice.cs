@@ -472,7 +472,7 @@ namespace Cyrofen.Backend.Objects
         {
             Cyrofen.Backend.Database.Database db = new Backend.Database.Database();
             string query = "";
-            query += "SELECT Invoice_Id_Number FROM tbl_Invoice_Items WHERE Job_Id_Number=@Job_Id_Number AND Description=@Description AND Creation_Date=@Creation_Date AND Cost=@Cost";
+            query += "SELECT Invoice_Id_Number FROM tbl_Invoice WHERE Job_Id_Number=@Job_Id_Number AND Description=@Description AND Creation_Date=@Creation_Date AND Cost=@Cost";
             System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand();
             cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@Job_Id_Number", System.Data.SqlDbType.UniqueIdentifier)).Value = inJob_Id_Number;
             cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@Description", System.Data.SqlDbType.NVarChar)).Value = inDescription;
