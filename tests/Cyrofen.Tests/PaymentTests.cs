@@ -138,6 +138,38 @@ namespace Cyrofen.Tests
             }
         }
 
+        /// <summary>
+        /// A row payment typed above the amount raises the amount and leaves nothing unplaced; a
+        /// checked invoice with no payment then stops the whole payment before any row is written.
+        /// </summary>
+        [Fact]
+        public void PaymentTypedInTheGridRaisesTheAmountAndACheckedInvoiceWithoutOneStopsThePayment()
+        {
+            using (new TestDatabase())
+            {
+                Primary_Screen main = Books.Start();
+                Books.Invoice(1001, 100);
+                Books.Invoice(1002, 80);
+                Invoice_Payment f = Receive(main);
+                FormDriver.Get<TextBox>(f, "txtAmount").Text = "50";
+                DataGridView grid = FormDriver.Get<DataGridView>(f, "dgvInvoices");
+                grid.CurrentCell = grid.Rows[0].Cells["Payment"];
+                FormDriver.Invoke(f, "dgvInvoices_CellBeginEdit", grid, new DataGridViewCellCancelEventArgs(7, 0));
+                grid.CurrentCell.Value = "100";
+                Assert.Contains("Your invoice payments are greater than the customer's payment!",
+                                Books.Answering("OK", () => FormDriver.Invoke(f, "dgvInvoices_CellEndEdit", grid, new DataGridViewCellEventArgs(7, 0))));
+                Assert.Equal(100m.ToString("C"), FormDriver.Get<TextBox>(f, "txtAmount").Text);
+                Assert.Equal(0m.ToString("C"), FormDriver.Get<TextBox>(f, "txtAvailablePayment").Text);
+
+                grid.Rows[1].Cells["InvoiceCheckbox"].Value = true;
+                grid.Rows[1].Cells["Payment"].Value = "";
+                Assert.Contains("You have checked an invoice to pay but have not entered the payment amount.\r\nPlease enter a payment amount.",
+                                Books.Answering("OK", () => FormDriver.Raise(f, "btnAcceptPayment_Click")));
+                Assert.Empty(Books.Rows("SELECT * FROM tbl_Invoice_Payments").Rows);
+                Books.CloseAll();
+            }
+        }
+
         [Fact]
         public void AmountThatIsNotANumberIsRefused()
         {

@@ -937,13 +937,6 @@ namespace Cyrofen.Bank.Payments
                         account_credit= account_credit + Credit;
 
                         account_total_due = account_total_due + amt;
-
-                        // Setting txtAmount here fires txtAmount_TextChanged. That reruns
-                        // Automatically_Apply_Payment, which rewrites every Payment cell.
-                        if (Amount < payment_balance)
-                        {
-                            txtAmount.Text = payment_balance.ToString("C");
-                        }
                     }
                     else
                     {
@@ -971,6 +964,13 @@ namespace Cyrofen.Bank.Payments
                 if (txtAmount.Text != "" && payment_balance > Amount)
                 {
                     MessageBox.Show("Your invoice payments are greater than the customer's payment!");
+                }
+
+                // Setting txtAmount here, after the totals above, fires txtAmount_TextChanged. That
+                // reruns Automatically_Apply_Payment, which rewrites every Payment cell and the totals.
+                if (Amount < payment_balance)
+                {
+                    txtAmount.Text = payment_balance.ToString("C");
                 }
             }
             catch (Exception ex)
@@ -1031,6 +1031,19 @@ namespace Cyrofen.Bank.Payments
                 {
                     MessageBox.Show("The payment date doesn't make sense. Example: 11/05/06", "Confused!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
+                }
+
+                // A checked invoice needs a payment or a credit before any payment is written, so
+                // one without them stops the whole payment.
+                foreach (DataGridViewRow r in dgvInvoices.Rows)
+                {
+                    if (Convert.ToBoolean(r.Cells["InvoiceCheckbox"].Value) && Convert.ToString(r.Cells["Payment"].Value) == "" && GF.Cdecimal(r.Cells["Credit"].Value) == 0)
+                    {
+                        MessageBox.Show("You have checked an invoice to pay but have not entered the payment amount.\r\nPlease enter a payment amount.");
+                        dgvInvoices.CurrentCell = r.Cells["Payment"];
+                        dgvInvoices.BeginEdit(true);
+                        return false;
+                    }
                 }
 
                 return true;
