@@ -30,8 +30,11 @@ namespace Cyrofen.Tests
             Assert.Equal(1, job.CreateJob(job));
         }
 
-        /// <summary>Create Credit with the customer and job picked and a line of 2 x Price typed.</summary>
-        Credit Create_Form(string price)
+        /// <summary>
+        /// Create Credit with the customer and job picked and a line of 2 x Price typed; with a
+        /// tax group, the group is picked first and the line is taxed.
+        /// </summary>
+        Credit Create_Form(string price, Guid? taxGroup = null)
         {
             Credit form = new Credit("Create", Guid.Empty);
             form.Show();
@@ -40,6 +43,8 @@ namespace Cyrofen.Tests
             FormDriver.Get<ComboBox>(form, "cbxJob").SelectedValue = JobId;
             FormDriver.Raise(form, "cbxJob_SelectionChangeCommitted");
             FormDriver.Get<TextBox>(form, "txtInvoiceName").Text = "Returned boards";
+            if (taxGroup != null)
+                Books.Pick(form, "cbxSalesTax", taxGroup.Value, "cbxSalesTax_SelectionChangeCommitted_1");
             if (price != null)
             {
                 DataGridView grid = FormDriver.Get<DataGridView>(form, "dgvItems");
@@ -47,6 +52,7 @@ namespace Cyrofen.Tests
                 grid.Rows[0].Cells["Description"].Value = "Cedar board";
                 grid.Rows[0].Cells["Quantity"].Value = "2";
                 grid.Rows[0].Cells["Price"].Value = price;
+                grid.Rows[0].Cells["Taxed"].Value = taxGroup != null;
                 grid.CurrentCell = grid.Rows[0].Cells["Price"];
                 FormDriver.Raise(form, "dgvItems_CellBeginEdit", new DataGridViewCellCancelEventArgs(4, 0));
                 FormDriver.Raise(form, "dgvIteml_CellEndEdit", new DataGridViewCellEventArgs(4, 0));
@@ -89,6 +95,25 @@ namespace Cyrofen.Tests
                 DataRow invoice = new objInvoice().getAllInvoicesByCustomer(CustomerId).Rows[0];
                 Assert.Equal((int)InvoiceStatus.Credit, Convert.ToInt32(invoice["Status"]));
                 Assert.Equal("Cedar board", new objInvoice().getInvoiceItems((Guid)invoice["Invoice_Id_Number"]).Rows[0]["Item_Name"]);
+                form.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// A taxed line is taxed on the extended price that its edit gives; once saved, choosing
+        /// the job again leaves Save off, so the credit is not inserted twice.
+        /// </summary>
+        [Fact]
+        public void A_Taxed_Line_Is_Taxed_On_Its_New_Extended_Price_And_A_Saved_Credit_Is_Not_Saved_Again()
+        {
+            using (new TestDatabase())
+            {
+                Start();
+                Credit form = Create_Form("60", Books.TaxGroup());
+                Assert.Equal(9.6m, Convert.ToDecimal(FormDriver.Get<DataGridView>(form, "dgvItems").Rows[0].Cells["TaxAmount"].Value));
+                Save(form);
+                FormDriver.Raise(form, "cbxJob_SelectionChangeCommitted");
+                Assert.False(FormDriver.Get<Button>(form, "btnCreateCredit").Enabled);
                 form.Dispose();
             }
         }

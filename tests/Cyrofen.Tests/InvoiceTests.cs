@@ -71,6 +71,16 @@ namespace Cyrofen.Tests
             new Cyrofen.Backend.Database.Database().SQL_INSERT(sql, cmd);
         }
 
+        /// <summary>A sales tax group of one 8% code.</summary>
+        public static Guid TaxGroup()
+        {
+            Guid group = Guid.NewGuid(), code = Guid.NewGuid();
+            Run("INSERT INTO tbl_Sales_Tax_Group (Sales_Tax_Group_Id_Number, Group_Name, Status) VALUES (@p0, 'Reno', 0)", group);
+            Run("INSERT INTO tbl_Sales_Tax_Code (Sales_Tax_Code_Id_Number, Code_Name, Percentage, Status) VALUES (@p0, 'NV', 8, 0)", code);
+            Run("INSERT INTO tbl_Sales_Tax_Code_Groups (Sales_Tax_Code_Groups_Id_Number, Sales_Tax_Code_Id_Number, Sales_Tax_Group_Id_Number) VALUES (@p0, @p1, @p2)", Guid.NewGuid(), code, group);
+            return group;
+        }
+
         /// <summary>An unpaid invoice of the given total (no tax) on the job, or on another job of the customer.</summary>
         public static Guid Invoice(int Number, decimal Total, Guid? OnJob = null)
         {
@@ -155,11 +165,8 @@ namespace Cyrofen.Tests
             using (new TestDatabase())
             {
                 Primary_Screen main = Books.Start();
-                Guid group = Guid.NewGuid(), code = Guid.NewGuid();
                 Books.Run("INSERT INTO tbl_Items (Item_Id_Number, Reference_Number, Name, Cost, GP_Percentage, Taxable) VALUES (@p0, 'CAB', 'Cabinet', 100, 50, 1)", Guid.NewGuid());
-                Books.Run("INSERT INTO tbl_Sales_Tax_Group (Sales_Tax_Group_Id_Number, Group_Name, Status) VALUES (@p0, 'Reno', 0)", group);
-                Books.Run("INSERT INTO tbl_Sales_Tax_Code (Sales_Tax_Code_Id_Number, Code_Name, Percentage, Status) VALUES (@p0, 'NV', 8, 0)", code);
-                Books.Run("INSERT INTO tbl_Sales_Tax_Code_Groups (Sales_Tax_Code_Groups_Id_Number, Sales_Tax_Code_Id_Number, Sales_Tax_Group_Id_Number) VALUES (@p0, @p1, @p2)", Guid.NewGuid(), code, group);
+                Guid group = Books.TaxGroup();
 
                 Invoice f = Create(main);
                 Type(f, 0, "Item", "cab");                  // taxed catalogue item: 100 + 50% = 150
@@ -167,8 +174,14 @@ namespace Cyrofen.Tests
                 Type(f, 1, "Quantity", "2");
                 Type(f, 1, "Price", "40");                   // untaxed: 2 x 40 = 80
                 Books.Pick(f, "cbxSalesTax", group, "cbxSalesTax_SelectionChangeCommitted_1");
+                Type(f, 0, "Quantity", "2");                 // the tax follows the new extended price
+                Assert.Equal(24m, Convert.ToDecimal(Grid(f).Rows[0].Cells["TaxAmount"].Value));
+                Type(f, 0, "Quantity", "1");
+                Assert.Equal(12m, Convert.ToDecimal(Grid(f).Rows[0].Cells["TaxAmount"].Value));
                 Assert.Contains("Save was successful!", Save(f));
                 f.DatabaseChangeEvent(null, EventArgs.Empty);  // the timer's refresh after the save's write
+                Books.Answering("No", () => Books.Pick(f, "cbxJobName", Books.Job, "cbxJobName_SelectionChangeCommitted"));
+                Assert.False(FormDriver.Get<Button>(f, "btnSaveChanges").Enabled);   // saved once: no second insert
                 Assert.Equal(new object[] { Books.Customer, Books.Job, group }, new[] { "cbxCustomerName", "cbxJobName", "cbxSalesTax" }.Select(c => FormDriver.Get<ComboBox>(f, c).SelectedValue));
 
                 DataRow inv = Books.Rows("SELECT * FROM tbl_Invoice").Rows.Cast<DataRow>().Single();

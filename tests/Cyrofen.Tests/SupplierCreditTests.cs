@@ -130,6 +130,8 @@ namespace Cyrofen.Tests
                 Assert.Equal("12.5 25 25", string.Join(" ", credit.ItemArray.Select(InvoiceTests.Num)));
                 form.DatabaseChangeEvent(null, EventArgs.Empty);  // the timer's refresh after the save's write
                 Assert.Equal("Pine Lumber", FormDriver.Get<ComboBox>(form, "cbxCustomer").Text);
+                FormDriver.Raise(form, "cbxCustomer_SelectionChangeCommitted");
+                Assert.False(FormDriver.Get<Button>(form, "btnCreateCredit").Enabled);   // saved once: no second insert
                 Credit_Supplier panel = form.Controls.OfType<Credit_Supplier>().Single();
                 Assert.Equal(DockStyle.Right, panel.Dock);
                 FormDriver.AnsweringDialogs(() => FormDriver.Raise(panel, "btnKeepCredit_Click"));
@@ -139,6 +141,32 @@ namespace Cyrofen.Tests
                 DataGridViewRow row = FormDriver.Get<DataGridView>(list, "dgvCredits").Rows.Cast<DataGridViewRow>().Single();
                 Assert.Equal(new[] { "Pine Lumber", "1001", 37.5m.ToString("C"), 0m.ToString("C"), 37.5m.ToString("C") },
                              new[] { 2, 3, 4, 5, 6 }.Select(i => row.Cells[i].Value.ToString()));
+                CloseAll();
+            }
+        }
+
+        [Fact]
+        public void TaxedLineIsTaxedOnTheExtensionItsPriceGives()
+        {
+            using (new TestDatabase())
+            {
+                Start();
+                Supplier("Pine Lumber");
+                Guid group = Books.TaxGroup();
+                Supplier_Credit form = new Supplier_Credit("Create", Guid.Empty);
+                form.Show();
+                FormDriver.Get<ComboBox>(form, "cbxCustomer").SelectedIndex = 1;
+                FormDriver.Raise(form, "cbxCustomer_SelectionChangeCommitted");
+                Books.Pick(form, "cbxSalesTax", group, "cbxSalesTax_SelectionChangeCommitted_1");
+                DataGridView items = FormDriver.Get<DataGridView>(form, "dgvItems");
+                items.Rows.Add();
+                items.CurrentCell = items.Rows[0].Cells["Price"];
+                FormDriver.Invoke(form, "dgvItems_CellBeginEdit", null, null);
+                items.Rows[0].Cells["Quantity"].Value = "3";
+                items.Rows[0].Cells["Price"].Value = "12.50";
+                items.Rows[0].Cells["Taxed"].Value = true;
+                FormDriver.Invoke(form, "dgvIteml_CellEndEdit", null, null);
+                Assert.Equal(3m, Convert.ToDecimal(items.Rows[0].Cells["TaxAmount"].Value));   // 8% of 37.50
                 CloseAll();
             }
         }
@@ -209,8 +237,11 @@ namespace Cyrofen.Tests
                 Supplier_Credit view = Opened<Supplier_Credit>();
                 Assert.Equal("Amount left: " + 70m.ToString("C"), FormDriver.Get<Label>(view, "lblCreditUsed2").Text);
                 Assert.Equal("4 Mill Rd", FormDriver.Get<TextBox>(view, "txtAddress").Text);
+                FormDriver.Get<DevExpress.XtraEditors.LookUpEdit>(view, "lueInvoice").EditValue = unused;   // another credit picked: it is the one printed
                 FormDriver.Raise(view, "btnDeliverEstimate_Click");
-                Assert.Equal(DockStyle.Right, view.Controls.OfType<Print_Supplier_Credit_Invoice>().Single().Dock);
+                Print_Supplier_Credit_Invoice print = view.Controls.OfType<Print_Supplier_Credit_Invoice>().Single();
+                Assert.Equal(DockStyle.Right, print.Dock);
+                Assert.Equal(unused.ToString(), FormDriver.Get<string>(print, "Report_Param"));
                 CloseAll();
             }
         }

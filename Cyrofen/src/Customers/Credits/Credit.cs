@@ -423,8 +423,9 @@ namespace Cyrofen.Customers.Credits
                         }
                     }
 
-                    // Tax is only written when the row is taxed and has a positive extended price.
-                    // A taxed row at zero keeps whatever tax it had.
+                    // Tax is only written when the row is taxed and has a positive extended price,
+                    // as the branches above left it. A taxed row at zero keeps whatever tax it had.
+                    ExtPrice = GF.Cdecimal(Convert.ToString(dgvItems.Rows[curRowIndex].Cells["ExtPrice"].Value));
                     if (bTaxed && ExtPrice > 0)
                     {
                         // Math.Round uses banker's rounding by default, e.g. 19.99 * 0.0825 =
@@ -1364,7 +1365,8 @@ namespace Cyrofen.Customers.Credits
         private void RefreshControls()
         {
             // This enabling chain applies in Create and Edit. A job needs a customer, and the grid
-            // and save button need a job. View mode keeps the states set in Credit_Load.
+            // and save button need a job; a Create-mode credit once saved keeps save off. View
+            // mode keeps the states set in Credit_Load.
             if (Invoice_Mode != "View")
             {
                 cbxJob.Enabled = false;
@@ -1377,7 +1379,7 @@ namespace Cyrofen.Customers.Credits
                 if (cbxJob.SelectedIndex != -1)
                 {
                     dgvItems.Enabled = true;
-                    btnCreateCredit.Enabled = true;
+                    btnCreateCredit.Enabled = Invoice_Mode != "Create" || inInvoice_Id == Guid.Empty;
                 }
             }
         }

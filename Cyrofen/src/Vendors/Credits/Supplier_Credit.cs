@@ -449,6 +449,8 @@ namespace Cyrofen.Vendors.Credits
                         if (ExtPrice > 0) { dgvItems.Rows[RowIndex].Cells["ExtPrice"].Value = (Quantity * Price).ToString("C"); }
                     }
 
+                    // The tax follows the extension as the branches above left it.
+                    ExtPrice = GF.Cdecimal(Convert.ToString(dgvItems.Rows[RowIndex].Cells["ExtPrice"].Value));
                     if (Taxed && ExtPrice > 0)
                     {
                         dgvItems.Rows[RowIndex].Cells["TaxAmount"].Value = Math.Round(ExtPrice * TaxRate, 2);
@@ -800,6 +802,7 @@ namespace Cyrofen.Vendors.Credits
                     }
                     if (Invoice_Mode == "Edit")
                     {
+                        CreditInvoice.invoiceID = inInvoice_Id;
                         ins = CreditInvoice.UpdateInvoice(CreditInvoice);
                         // Editing replaces every item: the old ones are deleted and the grid rows
                         // are inserted again below.
@@ -940,6 +943,8 @@ namespace Cyrofen.Vendors.Credits
             // load an invoice.
             if (lueInvoice.EditValue != "")
             {
+                // The chosen credit is the one Void and Deliver Invoice act on.
+                inInvoice_Id = new Guid(lueInvoice.EditValue.ToString());
                 Bind_Invoice_Data(new Guid(lueInvoice.EditValue.ToString()));
             }
         }
@@ -1039,7 +1044,8 @@ namespace Cyrofen.Vendors.Credits
         private void RefreshControls()
         {
             // View mode skips this so the read-only settings from Credit_Load stay in place.
-            // Otherwise editing and saving stay off until a supplier is chosen.
+            // Otherwise editing and saving stay off until a supplier is chosen, and saving stays
+            // off once a Create-mode credit is saved.
             if (Invoice_Mode != "View")
             {
                 txtInvoiceName.Enabled = false;
@@ -1056,7 +1062,7 @@ namespace Cyrofen.Vendors.Credits
                     txtInvoiceName.Enabled = true;
                     dtpDate.Enabled = true;
                     txtPONumber.Enabled = true;
-                    btnCreateCredit.Enabled = true;
+                    btnCreateCredit.Enabled = Invoice_Mode != "Create" || inInvoice_Id == Guid.Empty;
                 }
             }
         }

@@ -752,6 +752,8 @@ namespace Cyrofen.Customers.Jobs.Invoices
 
                     }
 
+                    // The tax follows the extended price as the branches above left it.
+                    ExtPrice = GF.Cdecimal(Convert.ToString(customDataGridView1.Rows[rowIndex].Cells["ExtPrice"].Value));
                     if (TaxBool == true & ExtPrice > 0)
                     {
                         customDataGridView1.Rows[rowIndex].Cells["TaxAmount"].Value =
@@ -1645,7 +1647,8 @@ namespace Cyrofen.Customers.Jobs.Invoices
         /// <summary>
         /// Enables controls step by step: the job list once a customer is chosen, then the grid and
         /// save once a job is chosen. View mode is left alone because its controls are set
-        /// read-only at load.
+        /// read-only at load. A Create-mode invoice once saved keeps save off, since a second
+        /// save would insert it again.
         /// </summary>
         private void RefreshControls()
         {
@@ -1664,7 +1667,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
                 if (cbxJobName.SelectedIndex != -1)
                 {
                     customDataGridView1.Enabled = true;
-                    btnSaveChanges.Enabled = true;
+                    btnSaveChanges.Enabled = Invoice_Mode != "Create" || inInvoice_Id == Guid.Empty;
                 }
             }
         }
