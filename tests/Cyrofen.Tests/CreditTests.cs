@@ -100,8 +100,9 @@ namespace Cyrofen.Tests
         }
 
         /// <summary>
-        /// A taxed line is taxed on the extended price that its edit gives; once saved, choosing
-        /// the job again leaves Save off, so the credit is not inserted twice.
+        /// A taxed line is taxed on the extended price that its edit gives, and a line with no price
+        /// is passed over when the group is picked again; once saved, choosing the job again leaves
+        /// Save off, so the credit is not inserted twice.
         /// </summary>
         [Fact]
         public void A_Taxed_Line_Is_Taxed_On_Its_New_Extended_Price_And_A_Saved_Credit_Is_Not_Saved_Again()
@@ -109,8 +110,12 @@ namespace Cyrofen.Tests
             using (new TestDatabase())
             {
                 Start();
-                Credit form = Create_Form("60", Books.TaxGroup());
-                Assert.Equal(9.6m, Convert.ToDecimal(FormDriver.Get<DataGridView>(form, "dgvItems").Rows[0].Cells["TaxAmount"].Value));
+                Guid group = Books.TaxGroup();
+                Credit form = Create_Form("60", group);
+                DataGridView grid = FormDriver.Get<DataGridView>(form, "dgvItems");
+                Assert.Equal(9.6m, Convert.ToDecimal(grid.Rows[0].Cells["TaxAmount"].Value));
+                grid.Rows[grid.Rows.Add()].Cells["Description"].Value = "Nails";   // a line with no price yet when the group is picked again
+                Assert.Empty(FormDriver.AnsweringDialogs(() => Books.Pick(form, "cbxSalesTax", group, "cbxSalesTax_SelectionChangeCommitted_1")));
                 Save(form);
                 FormDriver.Raise(form, "cbxJob_SelectionChangeCommitted");
                 Assert.False(FormDriver.Get<Button>(form, "btnCreateCredit").Enabled);
@@ -127,6 +132,7 @@ namespace Cyrofen.Tests
                 objAccount bank = new objAccount { Account_Id_Number = Guid.NewGuid(), Company_Id_Number = objCompany.Company_Id_Number, Account_Name = "Checking", Account_Type = (int)AccountType.BankAccount };
                 Assert.Equal(1, bank.InsertAccount(bank));
                 Credit form = Create_Form("45");
+                FormDriver.Get<TextBox>(form, "txtInvoiceNumber").Text = "40000";   // above 32767
                 Credit_Customer refund = Save(form);
                 FormDriver.Get<RadioButton>(refund, "rbRefund").Checked = true;
                 FormDriver.Get<ComboBox>(refund, "cbxBankAccount").SelectedValue = bank.Account_Id_Number;
@@ -135,6 +141,7 @@ namespace Cyrofen.Tests
                 DataRow entry = new objAccountTransaction().getAccountTransactions(bank.Account_Id_Number).Rows.Cast<DataRow>().Single();
                 Assert.Equal(90m, Convert.ToDecimal(entry["Amount"]));
                 Assert.Equal(1, Convert.ToInt32(entry["Transaction_Type"]));
+                Assert.Equal("Refund of credit 40000", entry["Memo"]);
                 Assert.Equal(0m, new objCustomerCredit().GetAvailableCustomerCredits(CustomerId));
                 form.Dispose();
             }

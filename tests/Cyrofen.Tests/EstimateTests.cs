@@ -153,15 +153,20 @@ namespace Cyrofen.Tests
             Stored();
             Estimate form = OpenStored();
             Enter(form, 1, "Quantity", "4");
+            Enter(form, 2, "Description", "Flashing");   // no price yet when the group is picked again
+            Assert.Empty(FormDriver.AnsweringDialogs(() => Pick(form, "cbxSalesTax", taxGroup)));
+            gblSystem.LastDatabaseChange = DateTime.Now;   // another screen writes: the timer's refresh keeps what is chosen
+            form.DatabaseChangeEvent(null, EventArgs.Empty);
             Save(form);
 
             // LABOR: 4 x 25.00, untaxed. Cost 10 + 4 x 20 = 90.
             DataRow est = Select("SELECT * FROM tbl_Estimate").Rows.Cast<DataRow>().Single();
             Assert.Equal(115m, Convert.ToDecimal(est["Total"]));
             Assert.Equal(1.20m, Convert.ToDecimal(est["Tax"]));
+            Assert.Equal(job + " " + taxGroup, est["Job_Id_Number"] + " " + est["Sales_Tax_Group_Id_Number"]);
             var lines = Select("SELECT Reference_Number, Quantity, Tax FROM tbl_Estimate_Items ORDER BY Reference_Number").Rows.Cast<DataRow>()
                 .Select(r => r[0] + " " + Convert.ToDecimal(r[1]) + " " + Convert.ToDecimal(r[2]));
-            Assert.Equal(new[] { "LABOR 4 0", "PIPE 1 1.2" }, lines);
+            Assert.Equal(new[] { " 0 0", "LABOR 4 0", "PIPE 1 1.2" }, lines);   // Flashing has no reference or quantity
         }
 
         [Fact]

@@ -170,10 +170,10 @@ namespace Cyrofen.Tests
 
                 Invoice f = Create(main);
                 Type(f, 0, "Item", "cab");                  // taxed catalogue item: 100 + 50% = 150
-                Type(f, 1, "Description", "Fitting");
+                Type(f, 1, "Description", "Fitting");        // no price yet when the tax group is picked
+                Assert.Empty(Books.Answering("OK", () => Books.Pick(f, "cbxSalesTax", group, "cbxSalesTax_SelectionChangeCommitted_1")));
                 Type(f, 1, "Quantity", "2");
                 Type(f, 1, "Price", "40");                   // untaxed: 2 x 40 = 80
-                Books.Pick(f, "cbxSalesTax", group, "cbxSalesTax_SelectionChangeCommitted_1");
                 Type(f, 0, "Quantity", "2");                 // the tax follows the new extended price
                 Assert.Equal(24m, Convert.ToDecimal(Grid(f).Rows[0].Cells["TaxAmount"].Value));
                 Type(f, 0, "Quantity", "1");

@@ -145,6 +145,10 @@ namespace Cyrofen.Tests
             }
         }
 
+        /// <summary>
+        /// Lines are taxed on the extension their price gives, a line with no price yet is passed
+        /// over when the tax group is picked again, and a credit numbered above 32767 is saved.
+        /// </summary>
         [Fact]
         public void TaxedLineIsTaxedOnTheExtensionItsPriceGives()
         {
@@ -152,6 +156,7 @@ namespace Cyrofen.Tests
             {
                 Start();
                 Supplier("Pine Lumber");
+                Books.Run("INSERT INTO tbl_Items (Item_Id_Number, Reference_Number, Name, Cost, GP_Percentage, Taxable) VALUES (@p0, 'BOLT', 'Bolt', 4, 0, 1)", Guid.NewGuid());
                 Guid group = Books.TaxGroup();
                 Supplier_Credit form = new Supplier_Credit("Create", Guid.Empty);
                 form.Show();
@@ -167,6 +172,19 @@ namespace Cyrofen.Tests
                 items.Rows[0].Cells["Taxed"].Value = true;
                 FormDriver.Invoke(form, "dgvIteml_CellEndEdit", null, null);
                 Assert.Equal(3m, Convert.ToDecimal(items.Rows[0].Cells["TaxAmount"].Value));   // 8% of 37.50
+
+                items.Rows.Add();                                   // a catalogue item at cost (markup 0) is priced and taxed on its cost
+                items.CurrentCell = items.Rows[1].Cells["Item"];
+                FormDriver.Invoke(form, "dgvItems_CellBeginEdit", null, null);
+                items.Rows[1].Cells["Item"].Value = "BOLT";
+                FormDriver.Invoke(form, "dgvIteml_CellEndEdit", null, null);
+                Assert.Equal(4m.ToString("C") + " 0.32", items.Rows[1].Cells["ExtPrice"].Value + " " + items.Rows[1].Cells["TaxAmount"].Value);
+                items.Rows[items.Rows.Add()].Cells["Description"].Value = "Washers";   // a line with no price yet when the group is picked again
+                Assert.Empty(FormDriver.AnsweringDialogs(() => Books.Pick(form, "cbxSalesTax", group, "cbxSalesTax_SelectionChangeCommitted_1")));
+                FormDriver.Get<TextBox>(form, "txtInvoiceName").Text = "Returned bolts";
+                FormDriver.Get<TextBox>(form, "txtInvoiceNumber").Text = "40000";
+                Assert.Contains("Save was successful!", FormDriver.AnsweringDialogs(() => FormDriver.Raise(form, "btnCreateCredit_Click")));
+                Assert.Equal("40000", InvoiceTests.Num(Books.Rows("SELECT Invoice_Number FROM tbl_Invoice").Rows[0][0]));
                 CloseAll();
             }
         }

@@ -519,13 +519,13 @@ namespace Cyrofen.Backend.General
         /// <summary>
         /// The price per unit is rounded before it is multiplied by the quantity. For example, cost
         /// 10, markup 25 and quantity 3 give 2.50 + 10 = 12.50, and 12.50 × 3 = 37.50. A zero
-        /// markup returns 0, not cost × quantity.
+        /// markup returns cost × quantity.
         /// </summary>
         public decimal getCalculate_Markup_ExtPrice(decimal cost, decimal quantity, decimal markup)
         {
             try
             {
-                if (cost != 0 && quantity > 0 && markup != 0)
+                if (cost != 0 && quantity > 0)
                 {
                     //[Get Markup]	
                     decimal _markup = markup / 100;

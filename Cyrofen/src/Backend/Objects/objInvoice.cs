@@ -442,7 +442,7 @@ namespace Cyrofen.Backend.Objects
                 dt = db.SQL_SELECT(query, cmd);
                 if (dt.Rows.Count > 0 && dt.Rows[0]["Invoice_Number"] != DBNull.Value)
                 {
-                    invoiceNumber = Convert.ToInt16(dt.Rows[0]["Invoice_Number"]);
+                    invoiceNumber = Convert.ToInt32(dt.Rows[0]["Invoice_Number"]);
                 }
                 return invoiceNumber;
             }

@@ -1034,9 +1034,7 @@ namespace Cyrofen.Customers.Credits
                     //generate a guid
                     var objInvoice = new objInvoice();
                     objInvoice.jobID = new Guid(cbxJob.SelectedValue.ToString());
-                    // The invoice number must fit in a short (-32768 to 32767). A larger number
-                    // throws OverflowException, which the catch reports before anything is saved.
-                    objInvoice.invoiceNumber = Convert.ToInt16(txtInvoiceNumber.Text);
+                    objInvoice.invoiceNumber = Convert.ToInt32(txtInvoiceNumber.Text);
                     objInvoice.invoiceName = txtInvoiceName.Text;
                     objInvoice.invoiceCreateDate = Convert.ToDateTime(dtpDate.Text);
                     objInvoice.poNumber = txtPONumber.Text;
@@ -1321,7 +1319,7 @@ namespace Cyrofen.Customers.Credits
                     {
                         var Taxed = Convert.ToBoolean(dgvItems.Rows[i].Cells["Taxed"].Value);
                         var ExtPrice =
-                            GF.Cdecimal(dgvItems.Rows[i].Cells["ExtPrice"].Value.ToString());
+                            GF.Cdecimal(dgvItems.Rows[i].Cells["ExtPrice"].Value);
                         if (Taxed && ExtPrice > 0)
                         {
                             dgvItems.Rows[i].Cells["TaxAmount"].Value = Math.Round(ExtPrice * TaxRate, 2);

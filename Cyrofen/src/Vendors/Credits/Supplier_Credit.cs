@@ -754,9 +754,7 @@ namespace Cyrofen.Vendors.Credits
                     objInvoice CreditInvoice = new objInvoice();
                     CreditInvoice.invoiceID = Guid.NewGuid();
                     CreditInvoice.jobID = Guid.Empty;
-                    // The invoice number must fit in a 16-bit integer (up to 32767); a larger
-                    // value throws and ends in the catch.
-                    CreditInvoice.invoiceNumber = Convert.ToInt16(txtInvoiceNumber.Text);
+                    CreditInvoice.invoiceNumber = Convert.ToInt32(txtInvoiceNumber.Text);
                     CreditInvoice.invoiceName = txtInvoiceName.Text;
                     CreditInvoice.invoiceCreateDate = Convert.ToDateTime(dtpDate.Text);
                     CreditInvoice.poNumber = txtPONumber.Text;
@@ -1007,7 +1005,7 @@ namespace Cyrofen.Vendors.Credits
                     for (int i = 0; i < dgvItems.Rows.Count - 1; i++)
                     {
                         bool taxed = Convert.ToBoolean(dgvItems.Rows[i].Cells["Taxed"].Value);
-                        decimal ext = GF.Cdecimal(dgvItems.Rows[i].Cells["ExtPrice"].Value.ToString());
+                        decimal ext = GF.Cdecimal(dgvItems.Rows[i].Cells["ExtPrice"].Value);
 
                         // Taxed lines with no positive extension keep their existing tax value.
                         if (taxed && ext > 0)

@@ -1085,11 +1085,11 @@ namespace Cyrofen.Customers.Jobs.Estimates
                 if (customDataGridView1.Rows.Count > 0)
                 {
                     // The loop stops before the new-row placeholder. A row whose ExtPrice cell was
-                    // never set holds null, and ToString() then throws into the catch below.
+                    // never set holds null, which reads as 0.
                     for (int i = 0; i < customDataGridView1.Rows.Count - 1; i++)
                     {
                         Boolean isTax = System.Convert.ToBoolean(customDataGridView1.Rows[i].Cells["Taxed"].Value);
-                        decimal extPrice = GF.Cdecimal(customDataGridView1.Rows[i].Cells["ExtPrice"].Value.ToString());
+                        decimal extPrice = GF.Cdecimal(customDataGridView1.Rows[i].Cells["ExtPrice"].Value);
                         // A taxed row with an ext price of zero or less keeps the TaxAmount it
                         // already had.
                         if (isTax && (extPrice > 0))
@@ -1138,14 +1138,22 @@ namespace Cyrofen.Customers.Jobs.Estimates
         public void DatabaseChangeEvent(object source, EventArgs e)
         {
             System.DateTime lastDBChange = gblSystem.LastDatabaseChange;
-            // The rebinds below replace the customer, job, sales tax and item lists and can change
-            // or clear what was selected. TaxRate and the grid rows are left as they are.
+            // The rebinds below replace the customer, job, sales tax and item lists and clear or
+            // change what was selected, so each choice is restored after its bind. A list with
+            // nothing chosen has a null value and stays cleared. TaxRate and the grid rows are
+            // left as they are.
             if (DBMonitor != lastDBChange) // verify the DataBase is unchanged
             {
+                object customerId = cbxCustomerName.SelectedValue;
+                object jobId = cbxJobName.SelectedValue;
+                object salesTaxId = cbxSalesTax.SelectedValue;
                 // Refresh the Form. - Only important things
                 BindCustomers();
+                if (customerId != null) { cbxCustomerName.SelectedValue = customerId; }
                 BindJobs();
+                if (jobId != null) { cbxJobName.SelectedValue = jobId; }
                 BindSalesTax();
+                if (salesTaxId != null) { cbxSalesTax.SelectedValue = salesTaxId; }
                 BindItems();
                 DBMonitor = lastDBChange;
             }

@@ -1608,7 +1608,7 @@ namespace Cyrofen.Customers.Jobs.Invoices
                     {
 
                         bool TaxBool = Convert.ToBoolean(customDataGridView1.Rows[i].Cells["Taxed"].Value);
-                        decimal ExtPrice = GF.Cdecimal(customDataGridView1.Rows[i].Cells["ExtPrice"].Value.ToString());
+                        decimal ExtPrice = GF.Cdecimal(customDataGridView1.Rows[i].Cells["ExtPrice"].Value);
 
                         if (TaxBool == true & ExtPrice > 0)
                         {
